@@ -1,0 +1,25 @@
+using Launcher;
+using UnityEngine;
+using UnityInteropLayer;
+
+namespace AllGames.LivesFeature
+{
+    /// <summary>
+    /// this class is for handling msg received from platform
+    /// </summary>
+    public class ReceivedMsgCtrl : IReceivedMsgCtrl
+    {
+        
+
+        /// <summary>
+        /// this is called when msg has been received from Platform
+        /// </summary>
+        public void HandleReceviedMsg(int eventType, string eventData)
+        {
+            // Event type and data are ignored; every platform message is forwarded as the fixed
+            // "GameStart" string.
+            CommunicationCtrl.instance.ReceiveData("GameStart");
+        }
+
+    }
+}

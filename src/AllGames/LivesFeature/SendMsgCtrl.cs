@@ -1,0 +1,47 @@
+using Launcher.PlatformCommunication;
+using UnityInteropLayer;
+
+namespace AllGames.LivesFeature
+{
+    /// <summary>
+    /// this class is for Sending msg to Platform
+    /// </summary>
+    public class SendMsgCtrl : SendMsgToPlatformBase<UnityToPlatformEventType>
+    {
+        /// <summary>
+        /// When the lives UI exists, its buy popup is closed and game coins and lives are hidden
+        /// before the host is asked.
+        /// </summary>
+        public static void CheckLivesAvailability()
+        {
+            if(AllGames.LivesFeature.LivesFeatureUI.instance != null)
+            {
+                AllGames.LivesFeature.LivesFeatureUI.instance.CloseBuyLivesPopUp();
+                AllGames.LivesFeature.LivesFeatureUI.instance.HideCoinsAndLivesOfGame();
+                AllGames.LivesFeature.LivesFeatureUI.instance.IsLivesClick = false;
+            }
+            AllGames.LivesFeature.LivesPurchaseRequest checkLivesAvailability = new AllGames.LivesFeature.LivesPurchaseRequest();
+            // Sent with the purchasePack event type, like PurchasePack, but carrying a new
+            // LivesPurchaseRequest.
+            SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.purchasePack, checkLivesAvailability);
+        }
+
+        /// <summary>
+        /// Only packId is set here; the other GameInfo fields are not filled before sending.
+        /// </summary>
+        public static void PurchasePack(int packId)
+        {
+            PurchasePack purchasePack = new PurchasePack();
+            purchasePack.packId = packId;
+            SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.purchasePack, purchasePack);
+        }
+        
+        public static void Addmoney(int packId)
+        {
+            AddMoney addMoney = new AddMoney();
+            addMoney.packId = packId;
+            SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.addMoney, addMoney);
+        }
+
+    }
+}

@@ -1,0 +1,114 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Net;
+using System.Reflection;
+using System.Text;
+
+namespace Custom.Utils
+{
+    /// <summary>
+    /// Builds indented text for an object by recursing into it. Only acyclic graphs work: a field
+    /// that points back recurses until the stack runs out.
+    /// </summary>
+    public class Dumper
+    {
+        public static int Indent = 2;
+        public static bool Verbose = false;
+        public static int MaxDepth = 2;
+
+        public static string Dump(object d)
+        {
+            // The short overloads take the static Verbose setting unless verbose is passed in.
+            return Dump(d, 0, Verbose, 1);
+        }
+
+        public static string Dump(object d, int indent)
+        {
+            return Dump(d, indent, Verbose, 1);
+        }
+
+        public static string Dump(object d, bool verbose)
+        {
+            return Dump(d, 0, verbose, 1);
+        }
+
+        public static string Dump(object d, int indent, bool verbose, int maxDepth)
+        {
+            var sb = new StringBuilder();
+            // Null returns "(null)" before the leading newline is added, even at the top level.
+            if (d == null)
+            {
+                return "(null)";
+            }
+
+            // Only the top-level call starts with a newline. Nested calls pass indent + Indent, so
+            // they skip it.
+            if (indent == 0)
+            {
+                sb.Append("\n");
+            }
+
+            var t = d.GetType();
+
+            // Primitives, strings and enums are printed with ToString and not expanded further.
+            if (t.IsPrimitive || t == typeof(string))
+            {
+                sb.Append(d);
+            }
+            else if (t.IsEnum)
+            {
+                sb.Append(d);
+            }
+            else if (t.IsArray)
+            {
+                var array = d as Array;
+                for (int i = 0; i < array.Length; i++)
+                {
+                    sb.Append($"{new string(' ', indent)}{i}: {Dump(array.GetValue(i), indent + Indent, verbose, maxDepth)}\n");
+                }
+            }
+            else if (d is IDictionary)
+            {
+                var dict = d as IDictionary;
+                var keys = dict.Keys;
+                foreach (var k in keys)
+                {
+                    sb.Append($"{new string(' ', indent)}{k}: {Dump(dict[k], indent + Indent, verbose, maxDepth)}\n");
+                }
+            }
+            else if (d is IList)
+            {
+                var list = d as IList;
+                foreach (var elem in list)
+                {
+                    // List elements are appended with no index, separator or newline of their own.
+                    sb.Append($"{Dump(elem, indent + Indent, verbose, maxDepth)}");
+                }
+            }
+            else if (d is IPEndPoint)
+            {
+                var endPoint = d as IPEndPoint;
+                sb.Append(endPoint.ToString());
+            }
+            else
+            {
+                sb.Append("{\n");
+
+                // Only public fields are dumped, never properties. Verbose adds static public
+                // fields.
+                var fields = t.GetFields(verbose ? (BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public) : (BindingFlags.Instance | BindingFlags.Public));
+                foreach (var field in fields)
+                {
+                    sb.Append($"{new string(' ', indent + Indent)}{field.Name}: {Dump(field.GetValue(d), indent + Indent, verbose, maxDepth)}\n");
+                }
+
+                // Fields sit at indent + Indent, and the closing brace goes back to the object's
+                // own indent.
+                sb.Append($"{new string(' ', indent)}}}\n");
+            }
+
+            return sb.ToString();
+        }
+    }
+}

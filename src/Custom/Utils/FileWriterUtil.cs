@@ -1,0 +1,109 @@
+using System.IO;
+using UnityEngine;
+using System;
+
+namespace Custom.Utils{
+
+    public class FileWriterUtil : IDisposable
+    {
+        
+        private StreamWriter writer;
+        private string filePath;
+        private string baseFilesPath;
+        private string fileExtension;
+
+        /// <summary>
+        /// While a rename is in progress, WriteLine collects lines here instead of writing to the
+        /// closed writer.
+        /// </summary>
+        private bool isRenameInProgress = false;
+        private string linesDuringRename = "";
+
+		public void WriteLine(string data)
+        {
+            if (isRenameInProgress)
+            {
+                linesDuringRename += data + "\r\n";
+            }
+            else
+            {
+                // Throws if Close or Dispose has run and no rename has reopened the writer.
+                writer.WriteLine(data);
+            }
+        }
+
+        public void WriteLineCsv(params string[] logMsgs){
+            WriteLine(GetCsvLine(logMsgs));
+        }
+
+        /// <summary>
+        /// Values are joined as they are, with no quoting, so a comma inside a value adds an extra
+        /// column.
+        /// </summary>
+        public static string GetCsvLine(params string[] logMsgs){
+            return string.Join(",", logMsgs);
+        }
+
+        public void CreatePathIfNotExists(string path)
+        {
+            if(!Directory.Exists(path))
+            {
+                Directory.CreateDirectory(path);
+            }
+        }
+
+		/// <summary>
+		/// Closes the file, moves it to the new name, and reopens it for appending. Lines that
+		/// arrived in between are then written.
+		/// </summary>
+		public void RenameFile(string newFileName)
+        {
+            isRenameInProgress = true;
+
+            Close();
+
+            var newFilePath = GetFilePath(newFileName);
+            File.Move(filePath, newFilePath);
+            filePath = newFilePath;
+
+            isRenameInProgress = false;
+            writer = File.AppendText(filePath);
+            // This runs even when nothing was buffered. WriteLine also adds its own line break
+            // after the buffered "\r\n".
+            writer.WriteLine(linesDuringRename);
+            linesDuringRename = "";
+        }
+
+        #region IDisposable
+        public void Dispose()
+        {
+            if (writer != null)
+            {    
+                writer.Dispose();
+                writer = null;
+            }
+        }
+#endregion
+		/// <summary>
+		/// Close and Dispose both set writer to null, so a second call to either does nothing.
+		/// </summary>
+		public void Close()
+        {
+            if (writer != null)
+            {    
+                writer.Flush();
+                writer.Close();
+                writer = null;
+            }
+        }
+        
+        /// <summary>
+        /// No separator is inserted. For example, "logs/" + "run1" + ".txt" gives "logs/run1.txt",
+        /// so baseFilesPath must end with a separator.
+        /// </summary>
+        private string GetFilePath(string fileName)
+        {
+            return baseFilesPath + fileName + fileExtension;
+        }
+    }
+}

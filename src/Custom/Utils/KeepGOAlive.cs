@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Custom.Utils
+{
+    public class KeepGOAlive : MonoBehaviour
+    {
+        private void Awake()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Games.BharatRun;
+
+public class GameEndCtrl : BaseGameEndCtrl
+{
+	public LevelsCtrl levelsCtrl;
+
+	public override void GameOver(int currentScore, string scoreFormat = "", string bestScoreFormat = "")
+	{
+		Debug.Log("End");
+		base.GameOver(currentScore, scoreFormat, bestScoreFormat);
+		// The first game over seeds 20 and then adds 30, giving 50; the next gives 80.
+		if (!PlayerPrefs.HasKey("degree"))
+		{
+			PlayerPrefs.SetInt("degree", 20);
+		}
+		int num = PlayerPrefs.GetInt("degree");
+		int num2 = 30;
+		PlayerPrefs.SetInt("degree", num + num2);
+		levelsCtrl.sceneInfo.totalSceneDistance = currentScore;
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+namespace Games.ColorTap
+{
+    public class GameOverCtrl : BaseGameEndCtrl
+    {
+        /// <summary>
+        /// The score is logged and stored in PlayerPrefs before the base end screen runs, with the
+        /// points label as its format.
+        /// </summary>
+        public override void GameOver(int currentScore, string scoreFormat = "", string bestScoreFormat = "")
+        {
+            GameService.Instance.BaseLogsCtrl.WriteLog(GameLogType.GameState, gameState: Strings.GameOver, currScore: currentScore.ToString());
+            PlayerPrefs.SetInt(Strings.CurrentScore, currentScore);
+            base.GameOver(currentScore, "CT Points :: ");
+        }
+    }
+}

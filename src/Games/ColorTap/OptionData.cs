@@ -1,0 +1,10 @@
+using System;
+
+namespace Games.ColorTap
+{
+    [Serializable]
+    public class OptionData : ColorSpritePair
+    {
+        public ColorName displayName;
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using Games.ColorTap.PlatformCommunication;
+
+namespace Games.ColorTap.PlatformCommunication
+{
+    /// <summary>
+    /// These share event names with the other games, but each namespace declares its own separate
+    /// enum types.
+    /// </summary>
+    public enum UnityToPlatformEventTypes
+    {
+        StartGame
+    }
+
+    public enum PlatfromToUnityEventTypes
+    {
+        StartGame,
+        NoLives
+    }
+}

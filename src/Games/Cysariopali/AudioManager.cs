@@ -1,0 +1,33 @@
+using UnityEngine;
+
+
+namespace Games.Cysariopali
+{
+    /// <summary>
+    /// Keeps the game's sound clips and exposes its latest instance as a static.
+    /// </summary>
+    public class AudioManager : MonoBehaviour
+    {
+
+        public static AudioManager instance;
+
+        AudioSource audioSource;
+        public AudioClip diceRoll;
+        public AudioClip snakeBite;
+        public AudioClip ladderRide;
+        public AudioClip starCell, starCellOk, starCellBad;
+        public AudioClip winGame, loseGame, swipeSfx;
+
+        void Awake()
+        {
+            instance = this;
+        }
+
+        /// <summary>
+        /// Does nothing; no sound plays through this method.
+        /// </summary>
+        public void PlaySFX(AudioClip _sfx)
+        {
+        }
+    }
+}

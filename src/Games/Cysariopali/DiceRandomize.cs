@@ -1,0 +1,58 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+namespace Games.Cysariopali
+{
+	/// <summary>
+	/// Swaps two dice sprites through a short random flicker; the face shown last is random and
+	/// carries no link to the rolled values.
+	/// </summary>
+	public class DiceRandomize : MonoBehaviour
+	{
+		public static DiceRandomize instance;
+		public Sprite[] diceSprites;
+        private float delay;
+
+        private void Awake()
+        {
+            instance = this;
+        }
+
+		public void AdjustDiceFace(bool userTurn, GameObject dice_1, GameObject dice_2,int userDice,int AIDice)
+		{
+            // The first die always flickers, whatever the turn.
+            StartCoroutine(RandomizeDiceCoroutine(dice_1));
+
+            // A zero AI roll is treated like the user's turn, so nothing is queued for the AI.
+            if (userTurn || AIDice==0)
+			{
+                StartCoroutine(RandomizeDiceCoroutine(dice_2));
+			}
+			else
+			{
+                // Queues the AI roll before the flicker starts; both branches animate the second
+                // die the same way.
+                PawnsManager.AIDices.Add(AIDice);
+                StartCoroutine(RandomizeDiceCoroutine(dice_2));
+            }
+		}
+
+		public IEnumerator RandomizeDiceCoroutine(GameObject _dice)
+        {
+            // Eight frames with growing waits of 0, 0.01 up to 0.07 seconds, about 0.28 seconds in
+            // all, so the flicker slows as it ends.
+            for (int i = 0; i < 8; i++)
+            {
+                // The integer Range excludes its upper bound, so only the first four sprites are
+                // ever picked; diceSprites needs at least four entries.
+                int val = UnityEngine.Random.Range(0,4);
+                _dice.GetComponent<SpriteRenderer>().sprite = diceSprites[val];
+
+                delay = (float)(0.01 * i);
+                yield return new WaitForSeconds(delay);
+            }
+            yield return null;
+        }
+    }
+}

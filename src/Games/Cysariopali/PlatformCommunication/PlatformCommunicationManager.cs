@@ -1,0 +1,19 @@
+using UnityEngine;
+using Games.Cysariopali.PlatformCommunication;
+
+namespace Games.Cysariopali.PlatformCommunication
+{
+    public enum UnityToPlatformEventTypes
+    {
+        StartGame
+    }
+
+    /// <summary>
+    /// Each direction has its own enum, so StartGame exists in both with the value 0.
+    /// </summary>
+    public enum PlatfromToUnityEventTypes
+    {
+        StartGame,
+        NoLives
+    }
+}

@@ -1,0 +1,170 @@
+using AllGames.LivesFeature;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LivesPurchaseHandler : MonoBehaviour
+{
+    [SerializeField]
+    public PacksPanelHandler packsPanelHandler;
+
+    [SerializeField] 
+    public OnPurchaseHandler onPurchaseHandler;
+    
+    [SerializeField]
+    public NoPacksAvailableHandler noLivesAvailableHandler;
+
+    [SerializeField]
+    private Canvas livesPurchaseHandlerCanvas;
+
+    [SerializeField]
+    private Button[] livesPurchaseButtons;
+
+    [SerializeField]
+    private Button addMoneyBtn;
+
+    [SerializeField]
+    private Button playBtn;
+
+    [SerializeField]
+    private Button purchaseBtn;
+
+    [SerializeField]
+    private Button homeBtn;
+
+    private LoaderButtonHandler addMoneyComponent;
+
+    private LoaderButtonHandler playBtnComponent;
+
+    private LoaderButtonHandler purchaseBtnComponent;
+
+    private LoaderButtonHandler homeBtnComponent;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    /// <summary>
+    /// Each Assign call adds a listener, so calling this twice makes one click run the action
+    /// twice.
+    /// </summary>
+    private void InitButtons()
+    {
+        addMoneyComponent = (LoaderButtonHandler)addMoneyBtn.GetComponent(typeof(LoaderButtonHandler));
+        addMoneyComponent.Assign(() =>
+        {
+            // Passes false, so this button runs the add-money path.
+            HandleButtonAction(false);
+        }, "Add Money");
+
+        playBtnComponent = (LoaderButtonHandler)playBtn.GetComponent(typeof(LoaderButtonHandler));
+        playBtnComponent.Assign(() =>
+        {
+            // Also passes false, so Play runs the add-money path rather than OnPlayBtnClicked.
+            HandleButtonAction(false);
+        }, "Add Money");
+
+        purchaseBtnComponent = (LoaderButtonHandler)purchaseBtn.GetComponent(typeof(LoaderButtonHandler));
+        purchaseBtnComponent.Assign(() =>
+        {
+
+        }, "Add Money");
+
+        homeBtnComponent = (LoaderButtonHandler)homeBtn.GetComponent(typeof(LoaderButtonHandler));
+        homeBtnComponent.Assign(() =>
+        {
+
+        }, "Add Money");
+    }
+
+    /// <summary>
+    /// Hides every action button so each Display method below can show only the ones its state
+    /// needs.
+    /// </summary>
+    public void DisplayFreshCanvas()
+    {        
+        TurnOffAllButtons();
+    }
+
+    void TurnOffAllButtons()
+    {
+        if(addMoneyBtn.gameObject.activeSelf)
+            addMoneyBtn.gameObject.SetActive(false);
+        if (playBtn.gameObject.activeSelf)
+            playBtn.gameObject.SetActive(false);
+        if (purchaseBtn.gameObject.activeSelf)
+            purchaseBtn.gameObject.SetActive(false);
+        if (homeBtn.gameObject.activeSelf)
+            homeBtn.gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// Shows Add Money and Play; Purchase and Home stay hidden after DisplayFreshCanvas.
+    /// </summary>
+    public void DisplayLivesPacks(LivesPacksInfo livesPackInfo)
+    {
+        packsPanelHandler.DisplayUI(livesPackInfo);
+                
+        addMoneyBtn.gameObject.SetActive(true);
+        playBtn.gameObject.SetActive(true);
+    }
+
+    public void DisplayPurchaseSuccess(float walletbalance, string packDescription)
+    {
+        onPurchaseHandler.DisplaySuccessUI(walletbalance, packDescription);
+        homeBtn.gameObject.SetActive(true);
+        playBtn.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Only Home is shown, so after a failure the player can only go home from this screen.
+    /// </summary>
+    public void DisplayPurchaseFailed(float walletbalance, string packDescription, string displayMsg)
+    {
+        onPurchaseHandler.DisplayFailureUI(walletbalance, packDescription, displayMsg);
+        homeBtn.gameObject.SetActive(true);
+    }
+
+    public void DisplayNoLives(string noLivesMsg)
+    {
+        noLivesAvailableHandler.DisplayUI(noLivesMsg);
+        addMoneyBtn.gameObject.SetActive(true);
+        playBtn.gameObject.SetActive(true);
+    }
+
+    public void OnAddMoneyBtnClicked()
+    {
+        Debug.Log(" add money btn handler ");
+    }
+    public void OnPurchaseBtnClicked()
+    {
+        Debug.Log(" purchase btn handler ");
+        // Uses the sku of the pack last given to packsPanelHandler, so DisplayLivesPacks must run
+        // before this.
+        GameBilling.instance.PurchaseConsumable(packsPanelHandler.livesPackInfo.skuId);
+    }
+
+    public void OnHomeBtnClicked()
+    {
+        Debug.Log(" home btn handler ");
+        // Home does not change scene here; it starts a fresh server data fetch with false passed
+        // in.
+        StartCoroutine(DataManager.instance.GetGameDataFromServer(false));        
+    }
+
+    public void OnPlayBtnClicked()
+    {
+        // Unity's overloaded bool check, so a missing or destroyed AdsManager is skipped.
+        if(AdsManager.instance)
+            AdsManager.instance.ShowInterstitialAd();
+    }
+
+    private void HandleButtonAction(bool isPurchase)
+    {
+        if (isPurchase)
+            OnPurchaseBtnClicked();
+        else
+            OnAddMoneyBtnClicked();
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class PlaySparksSkis : MonoBehaviour
+{
+    public ParticleSystem parLeft;
+    public ParticleSystem parRight;
+
+    /// <summary>
+    /// Sparks start by activating their GameObjects; an object that is already active is left as it
+    /// is.
+    /// </summary>
+    public void PlayParticle(bool leftSide)
+    {
+        if (leftSide)
+        {
+            parLeft.gameObject.SetActive(true);
+            parRight.gameObject.SetActive(true);
+        }
+        
+        else
+        {
+            parLeft.gameObject.SetActive(true);
+            parRight.gameObject.SetActive(true);
+        }
+    }
+
+   
+}

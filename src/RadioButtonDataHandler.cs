@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using AllGames.LivesFeature;
+
+public class RadioButtonDataHandler : MonoBehaviour
+{
+    [SerializeField] private List<RadioButtonData> radioButtons;
+    private LivesPacksInfo livesPackInfo;
+    [SerializeField] private RadioButtonData packRadioBtn;
+    private ToggleGroup radioGroup;
+
+    public void SetRadioButtonsData(LivesPacksInfo livesPackInfo,Action OnToggleValueChanged)
+    {
+        this.livesPackInfo = livesPackInfo;
+        radioGroup = GetComponent<ToggleGroup>();
+        int packIndex = 0;
+        // One button is cloned per pack, and its id is the pack's position in packs, so the first
+        // pack is id 0.
+        foreach (var packInfo in livesPackInfo.packs)
+        {
+            RadioButtonData packData = Instantiate<RadioButtonData>(packRadioBtn,this.transform);
+            packData.Init(packIndex, $"{packInfo.amount} Lives for {packInfo.price}", radioGroup, OnToggleValueChanged);
+            // Keeps the cloned buttons in pack order under this transform.
+            packData.transform.SetAsLastSibling();
+            packIndex++;
+        }       
+    }
+
+    /// <summary>
+    /// Checks radioButtons in order and returns the first one that is on, or -1; packsCount above
+    /// radioButtons.Count throws when indexing.
+    /// </summary>
+    public int GetSelectedOption(int packsCount)
+    {
+        for (int index = 0;index < packsCount; index++)
+        {
+            if (radioButtons[index].IsRadioBtnClicked())
+            {
+                Debug.Log("Button Id : " + radioButtons[index].buttonId);
+                return radioButtons[index].buttonId;
+            }
+        }
+        return -1;
+    }
+}

@@ -1,0 +1,296 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Spaceninja
+{
+    /// <summary>
+    /// Manages score, earth alien status, life of players
+    /// </summary>
+    public class ScoreManager : MonoBehaviour
+    {
+        public Text scoreText; // Reference to the Text UI element displaying the score
+        public int score = 0; // Current score
+        public int aliensOnEarth; // Aliens on Earth Count
+        public int aliensOnEarthThreshold; // Max Aliens on Earth Limit
+        public int life; // Life left
+
+        /// <summary>
+        /// Public and set in Start, so other code can also assign it directly.
+        /// </summary>
+        public static ScoreManager instance;
+
+        /// <summary>
+        /// Before Start runs, this constructs a MonoBehaviour with new, which Unity does not attach
+        /// to any GameObject; Start replaces it with the scene instance.
+        /// </summary>
+        public static ScoreManager Instance // Singleton
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    // Fields on such an instance are defaults, e.g. hearts and scoreText stay
+                    // null.
+                    instance = new ScoreManager();
+                }
+                return instance;
+            }
+        }
+
+        /// <summary>
+        /// Length sets the starting life count, so one heart per life.
+        /// </summary>
+        public GameObject[] hearts; // Array of heart objects to switch on/off
+        public GameObject gameBackground; // Gradually intensify the error by adjusting the red colour
+        public Image earthIcon; // Gradually grey out the earth icon
+        public Image earthStatusBar; // Fill the bar according to the no. of aliens on earth
+
+        public float splashDuration = 1.5f; // Duration of the particle effect
+        private Coroutine splashCoroutine; // Reference to the coroutine playing the glitch effect
+        public GameOverCtrl gameOverCtrl;
+
+        /// <summary>
+        /// Start runs after Awake, so SettingsManager's defaults are already set when the threshold
+        /// is read.
+        /// </summary>
+        private void Start()
+        {
+            // Makes the scene object the singleton, replacing any earlier placeholder.
+            instance = this;
+            score = 0; // Initialize score
+            life = hearts.Length;
+            aliensOnEarth = 0;
+            // Threshold scales with alien spawn rate, e.g. 0.7 * 30 = 21 escaped aliens cost one
+            // life; the cast truncates, so 0.02 gives 0.
+            aliensOnEarthThreshold = (int)(SettingsManager.Instance.SpawnRateAliens * 30);
+
+            if (gameBackground != null)
+            {   // Get the SpriteRenderer component
+                SpriteRenderer spriteRenderer = gameBackground.GetComponent<SpriteRenderer>();
+
+                // Check if the SpriteRenderer component exists
+                if (spriteRenderer != null)
+                {
+                    // Push error colour to invisible
+                    spriteRenderer.color = new Color(1, 0, 0, 0);
+                }
+            }
+            // Writes "Score: 0" so KeepUpdatingScore can parse the number after the colon.
+            UpdateScoreText(); // Update the Text UI element to display the initial score
+        }
+
+        public void ResetScore()
+        {
+            score = 0;
+            UpdateScoreText();
+        }
+
+        /// <summary>
+        /// Score changes at once; only the displayed text counts up, one point per tenth of a
+        /// second.
+        /// </summary>
+        public void UpdateScore(int pointsToAdd = 0)
+        {
+            score += pointsToAdd;
+
+            // Each call starts another coroutine; several can step the same text at once, each one
+            // still stopping once the text reaches score.
+            StartCoroutine(KeepUpdatingScore());
+        }
+
+        /// <summary>
+        /// Removes lifeReduced lives but hides only the heart at the new life index; life must stay
+        /// within 0 and hearts.Length - 1 or indexing throws.
+        /// </summary>
+        public void UpdateLife(int lifeReduced = 0)
+        {
+
+            // UPDATE LIFE
+            life -= lifeReduced;
+            // With life reaching 0 this hides hearts[0], the last visible heart.
+            hearts[life].SetActive(false);
+
+            // Calls game over is life = 0
+            if (life == 0)
+            {
+                // Searches the scene each time because the field may be stale after a scene
+                // reload.
+                gameOverCtrl = FindObjectOfType<GameOverCtrl>();
+                gameOverCtrl.UpdateGameOverScreen();
+                gameOverCtrl.ShowGameOverScreen();
+            }
+        }
+
+        // Call this method to increase aliens on earth count
+        public void AliensOnEarth(int aliensEscaped = 0)
+        {
+            // Escapes accumulate until the threshold, then one life is taken and the count
+            // restarts at 0.
+            aliensOnEarth += aliensEscaped;
+            Logger.Log(GameLogType.GameState, $"aliensOnEarthThreashold: {aliensOnEarthThreshold}", this);
+
+            // Uses >= so a batch that overshoots still costs only one life, and a threshold of 0
+            // takes a life on every call.
+            if (aliensOnEarth >= aliensOnEarthThreshold)
+            {
+                // Through the singleton rather than this, so the life loss applies to the
+                // registered scene instance.
+                ScoreManager.Instance.UpdateLife(1);
+                aliensOnEarth = 0;
+            }
+        }
+
+        // Method to update the UI elements
+        private void UpdateScoreText()
+        {
+            // Saves the high score before the text changes, and only once the game is over.
+            UpdateCurrentAndHighScore();
+
+            // Update score
+            scoreText.text = "Score: " + score;
+        }
+
+       // Method to gradually update the value of score text
+        public IEnumerator KeepUpdatingScore()
+        {
+            // Parses the text after the first colon, so the label must keep exactly the "Score: n"
+            // form; int.Parse accepts the leading space.
+            while (score > int.Parse(scoreText.text.Split(':')[1]))
+            {
+                // Steps one point at a time, e.g. 0 to 50 takes about 5 seconds.
+                scoreText.text = "Score: " + (int.Parse(scoreText.text.Split(':')[1]) + 1);
+
+                // WAIT FOR A SMALL DURATION BEFORE UPDATING ANOTHER STEP
+                yield return new WaitForSeconds(0.1f);
+            }
+        }
+
+        // Method to update the red error bar on top
+        private void UpdateAliensOnEarthSlider()
+        {
+            // Update ENVIRONMENT BAR 
+            if (earthIcon != null)
+            {
+                // Calculate the ration i.e. current % of total aliens on earth until threshold
+                float newFillAmount = (float)aliensOnEarth / aliensOnEarthThreshold;
+
+                // Set the fill amount to the new value
+                earthStatusBar.fillAmount = newFillAmount;
+
+                // UPDATE HUD
+                UpdateEarthIconSaturation();
+                // Alpha and saturation both use aliensOnEarth / aliensOnEarthThreshold, so both
+                // scale with the same fraction.
+                UpdateGameBackgroundAlpha();
+            }
+        }
+
+        // Method to update background colour
+        private void UpdateGameBackgroundAlpha()
+        {
+            // Check if the GameObject reference is set
+            if (gameBackground != null)
+            {
+                // Get the SpriteRenderer component
+                SpriteRenderer spriteRenderer = gameBackground.GetComponent<SpriteRenderer>();
+
+
+                // Check if the SpriteRenderer component exists
+                if (spriteRenderer != null)
+                {
+                    // Change the alpha
+                    float newAlpha = ((float)aliensOnEarth / aliensOnEarthThreshold) * 0.5f;
+
+
+                    // Red tint reaches at most half opacity when the count equals the threshold.
+                    spriteRenderer.color = new Color(1, 0, 0, newAlpha);
+
+                    // Exact equality: the splash starts only when the count hits the threshold
+                    // exactly, not when it passes it.
+                    if (aliensOnEarth == aliensOnEarthThreshold)
+                    {
+                        Logger.Log(GameLogType.GameState, $"UpdateGameBackgroundAlpha: {aliensOnEarth}", this);
+
+                        // Splash loops forever, clearing the tint every splashDuration seconds;
+                        // splashCoroutine keeps a handle to it.
+                        splashCoroutine = StartCoroutine(PlaySplashEffect(spriteRenderer));
+                    }
+                }
+                else
+                {
+                    Logger.Log(GameLogType.GameState, "SpriteRenderer component not found on the GameObject.", this);
+                }
+            }
+            else
+            {
+                Logger.Log(GameLogType.GameState, "GameObject reference is not set in the inspector.", this);
+            }
+        }
+
+        // Method to update earth icon
+        private void UpdateEarthIconSaturation()
+        {
+            // Check if the Image component is assigned
+            if (earthIcon != null)
+            {
+                // Get the desaturation material from the Image component
+                Material desaturationMaterial = earthIcon.material;
+
+                // Modify the saturation value of the material
+                float saturation = ((float)aliensOnEarth / aliensOnEarthThreshold);
+
+
+                // Image.material returns the default UI material when none is assigned, so this
+                // check rarely fails.
+                if (desaturationMaterial != null)
+                {
+                    // Saturation goes from 0.75 with no aliens down to -0.25 at the threshold.
+                    desaturationMaterial.SetFloat("_Saturation", 0.75f - saturation);
+                }
+            }
+            else
+            {
+                Logger.Log(GameLogType.GameState, $"Image component not found", this);
+            }
+        }
+
+        /// <summary>
+        /// Never ends on its own; it runs until stopped or this object is destroyed.
+        /// </summary>
+        private IEnumerator PlaySplashEffect(SpriteRenderer spriteRenderer)
+        {
+            // Wait for a small duration before activating the glitch screen
+            while (true)
+            {
+                // Push the glitch colour to invisible after the splashDuration has reached
+                yield return new WaitForSeconds(splashDuration);
+
+                // Change the alpha
+                spriteRenderer.color = new Color(1, 0, 0, 0);
+            }            
+        }
+
+        /// <summary>
+        /// Reads the game-over flag through SpaceGameManager.Instance, so that singleton must
+        /// already be set.
+        /// </summary>
+        public void UpdateCurrentAndHighScore()
+        {
+            // Only update high_score when game is over
+            if(SpaceGameManager.Instance.isGameOver == true)
+            {
+                // Retrieve the highest score from the local device
+                int high_score = PlayerPrefs.GetInt("saved_high_score");
+
+                // PlayerPrefs.GetInt returns 0 when the key is missing, so the first positive
+                // score is saved.
+                if(score > high_score)
+                {
+                    // Update high_score
+                    PlayerPrefs.SetInt("saved_high_score", score);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,151 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Spaceninja
+{
+    /// <summary>
+    /// Manages game settings and values
+    /// </summary>
+    public class SettingsManager : MonoBehaviour
+    {
+        /// <summary>
+        /// Never assigned from the scene object here, so Instance creates a new component with new
+        /// instead of returning the one in the scene.
+        /// </summary>
+        private static SettingsManager instance; // Singleton instance
+        public GameObject GameSettingsPopup; // UI element to change values in game
+
+        /// <summary>
+        /// Awake does not run on an instance made with new, so its fields stay 0 rather than the
+        /// defaults below.
+        /// </summary>
+        public static SettingsManager Instance // Singleton
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    // Instance is therefore never null, so callers' null checks always pass.
+                    instance = new SettingsManager();
+                }
+
+                return instance;
+            }
+        }
+
+        // Creates space to field values
+        public float SpawnRateAliens;
+        /// <summary>
+        /// Used as the upper end of a random human spawn interval in seconds, and passed to the
+        /// how-to-play service.
+        /// </summary>
+        public float SpawnRateHumans;
+        public float WidthOfAlienSpawn;
+        public float WidthOfHumanSpawn;
+        /// <summary>
+        /// Scales, horizontal and vertical speeds come in red, green and blue triples, always
+        /// passed in that order.
+        /// </summary>
+        public float ScaleOfBlue;
+        public float ScaleOfGreen;
+        public float ScaleOfRed;
+        public float HSpeedOfBlue;
+        public float HSpeedOfGreen;
+        public float HSpeedOfRed;
+        public float VSpeedOfBlue;
+        public float VSpeedOfGreen;
+        public float VSpeedOfRed;
+
+        // Serialized field to link UI w code
+        [SerializeField] private InputField InputSpawnRateAliens;
+        [SerializeField] private InputField InputSpawnRateHumans;
+        [SerializeField] private InputField InputWidthOfAlienSpawn;
+        [SerializeField] private InputField InputWidthOfHumanSpawn;
+        [SerializeField] private InputField InputScaleOfBlue;
+        [SerializeField] private InputField InputScaleOfGreen;
+        [SerializeField] private InputField InputScaleOfRed;
+        [SerializeField] private InputField InputHSpeedOfBlue;
+        [SerializeField] private InputField InputHSpeedOfGreen;
+        [SerializeField] private InputField InputHSpeedOfRed;
+        [SerializeField] private InputField InputVSpeedOfBlue;
+        [SerializeField] private InputField InputVSpeedOfGreen;
+        [SerializeField] private InputField InputVSpeedOfRed;
+
+        /// <summary>
+        /// Called during initialization
+        /// </summary>
+        private void Awake()
+        {
+            // Set the starting values for all settings
+            SpawnRateAliens = 0.7f; 
+            // Default human interval upper bound: 2 seconds.
+            SpawnRateHumans = 2f; 
+            WidthOfAlienSpawn = 30;
+            WidthOfHumanSpawn = 30;
+            ScaleOfBlue = 100;
+            ScaleOfGreen = 100;
+            ScaleOfRed = 100;
+            HSpeedOfBlue = 2;
+            HSpeedOfGreen = 2.5f;
+            HSpeedOfRed = 4;
+            VSpeedOfBlue = 1;
+            // Negative vertical defaults give green and red crafts the opposite direction to blue.
+            VSpeedOfGreen = -1;
+            VSpeedOfRed = -2;
+        }
+
+        /// <summary>
+        /// Saves settings filled in by user
+        /// </summary>
+        public void SaveSettings()
+        {
+            // Retrieve and store the values from the user input and game object
+            SpawnRateAliens = float.Parse(InputSpawnRateAliens.text);
+            // float.Parse throws FormatException on empty or non-numeric text, leaving fields
+            // after the failing one unchanged and skipping the updates below.
+            SpawnRateHumans = float.Parse(InputSpawnRateHumans.text);
+            // Parsing follows the current culture, so the decimal separator depends on device
+            // locale.
+            WidthOfAlienSpawn =  float.Parse(InputWidthOfAlienSpawn.text);
+            WidthOfHumanSpawn =  float.Parse(InputWidthOfHumanSpawn.text);
+            ScaleOfBlue  =  float.Parse(InputScaleOfBlue.text);
+            ScaleOfGreen  =  float.Parse(InputScaleOfGreen.text);
+            ScaleOfRed  =  float.Parse(InputScaleOfRed.text);
+            HSpeedOfBlue = float.Parse(InputHSpeedOfBlue.text);
+            HSpeedOfGreen = float.Parse(InputHSpeedOfGreen.text);
+            HSpeedOfRed = float.Parse(InputHSpeedOfRed.text);
+            VSpeedOfBlue = float.Parse(InputVSpeedOfBlue.text);
+            VSpeedOfGreen = float.Parse(InputVSpeedOfGreen.text);
+            VSpeedOfRed = float.Parse(InputVSpeedOfRed.text);
+
+            // Loop through all taxis
+            AlienCraftController[] allTaxis = FindObjectsOfType<AlienCraftController>();
+            // Apply the vertical and horizontal speed and scale to each taxi
+            foreach (AlienCraftController taxi in allTaxis)
+            {
+                // Each alien gets all three colour values; the controller chooses which applies.
+                taxi.SetTaxiVerticalSpeed(VSpeedOfRed, VSpeedOfGreen, VSpeedOfBlue);
+                taxi.SetTaxiHorizontalSpeed(HSpeedOfRed, HSpeedOfGreen, HSpeedOfBlue);
+                taxi.SetTaxiSize(ScaleOfRed, ScaleOfGreen, ScaleOfBlue);
+            }
+
+            // Update the horizontal and vertical speed on the human crafts
+            HumanSpawner humanSpawner = FindObjectOfType<HumanSpawner>();
+            // Human crafts get only blue speeds here, and the spawner overwrites them from
+            // settings before each spawn.
+            humanSpawner.UpdateCraftSpeeds(VSpeedOfBlue, HSpeedOfBlue);
+        }
+
+
+    
+        /// <summary>
+        /// Closes the popup window when done
+        /// </summary>
+        public void CloseSettings()
+        {
+            // Entire popup screen is a child of SettingsManager Game Object which is originally inactive
+            if(GameSettingsPopup != null)
+                GameSettingsPopup.SetActive(false);
+        }
+    }
+}

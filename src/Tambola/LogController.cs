@@ -1,0 +1,138 @@
+using System;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using Launcher.PlatformCommunication;
+using Launcher;
+
+namespace Tambola
+{
+    public class LogController : BaseLogController
+    {
+
+        /// <summary>
+        /// Sets id before calling _init, then writes one general-log entry once setup returns.
+        /// </summary>
+        public override void Init(LogsInfo logsData, string fileName = "temp")
+        {
+
+            id = "game";
+            _init(logsData, fileName);
+            WriteLog(GameLogType.GeneralLog, "Test");
+        }
+
+        public void WriteLog(string logType, string logString = "", string stackTrace = "", string gameState = "",
+            string soundStatus = "", string tutorialCurrentScreen = "", string tutorialScreenLength = "", string functioncalled = "",
+            string gameEnd = "", string APICall = "", string clicked = "",
+            string dabbedNumber = "", string ClaimStatus = "")
+        {
+            // Replaces any GeneralLog text inside the type with the logger's prefix, so general
+            // entries carry that prefix.
+            logType = logType.Replace(GameLogType.GeneralLog, _prefix);
+
+            string logDate = "";
+
+            logDate = DateTime.Now.ToString();
+
+
+            // gameState is always cleared here, so the value a caller passes is never recorded.
+            gameState = "";
+
+            // In batching mode the row is appended to the buffer, separated by LOGOUTER. A send
+            // starts only when none is in progress. Otherwise each entry goes straight to the CSV
+            // file.
+            if (_batchingLogs)
+            {
+                // The empty fields hold column positions. Adding or removing a comma shifts every
+                // later column.
+                string sendPara = PlatformModel.Ins.IsUserInGame + "," + PlatformModel.Ins.isOnline + ",,,,,,,,,,," + (int)Application.internetReachability + ",," + PlatformModel.Ins.transaction.txnId + "," + PlatformModel.Ins.transaction.refId;
+
+                string tmp = gameId + ",," + logType + "," + logDate + ",," + sendPara + "," + logString + "," + stackTrace + "," + GameSettingCtrl.maxOrMuzz + "," + GameSettingCtrl.diamondOrAuto + "," + gameState + "," + soundStatus + ",,," + tutorialCurrentScreen + "," + tutorialScreenLength + "," + functioncalled + "," + PlatformModel.Ins.gameEntryPoint.ToString()
+                    + "," + gameEnd;
+
+                gameLogString.Append(tmp + LOGOUTER);
+                if (!isLogSent)
+                    SendLogs();
+            }
+            else
+            {
+
+                WriteCSV(logType, soundStatus, tutorialCurrentScreen, tutorialScreenLength, gameState, functioncalled,
+                             gameEnd, APICall, clicked,
+                             dabbedNumber, ClaimStatus);
+            }
+
+        }
+
+        /// <summary>
+        /// Appends one row to csvPath and then forwards it. With an empty path nothing is written
+        /// or sent.
+        /// </summary>
+        public void WriteCSV(string logType, string soundStatus = "", string tutorialCurrentScreen = "", string tutorialScreenLength = "",
+            string gameState = "", string functioncalled = "",
+            string gameEnd = "", string APICall = "", string clicked = "",
+            string dabbedNumber = "", string ClaimStatus = "")
+        {
+            if (csvPath.Length == 0)
+            {
+                Debug.Log("CSV Path null for Writing");
+                return;
+            }
+
+            StringBuilder data = new StringBuilder();
+            // The column order must match the header built below. Each GetCSVFormat call adds a
+            // run of fields.
+            data.Append(GetCSVFormat(gameId, logType, "", "", PlatformModel.Ins.VendorId, "", ""));
+            data.Append(GetCSVFormat(GameSettingCtrl.maxOrMuzz, ""));
+            data.Append(GetCSVFormat(gameState, ""));
+            data.Append(GetCSVFormat(soundStatus, gameEnd));
+            data.Append(GetCSVFormat("", "", "", "", "", ""));
+
+            data.Append(GetCSVFormat(dabbedNumber, ClaimStatus));
+            data.Append(GetCSVFormat(tutorialCurrentScreen, tutorialScreenLength));
+            data.Append(GetCSVFormat(functioncalled, PlatformModel.Ins.gameEntryPoint.ToString()));
+            data.Append(GetCSVFormat("", ""));
+            data.Append(GetCSVFormat("", ""));
+            data.Append(GetCSVFormat("", ""));
+
+            data.Append(GetCSVFormat("", ""));
+            data.Append(GetCSVFormat("", PlatformModel.Ins.IsUserInGame.ToString()));
+            data.Append(GetCSVFormat(PlatformModel.Ins.isOnline.ToString(), ""));
+            data.Append(GetCSVFormat("", ""));
+            data.Append(GetCSVFormat("", "", "", "", "", ""));
+            data.Append(GetCSVFormat((int)Application.internetReachability, ""));
+            data.Append(GetCSVFormat(PlatformModel.Ins.transaction.txnId, PlatformModel.Ins.transaction.refId));
+
+            data.Append("\n");
+
+            // The header is put in front of only the first row written while this flag is unset.
+            // The existing file contents are not checked.
+            if (!csvSomethingWrittenFrist)
+            {
+                csvSomethingWrittenFrist = true;
+
+                string header = GetCSVFormat(GameName.Tambola, "gameName", "logType", "logDate", "sendToServer", "apiCalled", "customerID", "channelId",
+                    "appPackageName", "sdkVersionCode", "appVersion", "patcherVersion", "appSize", "PPVersion", "zipSize", "packageName", "packageVersion", "md5", "vendorKey",
+                    "isMuzik", "isDiamond", "gameState", "soundStatus", "deviceModel", "osVersion", "tutorialCurrentScreen", "tutorialScreenLength", "functioncalled", "gameEntryPoint",
+                    "gameEnd", "dna1", "dna2", "dna3", "dna4", "dna5", "dna6",
+                    "dabbedNumber", "ClaimStatus", "IsUserInGame", "isOnline", "apiEndPoint", "statusCode", "apiType", "refreshCall", "statusFrom", "isGameSceneLoaded", "isGameClose", "buyinBackButton",
+                    "subSec1", "subSec2", "subSec3", "subSec4", "logString", "stackTrace", "internetType", "token", GameLogEvent.TxnId, "refId", "APIstartTime", "totalAPITime",
+                    "internetType", "", "", "", GameLogEvent.apiTimeTaken, GameLogEvent.reason, "txnStatus", "tutorialGameLogEvents");
+
+
+                data.Insert(0, header);
+            }
+
+            // The row is written to disk before it is forwarded.
+            File.AppendAllText(csvPath, data.ToString());
+
+            SendCSVToServer(data);
+        }
+
+        protected override void AutoCatchWriteLog(LogType logType, string logString, string stackTrace)
+        {
+        }
+
+
+    }
+}

@@ -1,0 +1,58 @@
+using UnityEngine;
+using AllGames.LivesFeature;
+
+public class TestingButtonsCallback : MonoBehaviour
+{
+    private string eventData;
+    private IGame gameService;
+
+    /// <summary>
+    /// eventData is only set here, so a press before Start passes null, GetGameService returns null
+    /// and ?. skips the call.
+    /// </summary>
+    void Start()
+    {
+        eventData = MsgEventIds.GameLivesFeature;
+    }
+
+    /// <summary>
+    /// Every test button asks for a service, which is a fresh GameLivesController for the lives
+    /// event id.
+    /// </summary>
+    public void CheckLivesAvailable()
+    {
+        DEBUG.LOG("");
+        AllGamesServiceCtrl.instance.GetGameService(eventData)?.OnReceiveMsgEvent(MsgKeys.IsLifeAvailable);
+    }
+
+    public void DisplayLivesPacks()
+    {
+        DEBUG.LOG("");
+        AllGamesServiceCtrl.instance.GetGameService(eventData)?.OnReceiveMsgEvent(MsgKeys.LifePackPurchase, new PayloadData());
+    }
+
+    /// <summary>
+    /// Same key as PurchaseFail; only the payload result differs.
+    /// </summary>
+    public void PurchaseSuccess()
+    {
+        PayloadData failedData = new PayloadData();
+        failedData.data = PayloadResult.SUCCESS;
+        DEBUG.LOG("");
+        AllGamesServiceCtrl.instance.GetGameService(eventData)?.OnReceiveMsgEvent(MsgKeys.LifePackPurchaseCallBack, failedData);
+    }
+
+    public void PurchaseFail()
+    {
+        PayloadData failedData = new PayloadData(); 
+        failedData.data = PayloadResult.FAILED;
+        DEBUG.LOG("");
+        AllGamesServiceCtrl.instance.GetGameService(eventData)?.OnReceiveMsgEvent(MsgKeys.LifePackPurchaseCallBack, failedData);
+    }
+
+    public void NoLivesAndNotAvailableToBuy()
+    {
+        DEBUG.LOG("");
+        AllGamesServiceCtrl.instance.GetGameService(eventData)?.OnReceiveMsgEvent(MsgKeys.NoLives);
+    }
+}

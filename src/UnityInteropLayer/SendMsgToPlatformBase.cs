@@ -1,0 +1,40 @@
+using Launcher;
+using Launcher.PlatformCommunication;
+using System;
+using UnityEngine;
+namespace UnityInteropLayer
+{
+
+    public abstract class SendMsgToPlatformBase<T> where T : System.Enum
+    {
+        public static void SendMsg<CustomEventData>(string eventFor, T eventType, CustomEventData eventData)
+        {
+
+            ContentInfo<CustomEventData> contentInfo = new ContentInfo<CustomEventData>();
+            DataToPlatform<CustomEventData> dataToPlatform = new DataToPlatform<CustomEventData>();
+            string board = PersistentData.boardInfo;
+
+            contentInfo.action = eventType.ToString();
+            contentInfo.board = board;
+            contentInfo.gameInfo = PersistentData.gameInfo;
+
+            contentInfo.eventData = eventData;
+
+
+            dataToPlatform.messageFor = eventFor;
+            dataToPlatform.eventType = eventType.ToString();
+            dataToPlatform.eventData = contentInfo;
+
+#if UNITY_ANDROID
+     
+            using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaObject jOBJ = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+            {
+                string data =JsonUtility.ToJson(dataToPlatform);
+                jOBJ.Call("onMsgFromUnity", data); 
+            }
+#endif
+        }
+
+    }
+}
