@@ -50,6 +50,20 @@ public abstract class BaseLogController
 	{
 	}
 
+	/// <summary>
+	/// The level-start rows, written when the platform starts a level.
+	/// </summary>
+	public virtual void SendLevelStartLogs()
+	{
+	}
+
+	/// <summary>
+	/// The level-end rows, written when the platform ends a level.
+	/// </summary>
+	public virtual void LevelEndLogs()
+	{
+	}
+
 	protected string GetDateTime()
 	{
 		return null;

@@ -1,3 +1,4 @@
+using System;
 using AllGames.LivesFeature;
 using UnityEngine;
 using UnityEngine.UI;
@@ -38,6 +39,25 @@ public class LivesPurchaseHandler : MonoBehaviour
     private LoaderButtonHandler purchaseBtnComponent;
 
     private LoaderButtonHandler homeBtnComponent;
+
+    /// <summary>
+    /// Told the platform's purchase result: "SUCCESS", "CANCELLED" or "FAILED".
+    /// </summary>
+    public static Action<string> OnLivesBuyComplete;
+
+    public LivesFeatureUI livePrefabClone;
+
+    public GameObject prebuyLivesPopup;
+
+    public bool isTrialEnded;
+
+    public bool isLivesEnded;
+
+    public bool isExitPopUpMessagePageActive;
+
+    public bool isLivesDropPageActive;
+
+    public int unloackedLevelCount;
 
     // Start is called before the first frame update
     void Start()
@@ -104,7 +124,7 @@ public class LivesPurchaseHandler : MonoBehaviour
     /// </summary>
     public void DisplayLivesPacks(LivesPacksInfo livesPackInfo)
     {
-        packsPanelHandler.DisplayUI(livesPackInfo);
+        packsPanelHandler.DisplayUI(livesPackInfo, HandleButtonAction);
                 
         addMoneyBtn.gameObject.SetActive(true);
         playBtn.gameObject.SetActive(true);
@@ -158,6 +178,47 @@ public class LivesPurchaseHandler : MonoBehaviour
         // Unity's overloaded bool check, so a missing or destroyed AdsManager is skipped.
         if(AdsManager.instance)
             AdsManager.instance.ShowInterstitialAd();
+    }
+
+    /// <summary>
+    /// Closes every lives page and clears the trial and lives state.
+    /// </summary>
+    public void ResetLivesRelatedFeatureComponents()
+    {
+        isTrialEnded = false;
+        isLivesEnded = false;
+        isExitPopUpMessagePageActive = false;
+        isLivesDropPageActive = false;
+        prebuyLivesPopup.SetActive(false);
+        livesPurchaseHandlerCanvas.gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// The back key on the lives exit popup closes it and lets the game go on.
+    /// </summary>
+    public void OnExitLivesRelatedPopupClicked()
+    {
+        ResetLivesRelatedFeatureComponents();
+        Time.timeScale = 1;
+    }
+
+    /// <summary>
+    /// The pre-buy lives popup keeps the game paused while it is open.
+    /// </summary>
+    public void PausePreBuyLivesPopup()
+    {
+        isExitPopUpMessagePageActive = true;
+        Time.timeScale = 0;
+    }
+
+    /// <summary>
+    /// The platform's answer whether lives were bought before the level: with lives the game
+    /// goes on, without them the trial has ended.
+    /// </summary>
+    public void onPrebuyResponseRecieved(bool isLivesBought)
+    {
+        isTrialEnded = !isLivesBought;
+        prebuyLivesPopup.SetActive(false);
     }
 
     private void HandleButtonAction(bool isPurchase)

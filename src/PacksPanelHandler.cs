@@ -10,7 +10,7 @@ public class PacksPanelHandler : MonoBehaviour
     [SerializeField] private TextMeshProUGUI outOfLivesText;
     [SerializeField] private RadioButtonDataHandler radioButtonsDataHandler;
     private int selectedPackID = 0;
-    private LivesPacksInfo livesPackInfo;
+    public LivesPacksInfo livesPackInfo;
     private Action<bool> handlePurchasseOrAddMoneyBtn;
 
     /// <summary>

@@ -1,7 +1,7 @@
 namespace Launcher
 {
     /// <summary>
-    /// Both properties return null, since the private static field is never assigned in this class.
+    /// The launcher has no log controller; its message controller is created on first use.
     /// </summary>
     public class LauncherService : IGame
     {
@@ -9,6 +9,6 @@ namespace Launcher
 
         public BaseLogController BaseLogsCtrl { get { return null; } }
 
-        public IReceivedMsgCtrl ReceivedMsgCtrl { get { return receivedMsgCtrl; } }
+        public IReceivedMsgCtrl ReceivedMsgCtrl { get { return receivedMsgCtrl ?? (receivedMsgCtrl = new ReceivedMsgCtrl()); } }
     }
 }

@@ -32,6 +32,29 @@ namespace UnityInteropLayer
 
         }
 
+        /// <summary>
+        /// The platform's messages arrive here (UnitySendMessage); each goes to the receiver its
+        /// msgEventId names: the launcher, the lives feature, or else the active game.
+        /// </summary>
+        public void ReceiveMsgFromPlatform(string msg)
+        {
+            MsgFromPlatform msgFromPlatform = JsonUtility.FromJson<MsgFromPlatform>(msg);
+            IGame gameClient;
+            switch (msgFromPlatform.msgEventId)
+            {
+                case MsgEventIds.LaunchScene:
+                    gameClient = new Launcher.LauncherService();
+                    break;
+                case MsgEventIds.GameLivesFeature:
+                    gameClient = new AllGames.LivesFeature.LivesFeatureService();
+                    break;
+                default:
+                    gameClient = Client.GameClient(new Launcher.LauncherService(), instance);
+                    break;
+            }
+            gameClient.ReceivedMsgCtrl.HandleReceviedMsg(msgFromPlatform.eventType, msgFromPlatform.eventData);
+        }
+
         public void ReceiveData(string data)
         {
             switch(data)
@@ -135,7 +158,7 @@ namespace UnityInteropLayer
             {
                 Debug.LogError("START GAME call"+ gameStartData.extraData.isInsufficnetCoins);
                 gameClient.BaseLogsCtrl.SendLevelStartLogs();
-                gameClient.ReceivedMsgCtrl.HandleStartData(gameStartData);
+                gameClient.ReceivedMsgCtrl.HandleGameStartData(gameStartData);
             }
 
 

@@ -15,5 +15,10 @@ namespace AllGames.LivesFeature
 
 		// Token: 0x04000738 RID: 1848
 		public string description;
+
+		/// <summary>
+		/// Lives in the pack.
+		/// </summary>
+		public int amount;
 	}
 }

@@ -24,7 +24,7 @@ namespace AllGames.LivesFeature
         /// <summary>
         /// if the game has a received msg controller returns it instance
         /// </summary>
-        public IReceivedMsgCtrl ReceivedMsgCtrl { get { return receivedMsgCtrl; } }
+        public IReceivedMsgCtrl ReceivedMsgCtrl { get { return receivedMsgCtrl ?? (receivedMsgCtrl = new ReceivedMsgCtrl()); } }
         #endregion
     }
 

@@ -14,7 +14,12 @@ namespace AllGames.LivesFeature
         /// <summary>
         /// One entry per pack on offer; an empty list leaves nothing to show for purchase.
         /// </summary>
-        public List<EachPackInfo> packInfos;
+        public List<EachPackInfo> packs;
+
+        /// <summary>
+        /// Store product bought for the selected pack.
+        /// </summary>
+        public string skuId;
     }
 
     [System.Serializable]

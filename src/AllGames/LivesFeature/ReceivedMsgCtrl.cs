@@ -21,5 +21,13 @@ namespace AllGames.LivesFeature
             CommunicationCtrl.instance.ReceiveData("GameStart");
         }
 
+        /// <summary>
+        /// Game-start data is the launcher's to keep.
+        /// </summary>
+        public void HandleGameStartData(Launcher.PlatformCommunication.GameStartData gameStartData)
+        {
+            new Launcher.ReceivedMsgCtrl().HandleGameStartData(gameStartData);
+        }
+
     }
 }

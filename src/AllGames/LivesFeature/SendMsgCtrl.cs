@@ -21,9 +21,7 @@ namespace AllGames.LivesFeature
                 AllGames.LivesFeature.LivesFeatureUI.instance.IsLivesClick = false;
             }
             AllGames.LivesFeature.LivesPurchaseRequest checkLivesAvailability = new AllGames.LivesFeature.LivesPurchaseRequest();
-            // Sent with the purchasePack event type, like PurchasePack, but carrying a new
-            // LivesPurchaseRequest.
-            SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.purchasePack, checkLivesAvailability);
+            SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.AreLivesAvailable, checkLivesAvailability);
         }
 
         /// <summary>
@@ -33,14 +31,14 @@ namespace AllGames.LivesFeature
         {
             PurchasePack purchasePack = new PurchasePack();
             purchasePack.packId = packId;
-            SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.purchasePack, purchasePack);
+            SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.PurchasePack, purchasePack);
         }
         
         public static void Addmoney(int packId)
         {
             AddMoney addMoney = new AddMoney();
             addMoney.packId = packId;
-            SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.addMoney, addMoney);
+            SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.AddMoney, addMoney);
         }
 
     }

@@ -6,7 +6,7 @@ namespace Custom.Utils
     {
         private void Awake()
         {
-            
+            DontDestroyOnLoad(gameObject);
         }
     }
 }

@@ -1,0 +1,39 @@
+// The scenes the host builds in place of Unity's saved scenes: each builder adds the scene's
+// root objects with Engine.Place, as the saved scene holds them.
+using Custom.Utils;
+using Launcher;
+using UnityEngine;
+using UnityInteropLayer;
+
+public static class Scenes
+{
+    public const string Launcher = "Launcher";
+    public const string MainMenu = "MainMenu";
+
+    /// <summary>Registers every scene's builder, as Unity's build settings list them.</summary>
+    public static void RegisterAll()
+    {
+        Engine.RegisterScene(Launcher, BuildLauncher);
+        Engine.RegisterScene(MainMenu, () => { });
+        foreach (string game in new[] { SceneNames.Cysariopali, SceneNames.Tambola, SceneNames.FruitMandi, SceneNames.SpaceNinja,
+                     SceneNames.Daadi, SceneNames.ColorTap, SceneNames.FlappyBird, SceneNames.WelvinexRunner, SceneNames.JewelsOfIndia })
+            if (!Engine.HasScene(game)) Engine.RegisterScene(game, () => { });
+    }
+
+    /// <summary>The launcher scene: the platform bridge (kept across scenes) and the loader.</summary>
+    static void BuildLauncher()
+    {
+        var communication = Engine.Place<CommunicationCtrl>("CommunicationCtrl");
+        communication.gameObject.AddComponent<KeepGOAlive>();
+        Engine.Place<LauncherCtrl>("LauncherCtrl");
+    }
+
+    /// <summary>Starts the player the way the platform app does: with the launcher scene.</summary>
+    public static void Start()
+    {
+        Engine.Reset();
+        RegisterAll();
+        UnityEngine.SceneManagement.SceneManager.LoadScene(Launcher);
+        Engine.Frame();
+    }
+}

@@ -1,0 +1,129 @@
+// Stand-in for Unity's assets. Missing art (Sprite, Texture2D, AudioClip, Font, Material, Mesh)
+// is a blank placeholder object; TextAsset holds its text; ScriptableObject is created by
+// CreateInstance; AssetBundle and WWW read a local file.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
+        public static ScriptableObject CreateInstance(Type t) => (ScriptableObject)Activator.CreateInstance(t, true);
+    }
+
+    public class TextAsset : Object
+    {
+        readonly string content;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { content = text; }
+        public string text => content;
+        public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(content);
+        public override string ToString() => content;
+    }
+
+    public class Texture : Object
+    {
+        public virtual int width { get; set; } = 64;
+        public virtual int height { get; set; } = 64;
+    }
+
+    public enum TextureFormat { RGBA32 = 4, RGB24 = 3, ARGB32 = 5 }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D() { }
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
+        public bool LoadImage(byte[] data) => data != null && data.Length > 0;
+        public void Apply() { }
+    }
+
+    public class RenderTexture : Texture { }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture { get; private set; }
+        public Rect rect { get; private set; }
+        public Vector2 pivot { get; private set; }
+        public float pixelsPerUnit { get; private set; } = 100;
+        public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0));
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100);
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) =>
+            new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture?.name ?? "" };
+    }
+
+    public class Font : Object { }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) => new Shader { name = name };
+    }
+
+    public class Material : Object
+    {
+        readonly System.Collections.Generic.Dictionary<string, float> floats = new System.Collections.Generic.Dictionary<string, float>();
+        public Material() { }
+        public Material(Material source) { name = source?.name ?? ""; }
+        public Material(Shader shader) { }
+        public Color color { get; set; } = Color.white;
+        public Texture mainTexture { get; set; }
+        public Vector2 mainTextureOffset { get; set; }
+        public Shader shader { get; set; }
+        public void SetFloat(string property, float value) => floats[property] = value;
+        public float GetFloat(string property) => floats.TryGetValue(property, out float v) ? v : 0;
+        public void SetColor(string property, Color value) { }
+        public void SetTextureOffset(string property, Vector2 offset) => mainTextureOffset = offset;
+    }
+
+    public class Mesh : Object
+    {
+        public Vector3[] vertices { get; set; } = new Vector3[0];
+        public int[] triangles { get; set; } = new int[0];
+        public void RecalculateNormals() { }
+        public void RecalculateBounds() { }
+        public void Clear() { }
+    }
+
+    public class AudioClip : Object
+    {
+        public float length { get; set; } = 1f;
+    }
+
+    public class AssetBundle : Object
+    {
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path) => new AssetBundleCreateRequest(path);
+        public static AssetBundle LoadFromFile(string path) => File.Exists(path) ? new AssetBundle { name = Path.GetFileName(path) } : null;
+        public void Unload(bool unloadAllLoadedObjects) { }
+        public string[] GetAllScenePaths() => new string[0];
+    }
+
+    public class AssetBundleCreateRequest : AsyncOperation
+    {
+        public AssetBundle assetBundle { get; }
+        internal AssetBundleCreateRequest(string path)
+        {
+            assetBundle = AssetBundle.LoadFromFile(path);
+            if (assetBundle == null) Debug.LogError("Unable to open archive file: " + path);
+        }
+    }
+
+    /// <summary>Obsolete WWW: here it reads a local file (path or file:// URL).</summary>
+    public class WWW : CustomYieldInstruction, IDisposable
+    {
+        public string url { get; }
+        public string error { get; }
+        public bool isDone => true;
+        public byte[] bytes { get; } = new byte[0];
+        public string text => System.Text.Encoding.UTF8.GetString(bytes);
+        public WWW(string url)
+        {
+            this.url = url;
+            string path = url.StartsWith("file://") ? url.Substring(7) : url;
+            if (File.Exists(path)) bytes = File.ReadAllBytes(path);
+            else error = "Couldn't open file " + path;
+        }
+        public override bool keepWaiting => false;
+        public void Dispose() { }
+    }
+}

@@ -1,0 +1,46 @@
+// Stand-in for UnityEngine.SceneManagement: engine scenes are not written; loading a scene
+// destroys what is not kept with DontDestroyOnLoad and runs the builder that the host or a test
+// registered for that name (Engine.RegisterScene), then raises sceneLoaded.
+using System;
+using UnityEngine.Events;
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single = 0, Additive = 1 }
+
+    public struct Scene
+    {
+        readonly int handle;
+        internal Scene(int handle) { this.handle = handle; }
+        public string name => handle == Engine.ActiveSceneHandle ? Engine.activeScene : "";
+        public bool isLoaded => handle == Engine.ActiveSceneHandle;
+        public int buildIndex => -1;
+        public int handleValue => handle;
+        public bool IsValid() => handle != 0;
+        public static bool operator ==(Scene a, Scene b) => a.handle == b.handle;
+        public static bool operator !=(Scene a, Scene b) => a.handle != b.handle;
+        public override bool Equals(object o) => o is Scene s && s.handle == handle;
+        public override int GetHashCode() => handle;
+    }
+
+    public static class SceneManager
+    {
+        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
+        static SceneManager() { Engine.Resetting += () => sceneLoaded = null; }
+
+        public static Scene GetActiveScene() => new Scene(Engine.ActiveSceneHandle);
+        public static int sceneCount => 1;
+        public static void LoadScene(string sceneName) => Engine.RequestLoad(sceneName, null);
+        public static void LoadScene(string sceneName, LoadSceneMode mode) => Engine.RequestLoad(sceneName, null);
+        public static void LoadScene(int index) => Debug.LogError("Scenes are loaded by name here; index " + index + " is not in the build settings");
+        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+        {
+            if (!Engine.HasScene(sceneName)) { Engine.RequestLoad(sceneName, null); return null; }
+            var op = new AsyncOperation();
+            Engine.RequestLoad(sceneName, op);
+            return op;
+        }
+        internal static void RaiseLoaded(Scene s, LoadSceneMode m) => sceneLoaded?.Invoke(s, m);
+    }
+}
