@@ -5,7 +5,7 @@ using Launcher;
 using UnityEngine;
 using UnityInteropLayer;
 
-public static class Scenes
+public static partial class Scenes
 {
     public const string Launcher = "Launcher";
     public const string MainMenu = "MainMenu";
@@ -14,11 +14,27 @@ public static class Scenes
     public static void RegisterAll()
     {
         Engine.RegisterScene(Launcher, BuildLauncher);
-        Engine.RegisterScene(MainMenu, () => { });
-        foreach (string game in new[] { SceneNames.Cysariopali, SceneNames.Tambola, SceneNames.FruitMandi, SceneNames.SpaceNinja,
-                     SceneNames.Daadi, SceneNames.ColorTap, SceneNames.FlappyBird, SceneNames.WelvinexRunner, SceneNames.JewelsOfIndia })
-            if (!Engine.HasScene(game)) Engine.RegisterScene(game, () => { });
+        Engine.RegisterScene(MainMenu, Empty);
+
+        Engine.RegisterScene("Cysariopali", Empty);
+
+        Engine.RegisterScene("Tambola", Empty);
+
+        Engine.RegisterScene("FruitMandi", Empty);
+
+        Engine.RegisterScene("SpaceNinja", Empty);
+
+        Engine.RegisterScene("Daadi", Empty);
+
+        Engine.RegisterScene("ColorTap", Empty);
+
+        Engine.RegisterScene("FlappyBird", Empty);
+
+        Engine.RegisterScene("BharatRun", Empty);
     }
+
+    /// <summary>A scene whose game is not in the build yet: it loads with nothing in it.</summary>
+    static void Empty() { }
 
     /// <summary>The launcher scene: the platform bridge (kept across scenes) and the loader.</summary>
     static void BuildLauncher()

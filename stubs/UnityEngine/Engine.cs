@@ -317,6 +317,7 @@ namespace UnityEngine
                 var m = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
                 var copy = (Component)m.Invoke(c, null);
                 copy.gameObject = go;
+                copy.NewId();
                 if (copy is MonoBehaviour mb) ResetBehaviour(mb);
                 go.components.Add(copy);
                 map[c] = copy;
@@ -338,7 +339,6 @@ namespace UnityEngine
                 fi.SetValue(mb, Activator.CreateInstance(fi.FieldType));
             }
             mb.awoken = false; mb.started = false;
-            typeof(Object).GetField("id", BindingFlags.Instance | BindingFlags.NonPublic);
         }
 
         static void RemapFields(Component copy, Component src, Dictionary<Object, Object> map)
@@ -348,6 +348,7 @@ namespace UnityEngine
                 {
                     object v = f.GetValue(src);
                     if (v is Object o && map.TryGetValue(o, out var mapped)) f.SetValue(copy, mapped);
+                    else if (v is Events.UnityEventBase e) f.SetValue(copy, e.Copy());
                     else if (v is IList list && !(v is Array) && f.FieldType.IsGenericType)
                     {
                         var newList = (IList)Activator.CreateInstance(f.FieldType);

@@ -14,6 +14,16 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         public int GetPersistentEventCount() => 0;
+
+        /// <summary>An instantiated copy gets its own event with the same listeners.</summary>
+        internal UnityEventBase Copy()
+        {
+            var copy = (UnityEventBase)MemberwiseClone();
+            System.Reflection.FieldInfo field = null;
+            for (Type t = GetType(); field == null; t = t.BaseType) field = t.GetField("listeners", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            field.SetValue(copy, Activator.CreateInstance(field.FieldType, field.GetValue(this)));
+            return copy;
+        }
     }
 
     [Serializable]

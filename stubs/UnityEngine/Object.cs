@@ -12,7 +12,8 @@ namespace UnityEngine
     public class Object
     {
         static int nextId;
-        readonly int id = ++nextId;
+        internal int id = ++nextId;
+        internal void NewId() => id = ++nextId;
         string objectName;
         internal bool destroyed;
 

@@ -16,6 +16,21 @@ namespace Launcher.PlatformCommunication
         /// </summary>
         private static readonly Dictionary<string, Func<IGame>> gameServices = new Dictionary<string, Func<IGame>>
         {
+            // Cysariopali
+
+            // Tambola
+
+            // FruitMandi
+
+            // SpaceNinja
+
+            // Daadi
+
+            // ColorTap
+
+            // FlappyBird
+
+            // BharatRun
         };
 
         public static IGame GameClient(IGame defaultGame, CommunicationCtrl communicationCtrl)

@@ -1,0 +1,88 @@
+// Stand-ins for the third-party plug-ins that src names besides the engine, DOTween, TextMesh Pro
+// and LeanTween. Each block below says what it stands in for; each holds only what src uses, or a
+// placeholder type where src only imports the namespace.
+using System;
+using UnityEngine;
+
+// Anti-Cheat Toolkit (CodeStage): ObscuredInt keeps an int "obscured" in memory. Here it holds the
+// plain value; arithmetic and comparisons go through the implicit conversions to and from int.
+namespace CodeStage.AntiCheat.ObscuredTypes
+{
+    [Serializable]
+    public struct ObscuredInt : IEquatable<ObscuredInt>, IComparable<ObscuredInt>
+    {
+        [SerializeField] int value;
+        ObscuredInt(int value) { this.value = value; }
+        public static implicit operator ObscuredInt(int value) => new ObscuredInt(value);
+        public static implicit operator int(ObscuredInt o) => o.value;
+        public static ObscuredInt operator ++(ObscuredInt o) => new ObscuredInt(o.value + 1);
+        public static ObscuredInt operator --(ObscuredInt o) => new ObscuredInt(o.value - 1);
+        public bool Equals(ObscuredInt other) => value == other.value;
+        public int CompareTo(ObscuredInt other) => value.CompareTo(other.value);
+        public override bool Equals(object obj) => obj is ObscuredInt o ? Equals(o) : obj is int i && i == value;
+        public override int GetHashCode() => value.GetHashCode();
+        public override string ToString() => value.ToString();
+    }
+}
+
+// Curved World (VacuumShaders): the controller whose bend size the shaders read.
+namespace VacuumShaders.CurvedWorld
+{
+    public class CurvedWorldController : MonoBehaviour
+    {
+        public float _H_CurvedWorld_Bend_Size;
+    }
+}
+
+// Curved World (Amazing Assets), Photon PUN / Realtime / Voice, I2 Localization, Cinemachine,
+// TALMEMEX UI and the Hypercasual kit: src only imports these namespaces and uses none of their
+// members, so each holds one placeholder type that only makes the namespace exist.
+namespace AmazingAssets.CurvedWorld { public static class CurvedWorldNamespaceHolder { } }
+namespace Photon.Pun { public static class PunNamespaceHolder { } }
+namespace Photon.Realtime { public static class RealtimeNamespaceHolder { } }
+namespace Photon.Voice.PUN { public static class VoicePunNamespaceHolder { } }
+namespace Photon.Voice.Unity { public static class VoiceUnityNamespaceHolder { } }
+namespace I2.Loc { public static class I2LocNamespaceHolder { } }
+namespace Cinemachine { public static class CinemachineNamespaceHolder { } }
+namespace TALMEMEX_UI { public static class TalmemexUiNamespaceHolder { } }
+namespace TALMEMEX_UI.UiAnimation { public static class UiAnimationNamespaceHolder { } }
+namespace Hypercasual.Gameplay.Utils { public static class HypercasualUtilsNamespaceHolder { } }
+
+// JackSParrot Utils: PSManager, a pool of particle effects fetched by name. Here GetPS hands back
+// a handle that records where it was asked to play; nothing is shown.
+namespace JackSParrot.Utils
+{
+    public static class PSManager
+    {
+        static PSManager() { Engine.Resetting += () => Played.Clear(); }
+        /// <summary>Every effect played, in order: its name and position.</summary>
+        public static readonly System.Collections.Generic.List<(string name, Vector3 position)> Played = new System.Collections.Generic.List<(string, Vector3)>();
+        public static PooledParticleSystem GetPS(string name, Transform parent) => new PooledParticleSystem(name, parent);
+    }
+
+    public class PooledParticleSystem
+    {
+        public string Name { get; }
+        public Transform Parent { get; }
+        internal PooledParticleSystem(string name, Transform parent) { Name = name; Parent = parent; }
+        public void PlayAsync(Vector3 position, Transform parent, bool autoRelease, bool loop) => PSManager.Played.Add((Name, position));
+    }
+}
+
+// ZendaVo SDK (its own code under the UnityEngine namespace): the swipe direction enum.
+namespace UnityEngine.ZendaVoSDK
+{
+    public class TouchConfig
+    {
+        public enum Direction { LEFT, RIGHT }
+    }
+}
+
+// Utilities.Logging: a logging helper; Logg.I writes an info line through Debug.Log.
+namespace Utilities.Logging
+{
+    public static class Logg
+    {
+        public static void I(string message) => Debug.Log(message);
+    }
+}
