@@ -215,7 +215,7 @@ namespace UnityEngine
         }
         static void ClearEdges()
         {
-            if (stampFrame == Time.frameCount) return;
+            if (stampFrame > Time.frameCount) return;
             down.Clear(); up.Clear(); Array.Clear(mouseDown, 0, 3); Array.Clear(mouseUp, 0, 3);
         }
 
