@@ -8,6 +8,7 @@ public static class PersistentData
 {
     public static bool isSoundOn = true;
     public static string boardInfo = null;
+    public static GameStartData gameStartData = null;
     public static GameInfo gameInfo = null;
     public static LogsInfo logsInfo = null;
     public static TournamentInfo tournamentInfo = null;

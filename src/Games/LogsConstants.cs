@@ -39,6 +39,7 @@ namespace Games
         Quit,
         GameOver,
         WIN,
-        LOSS
+        LOSS,
+        NORMAL
     }
 }

@@ -41,7 +41,7 @@ namespace Launcher
             PersistentData.subscriptionId = launchInfo.subscriptionId;
 
             PersistentData.isSoundOn = launchInfo.settings.isMusicActive;
-            if (gameStartData.tournament != null)
+            if (!string.IsNullOrEmpty(gameStartData.tournament.endDateTime))
             {
                 PersistentData.tournamentInfo = gameStartData.tournament;
                 PersistentData.gameInfo.tournamentInfo = gameStartData.tournament;

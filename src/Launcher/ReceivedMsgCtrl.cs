@@ -76,7 +76,7 @@ namespace Launcher
 
             PersistentData.isSoundOn = launchData.settings.isMusicActive;
             // When tournament info is absent, any value stored earlier is kept.
-            if (launchData.tournamentInfo != null)
+            if (!string.IsNullOrEmpty(launchData.tournamentInfo.endDateTime))
                 PersistentData.tournamentInfo = launchData.tournamentInfo;
 
             // Loading starts last, after all persistent data is set, so the loaded content can
@@ -88,8 +88,9 @@ namespace Launcher
         {
             // boardInfo is always overwritten, even with null. Tournament data goes to both the
             // static copy and gameInfo, and both keep their old values when it is absent.
+            PersistentData.gameStartData = gameStartData;
             PersistentData.boardInfo = gameStartData.boardInfo;
-            if (gameStartData.tournament != null)
+            if (!string.IsNullOrEmpty(gameStartData.tournament.endDateTime))
             {
                 
                 PersistentData.tournamentInfo = gameStartData.tournament;

@@ -11,13 +11,12 @@ namespace Launcher
         public TextAsset launchData;
 
         /// <summary>
-        /// Always returns an empty scene name and the fixed game key below, whatever gameName or
-        /// launchData hold.
+        /// The scene name and game key of gameName.
         /// </summary>
         public void GetGameDetails(out string sceneName, out string gameKey)
         {
-            sceneName = "";
-            gameKey = "Patten31";
+            sceneName = (string)typeof(SceneNames).GetField(gameName.ToString()).GetValue(null);
+            gameKey = (string)typeof(GameKeys).GetField(gameName.ToString()).GetValue(null);
         }
 
     }

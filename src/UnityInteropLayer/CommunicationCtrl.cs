@@ -158,7 +158,7 @@ namespace UnityInteropLayer
             {
                 Debug.LogError("START GAME call"+ gameStartData.extraData.isInsufficnetCoins);
                 gameClient.BaseLogsCtrl.SendLevelStartLogs();
-                gameClient.ReceivedMsgCtrl.HandleGameStartData(gameStartData);
+                gameClient.ReceivedMsgCtrl.HandleGameStartData(PersistentData.gameStartData);
             }
 
 
@@ -193,7 +193,7 @@ namespace UnityInteropLayer
         public void EndGame(Games.QuitReasons quitReason)
         {
             GameStateLogger.OnGameQuit(PersistentData.gameInfo.gameType, quitReason);
-            AllGames.LivesFeature.LivesFeatureService gameClient = (AllGames.LivesFeature.LivesFeatureService)Client.GameClient(new Launcher.LauncherService(), instance);
+            IGame gameClient = Client.GameClient(new Launcher.LauncherService(), instance);
 
             try
             {

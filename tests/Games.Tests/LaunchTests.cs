@@ -75,11 +75,11 @@ public class LaunchTests : World
     }
 
     [Fact]
-    public void AbsentTournamentInfoLeavesAnEmptyOneAsJsonUtilityDoes()
+    public void AbsentTournamentInfoKeepsTheStoredOne()
     {
+        PersistentData.tournamentInfo = new Launcher.PlatformCommunication.TournamentInfo { endDateTime = "earlier" };
         Launch(LaunchData(withTournament: false));
-        Assert.NotNull(PersistentData.tournamentInfo);
-        Assert.Null(PersistentData.tournamentInfo.endDateTime);
+        Assert.Equal("earlier", PersistentData.tournamentInfo.endDateTime);
         Assert.Equal("2026-12-31 10:00:00", PersistentData.gameInfo.tournamentInfo.endDateTime);
     }
 }

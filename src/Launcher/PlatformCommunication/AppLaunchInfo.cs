@@ -8,8 +8,8 @@ namespace Launcher.PlatformCommunication
     [Serializable]
     public class AppLaunchInfo
     {
-        public GameInfo gameInfo;
-        public LaunchSettings settings;
+        public GameInfo gameInfo = new GameInfo();
+        public LaunchSettings settings = new LaunchSettings();
         public string subscriptionId;
         public TournamentInfo tournamentInfo;
     }

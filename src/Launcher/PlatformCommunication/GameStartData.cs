@@ -10,7 +10,7 @@ namespace Launcher.PlatformCommunication
     public class GameStartData
     {
         public string boardInfo;
-        public TournamentInfo tournament;
+        public TournamentInfo tournament = new TournamentInfo();
         public bool gameWon;
         public int score;
         public float timeTaken;
