@@ -34,10 +34,12 @@ public class AudioToggleCtrl : MonoBehaviour
 
     private void OnEnable()
     {
-        if (GameDataManager.Data != null)
+        // Shows the saved choice: the launch's sound setting, kept up to date by SetSoundState.
+        if (SoundBtn != null)
         {
-            Debug.Log("GameData Not Null =>");
+            SoundBtn.isOn = PersistentData.isSoundOn;
         }
+        SetSoundState(PersistentData.isSoundOn);
     }
 
     private void OnDisable()
@@ -53,5 +55,7 @@ public class AudioToggleCtrl : MonoBehaviour
     {
         // Pausing AudioListener silences every audio source; toggle on means sound plays.
         AudioListener.pause = !isOn;
+        PersistentData.isSoundOn = isOn;
+        soundIcon.sprite = isOn ? volumeOn : volumeOff;
     }
 }

@@ -1,6 +1,6 @@
 using TMPro;
 using UnityEngine;
-using MyManagerHihi;
+using Localization;
 
 public class ButtonLanguage : MonoBehaviour
 {
@@ -8,13 +8,13 @@ public class ButtonLanguage : MonoBehaviour
     public GameObject listLanguageBox;
 
     /// <summary>
-    /// Closes the language list, then stores this button's index on the shared GameManager before
-    /// applying the language.
+    /// Closes the language list, then stores this button's index (a LocalLangage value) on the
+    /// LocalizationManager before applying the language.
     /// </summary>
     public void ClickButton()
     {
         listLanguageBox.SetActive(false);
-        GameManager.instance.indexLanguageCurrent = indexLang;
-        GameManager.instance.SetLanguage();
+        LocalizationManager.Instance.localLangage = (LocalizationManager.LocalLangage)indexLang;
+        LocalizationManager.Instance.SetLanguage();
     }
 }

@@ -53,15 +53,21 @@ public class GameStates : GameStateManagerBase
         }
     }
 
+    void Awake()
+    {
+        instance = this;
+    }
+
     public override void StartGame()
     {
-
+        SetGameState(e_GameState.Playing);
     }
     public override void GameOver()
     {
-
+        SetGameState(e_GameState.GameOver);
     }
     public override void Tutorial()
     {
+        SetGameState(e_GameState.Tutorial);
     }
 }

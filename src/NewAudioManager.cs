@@ -27,9 +27,14 @@ public class NewAudioManager : MonoBehaviour
     
     public AudioSource musicSource;
     
+    void Awake()
+    {
+        Instance = this;
+    }
+
     /// <summary>
-    /// A missing "SoundOn" key reads as 1, so sound starts on. The stored choice sets the flag and
-    /// icon here; the volume changes only on toggle.
+    /// A missing "SoundOn" key reads as 1, so sound starts on. The stored choice sets the flag,
+    /// icon and volume here.
     /// </summary>
     void Start()
     {
@@ -40,6 +45,7 @@ public class NewAudioManager : MonoBehaviour
         {
             audioSource = GetComponent<AudioSource>(); // Fetch once
         }
+        audioSource.volume = soundOn ? 1 : 0;
 
         if (soundButton != null)
         {
@@ -98,7 +104,7 @@ public class NewAudioManager : MonoBehaviour
         }
         else
         {
-            musicSource.clip = s.clip;
+            musicSource.clip = s.Clip;
             // Play restarts from the beginning even when the clip is unchanged.
             musicSource.Play();
         }

@@ -36,6 +36,7 @@ public class UpdateCountTime : MonoBehaviour
 
         else
         {
+            CancelInvoke("UpdateValueCount");
             GameObject.FindObjectOfType<UIRunChoice>().LoadMyLevel();
         }
     }

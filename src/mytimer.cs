@@ -11,6 +11,7 @@ public class mytimer : MonoBehaviour
     public bool _isRunning;
 
     private float _elapsedSeconds;
+    private Coroutine _timer;
 
     // Use this for initialization
     void Start()
@@ -21,8 +22,6 @@ public class mytimer : MonoBehaviour
 
     private IEnumerator CallTimer()
     {
-        // The flag is checked only before each wait, so a second already under way is still
-        // counted after StopTimer.
         while (_isRunning)
         {
             yield return new WaitForSeconds(1);
@@ -34,7 +33,9 @@ public class mytimer : MonoBehaviour
     public void StartTimer()
     {
         _isRunning = true;
-        StartCoroutine(CallTimer());
+        // One counting coroutine at a time, so a second start does not double the speed.
+        if (_timer != null) StopCoroutine(_timer);
+        _timer = StartCoroutine(CallTimer());
     }
 
     /// <summary>
@@ -49,5 +50,6 @@ public class mytimer : MonoBehaviour
     public void StopTimer()
     {
         _isRunning = false;
+        if (_timer != null) StopCoroutine(_timer);
     }
 }

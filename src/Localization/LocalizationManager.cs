@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml.Serialization;
 using UnityEngine;
 using System.Globalization;
+using System.Text;
 
 namespace Localization
 {
@@ -187,6 +188,10 @@ namespace Localization
         // Singleton
         private static LocalizationManager s_instance;
 
+        // Two-letter code of each LocalLangage, by its value (EnglishDebug reads the English table).
+        private static readonly string[] s_codes = { "", "pt", "da", "nl", "en", "fi", "fr", "de", "it", "ja", "ko", "no", "ru", "es", "sv", "en" };
+        private List<Langage> _parsedLangages;
+
 
 
         public bool isDebugMode = false;
@@ -232,7 +237,11 @@ namespace Localization
         {
             get
             {
-                return null;
+                if (s_instance == null)
+                {
+                    s_instance = FindObjectOfType<LocalizationManager>();
+                }
+                return s_instance;
             }
         }
 
@@ -246,23 +255,31 @@ namespace Localization
 
         void Awake()
         {
-
+            _InitiliazeInstance();
+            _HandleLocalizationLangage();
         }
 
+        /// <summary> Applies localLangage (or the system language when NONE) and reloads its table.</summary>
+        public void SetLanguage()
+        {
+            _HandleLocalizationLangage();
+        }
 
         public string ComputeLanguageCode()
         {
-            return "";
+            return localLangage != LocalLangage.NONE ? s_codes[(int)localLangage] : _ComputerCultureInfoLang();
         }
 
+        /// <summary> Language (table) name of a two-letter code; English when no table has it.</summary>
         public string ComputeLanguage(string code)
         {
-            return "";
+            int index = System.Array.IndexOf(s_codes, code);
+            return index > 0 ? ((LocalLangage)index).ToString() : LocalLangage.English.ToString();
         }
 
         private string _ComputerCultureInfoLang()
         {
-            return "";
+            return CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
         }
 
         public CultureInfo GetCurrentCulture()
@@ -274,35 +291,59 @@ namespace Localization
 
         public string TwoLetterLang()
         {
-            return "";
+            return System.Enum.TryParse(_currentLangage, out LocalLangage lang) ? s_codes[(int)lang] : "";
         }
 
         void _HandleLocalizationLangage()
         {
+            _currentLangage = ComputeLanguage(ComputeLanguageCode());
+            _ParsingXMLToDictionnary(_currentLangage);
+            _ParsingXMLFinalTodictionnary();
         }
 
         void _InitiliazeInstance()
         {
-
+            s_instance = this;
         }
 
         #region XMLParsing
         System.IO.Stream GenerateStreamFromString(string s)
         {
-            return null;
+            return new MemoryStream(Encoding.UTF8.GetBytes(s));
         }
         void _ParsingXMLFinalTodictionnary()
         {
+            _localizationDictionnary.Clear();
+            foreach (Langage entry in _parsedLangages)
+            {
+                _localizationDictionnary[int.Parse(entry.ID)] = entry.Text;
+            }
         }
 
+        /// <summary> Reads Resources/Localization/&lt;langage&gt;.xml: &lt;Langages&gt;&lt;Langage id="" text=""/&gt;...&lt;/Langages&gt;.</summary>
         void _ParsingXMLToDictionnary(string langage)
         {
+            TextAsset table = Resources.Load<TextAsset>("Localization/" + langage);
+            var serializer = new XmlSerializer(typeof(List<Langage>), new XmlRootAttribute("Langages"));
+            using (Stream stream = GenerateStreamFromString(table.text))
+            {
+                _parsedLangages = (List<Langage>)serializer.Deserialize(stream);
+            }
         }
         #endregion
 
+        /// <summary> The text of locID with argsArray formatted in; debug mode shows the id before it.</summary>
         public string GetLocalizedString(int locID, List<object> argsArray = null)
         {
-            return null;
+            if (!_localizationDictionnary.TryGetValue(locID, out string text))
+            {
+                return "NO LOC " + locID;
+            }
+            if (argsArray != null)
+            {
+                text = string.Format(GetCurrentCulture(), text, argsArray.ToArray());
+            }
+            return isDebugMode || localLangage == LocalLangage.EnglishDebug ? "[" + locID + "] " + text : text;
         }
 
         /// <summary> Internal use only - this is a workaround, don't use</summary>

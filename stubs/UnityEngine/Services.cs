@@ -165,7 +165,10 @@ namespace UnityEngine
         public static int width { get; set; } = 1080;
         public static int height { get; set; } = 1920;
         public static float dpi => 440;
-        public static Rect safeArea => new Rect(0, 0, width, height);
+        static Rect? m_SafeArea;
+        /// <summary>The whole screen unless a test sets a smaller area (a notch).</summary>
+        public static Rect safeArea { get => m_SafeArea ?? new Rect(0, 0, width, height); set => m_SafeArea = value; }
+        static Screen() { Engine.Resetting += () => m_SafeArea = null; }
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
         public static int sleepTimeout { get; set; }
     }

@@ -8,8 +8,8 @@ using System.Text;
 namespace Custom.Utils
 {
     /// <summary>
-    /// Builds indented text for an object by recursing into it. Only acyclic graphs work: a field
-    /// that points back recurses until the stack runs out.
+    /// Builds indented text for an object by recursing into it, at most maxDepth levels below the
+    /// top (deeper containers and objects show as "..."), so a field that points back ends.
     /// </summary>
     public class Dumper
     {
@@ -20,17 +20,17 @@ namespace Custom.Utils
         public static string Dump(object d)
         {
             // The short overloads take the static Verbose setting unless verbose is passed in.
-            return Dump(d, 0, Verbose, 1);
+            return Dump(d, 0, Verbose, MaxDepth);
         }
 
         public static string Dump(object d, int indent)
         {
-            return Dump(d, indent, Verbose, 1);
+            return Dump(d, indent, Verbose, MaxDepth);
         }
 
         public static string Dump(object d, bool verbose)
         {
-            return Dump(d, 0, verbose, 1);
+            return Dump(d, 0, verbose, MaxDepth);
         }
 
         public static string Dump(object d, int indent, bool verbose, int maxDepth)
@@ -56,6 +56,10 @@ namespace Custom.Utils
             {
                 sb.Append(d);
             }
+            else if (maxDepth < 0 && !t.IsEnum)
+            {
+                sb.Append("...");
+            }
             else if (t.IsEnum)
             {
                 sb.Append(d);
@@ -65,7 +69,7 @@ namespace Custom.Utils
                 var array = d as Array;
                 for (int i = 0; i < array.Length; i++)
                 {
-                    sb.Append($"{new string(' ', indent)}{i}: {Dump(array.GetValue(i), indent + Indent, verbose, maxDepth)}\n");
+                    sb.Append($"{new string(' ', indent)}{i}: {Dump(array.GetValue(i), indent + Indent, verbose, maxDepth - 1)}\n");
                 }
             }
             else if (d is IDictionary)
@@ -74,16 +78,15 @@ namespace Custom.Utils
                 var keys = dict.Keys;
                 foreach (var k in keys)
                 {
-                    sb.Append($"{new string(' ', indent)}{k}: {Dump(dict[k], indent + Indent, verbose, maxDepth)}\n");
+                    sb.Append($"{new string(' ', indent)}{k}: {Dump(dict[k], indent + Indent, verbose, maxDepth - 1)}\n");
                 }
             }
             else if (d is IList)
             {
                 var list = d as IList;
-                foreach (var elem in list)
+                for (int i = 0; i < list.Count; i++)
                 {
-                    // List elements are appended with no index, separator or newline of their own.
-                    sb.Append($"{Dump(elem, indent + Indent, verbose, maxDepth)}");
+                    sb.Append($"{new string(' ', indent)}{i}: {Dump(list[i], indent + Indent, verbose, maxDepth - 1)}\n");
                 }
             }
             else if (d is IPEndPoint)
@@ -100,7 +103,7 @@ namespace Custom.Utils
                 var fields = t.GetFields(verbose ? (BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public) : (BindingFlags.Instance | BindingFlags.Public));
                 foreach (var field in fields)
                 {
-                    sb.Append($"{new string(' ', indent + Indent)}{field.Name}: {Dump(field.GetValue(d), indent + Indent, verbose, maxDepth)}\n");
+                    sb.Append($"{new string(' ', indent + Indent)}{field.Name}: {Dump(field.GetValue(d), indent + Indent, verbose, maxDepth - 1)}\n");
                 }
 
                 // Fields sit at indent + Indent, and the closing brace goes back to the object's

@@ -31,16 +31,15 @@ namespace Custom.Utils
         }
 
         /// <summary>
-        /// Uses the compile-time T, not the runtime type, and logs only public member names, not
-        /// their values.
+        /// Logs the public fields and properties of obj's runtime type as name=value.
         /// </summary>
         public static void LogObject<T>(T obj)
         {
-            var fields = typeof(T).GetFields();
-            Debug.Log("Obj Fields : " + string.Join(" ,", fields.Select(x => x.Name)));
+            var fields = obj.GetType().GetFields();
+            Debug.Log("Obj Fields : " + string.Join(" ,", fields.Select(x => x.Name + "=" + x.GetValue(obj))));
 
-            var props = typeof(T).GetProperties();
-            Debug.Log("Obj Properties : " + string.Join(" ,", props.Select(x => x.Name)));
+            var props = obj.GetType().GetProperties().Where(x => x.GetIndexParameters().Length == 0);
+            Debug.Log("Obj Properties : " + string.Join(" ,", props.Select(x => x.Name + "=" + x.GetValue(obj))));
         }
     }
 }

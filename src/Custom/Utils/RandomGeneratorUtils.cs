@@ -14,7 +14,7 @@ namespace Custom.Utils
            var nextDouble = _random.NextDouble();
            // Probability is in percent: 25 is true about a quarter of the time, 100 or more is
            // always true, and a negative value is never true.
-           return probability >= nextDouble * 100;
+           return probability > nextDouble * 100;
        }
        
        public static int GetRandomInt(int min, int max)

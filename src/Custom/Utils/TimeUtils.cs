@@ -8,14 +8,13 @@ namespace Custom.Utils
 
         public static double GetExpiryTimeInMilliSeconds(double milliseconds)
         {
-            // Subtraction ignores DateTimeKind, so local wall-clock time is counted from 1970, not
-            // UTC milliseconds.
-            return (DateTime.Now.AddMilliseconds(milliseconds) - EPOCH_TIME).TotalMilliseconds;
+            // UTC milliseconds since 1970.
+            return (DateTime.UtcNow.AddMilliseconds(milliseconds) - EPOCH_TIME).TotalMilliseconds;
         }
 
         public static double GetCurrTimeInMilliSeconds()
         {
-            return (DateTime.Now - EPOCH_TIME).TotalMilliseconds;
+            return (DateTime.UtcNow - EPOCH_TIME).TotalMilliseconds;
         }
     }
 }

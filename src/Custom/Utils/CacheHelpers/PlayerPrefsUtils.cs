@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Custom.Utils;
 
@@ -15,17 +16,17 @@ namespace Custom.Utils.CacheHelpers
         public static void SetString(string key, string value, double milliseconds)
         {
             PlayerPrefs.SetString(key + "_value", value);
-            // Expiry is absolute: local now plus milliseconds, counted from 1970. A value of 0
-            // expires almost at once.
-            PlayerPrefs.SetString(key + "_expire", "" + GetExpiryTime(milliseconds));
+            // Expiry is absolute: UTC now plus milliseconds, counted from 1970. A value of 0 never
+            // expires.
+            PlayerPrefs.SetString(key + "_expire", GetExpiryTime(milliseconds).ToString(CultureInfo.InvariantCulture));
         }
 
         public static string GetString(string key, string defaultValue = "")
         {
             var val = PlayerPrefs.GetString(key + "_value", defaultValue);
-            // The number is written and parsed with the current culture. A missing or unparsable
+            // The number is written and parsed with the invariant culture. A missing or unparsable
             // expiry gives 0, and 0 means the entry never expires.
-            double.TryParse(PlayerPrefs.GetString(key + "_expire", "0"),  out var timeStamp);
+            double.TryParse(PlayerPrefs.GetString(key + "_expire", "0"), NumberStyles.Float, CultureInfo.InvariantCulture, out var timeStamp);
 
             // Anything at or below 0.0001 counts as no expiry. An expired value is not deleted;
             // only the default is returned.
@@ -44,13 +45,13 @@ namespace Custom.Utils.CacheHelpers
         public static void SetInt(string key, int value, double milliseconds)
         {
             PlayerPrefs.SetInt(key + "_value", value);
-            PlayerPrefs.SetString(key + "_expire", "" + GetExpiryTime(milliseconds));
+            PlayerPrefs.SetString(key + "_expire", GetExpiryTime(milliseconds).ToString(CultureInfo.InvariantCulture));
         }
 
         public static int GetInt(string key, int defaultValue)
         {
             var val = PlayerPrefs.GetInt(key + "_value", defaultValue);
-            double.TryParse(PlayerPrefs.GetString(key + "_expire", "0"),  out var timeStamp);
+            double.TryParse(PlayerPrefs.GetString(key + "_expire", "0"), NumberStyles.Float, CultureInfo.InvariantCulture, out var timeStamp);
 
             if (timeStamp <= 0.0001 || (GetCurrTime() <= timeStamp))
             {
@@ -67,13 +68,13 @@ namespace Custom.Utils.CacheHelpers
         public static void SetFloat(string key, float value, double milliseconds)
         {
             PlayerPrefs.SetFloat(key + "_value", value);
-            PlayerPrefs.SetString(key + "_expire", "" + GetExpiryTime(milliseconds));
+            PlayerPrefs.SetString(key + "_expire", GetExpiryTime(milliseconds).ToString(CultureInfo.InvariantCulture));
         }
 
         public static float GetFloat(string key, float defaultValue)
         {
             var val = PlayerPrefs.GetFloat(key + "_value", defaultValue);
-            double.TryParse(PlayerPrefs.GetString(key + "_expire", "0"), out var timeStamp);
+            double.TryParse(PlayerPrefs.GetString(key + "_expire", "0"), NumberStyles.Float, CultureInfo.InvariantCulture, out var timeStamp);
 
             if (timeStamp <= 0.0001 || (GetCurrTime() <= timeStamp))
             {
@@ -89,17 +90,16 @@ namespace Custom.Utils.CacheHelpers
         #region Utils
 
         /// <summary>
-        /// Same clock as GetCurrTime, so local times are compared with each other and the offset
-        /// cancels out.
+        /// Same clock as GetCurrTime (TimeUtils, UTC); 0 milliseconds stores 0, "no expiry".
         /// </summary>
         private static double GetExpiryTime(double milliseconds)
         {
-            return (DateTime.Now.AddMilliseconds(milliseconds) - TimeUtils.EPOCH_TIME).TotalMilliseconds;
+            return milliseconds == 0 ? 0 : TimeUtils.GetExpiryTimeInMilliSeconds(milliseconds);
         }
 
         public static double GetCurrTime()
         {
-            return (DateTime.Now - TimeUtils.EPOCH_TIME).TotalMilliseconds;
+            return TimeUtils.GetCurrTimeInMilliSeconds();
         }
         #endregion
 
