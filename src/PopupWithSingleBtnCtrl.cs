@@ -6,6 +6,7 @@ using UnityEngine.UI;
 public class PopupWithSingleBtnCtrl : MonoBehaviour
 {
     public Button okButton;
+    public TextMeshProUGUI title;
     public TextMeshProUGUI message;
     public TextMeshProUGUI buttonText;
     public GameObject loaderObj;
@@ -35,6 +36,17 @@ public class PopupWithSingleBtnCtrl : MonoBehaviour
         okButton.onClick.RemoveAllListeners();
         okButton.onClick.AddListener(() => gameObject.SetActive(false));
 
+    }
+
+    /// <summary>
+    /// Shows the popup with the structure's title, description and button, or hides it.
+    /// </summary>
+    public void TogglePopup(bool show, PopupStructure popupStructure)
+    {
+        gameObject.SetActive(show);
+        if (!show) return;
+        title.text = popupStructure.popupTitleTxt;
+        DisplayPopUp(popupStructure.popupDescriptionTxt, popupStructure.btnLabelTxt, popupStructure.onBtnClick);
     }
 
     public void DisableBtn()

@@ -10,13 +10,12 @@ namespace Games
         [SerializeField] private TextMeshProUGUI bestScoreTxt;
 
         /// <summary>
-        /// Shows the end panel first, then overwrites both texts with the plain numbers from
-        /// UpdateScore.
+        /// Stores the score and best first, then shows the end panel with both in their formats.
         /// </summary>
         public virtual void GameOver(int currentScore, string scoreFormat = "", string bestScoreFormat = "")
         {
-            DisplayGameEndUI(scoreFormat, bestScoreFormat);
             UpdateScore(currentScore);
+            DisplayGameEndUI(scoreFormat, bestScoreFormat);
         }
 
         public virtual void GameOverWithOutUI(int currentScore)
@@ -26,18 +25,16 @@ namespace Games
 
         public void UpdateScore(int score)
         {
-            SetScore(score.ToString());
+            PlayerPrefs.SetInt(Globals.currentScorePlayerPrefKey, score);
+            SetScore("{0}");
             // The best score is raised only when strictly beaten, so a tie leaves the stored value
             // as it is.
             int bestScore = PlayerPrefs.GetInt(Globals.highScorePlayerPrefKey, 0);
             if (score > bestScore)
                 PlayerPrefs.SetInt(Globals.highScorePlayerPrefKey, score);
-            else
-                score = bestScore;
 
-            // Stored best is read after the write above, so passing a score string of 12 with best
-            // 8 shows 12.
-            SetBestScore(score.ToString());
+            // Stored best is read after the write above, so a score of 12 with best 8 shows 12.
+            SetBestScore("{0}");
         }
 
         protected void DisplayGameEndUI(string scoreFormat, string bestScoreFormat)
@@ -60,8 +57,7 @@ namespace Games
 
         private void SetScore(string scoreFormat)
         {
-            // Reads the stored current score, not the value passed to UpdateScore; the argument
-            // only acts as the format string.
+            // Reads the current score that UpdateScore stored.
             scoreTxt.text = string.Format(scoreFormat, PlayerPrefs.GetInt(Globals.currentScorePlayerPrefKey, 0));
         }
     }

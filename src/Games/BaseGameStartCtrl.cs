@@ -9,20 +9,23 @@ namespace Games
         [SerializeField]  private GameObject gamePlayUIParentGO;
         private string tutorialPlayerPrefKey;
         protected bool isCountDownAvailable = false;
+        /// <summary>True when OnGameLaunched found the tutorial of this level not yet seen.</summary>
+        protected bool IsNewUser { get; private set; }
 
         protected void OnGameLaunched(string tutorialPlayerPrefBaseKey)
         {
             // The key is the base key followed by the current level number, so each level has its
             // own tutorial flag.
             tutorialPlayerPrefKey = tutorialPlayerPrefBaseKey + PlayerPrefs.GetInt(Globals.currentLevelPlayerPrefKey);
-            if (PlayerPrefs.GetInt(tutorialPlayerPrefKey, 0) == 0)
+            IsNewUser = PlayerPrefs.GetInt(tutorialPlayerPrefKey, 0) == 0;
+            if (IsNewUser)
             { //tutorial not seen
-                // The tutorial runs only when the flag is 0 or absent; otherwise gameplay UI
-                // appears without tutorial or countdown.
+                // The tutorial runs only when the flag is 0 or absent; otherwise the game starts
+                // at once (after the countdown when the game asks for one).
                 StartTutorial();
             }
-            else if(gamePlayUIParentGO!=null)
-                gamePlayUIParentGO.SetActive(true);
+            else
+                StartCountDownORGame();
         }
 
         protected void StartTutorial()
@@ -44,8 +47,8 @@ namespace Games
         }
         private void StartCountDownORGame()
         {
-            // isCountDownAvailable defaults to false; subclasses set it before the tutorial ends
-            // to get a countdown.
+            // isCountDownAvailable defaults to false; subclasses set it before OnGameLaunched to
+            // get a countdown.
             if (isCountDownAvailable)
                 countDownCtrl.StartCountDown(StartGame);
             else

@@ -10,19 +10,30 @@ namespace Games
         [SerializeField] protected Button retryBtn, homeBtn;
         [SerializeField] private PopupWithSingleBtnCtrl popupCtrl;
         [SerializeField] protected GameObject gameEndUI, testingButtons;
+        /// <summary>The game's own key (GameKeys), which names the log file of a replay.</summary>
+        [SerializeField] protected string gameKey;
 
-        protected void OnRetryClick()
+        protected virtual void Start()
         {
-            // Lives are decreased before the check, so reaching exactly 0 shows the popup instead
-            // of restarting.
+            retryBtn.onClick.AddListener(OnRetryClick);
+            homeBtn.onClick.AddListener(OnHomeClick);
+        }
+
+        public void OnRetryClick()
+        {
+            // Lives are decreased before the check, so reaching 0 shows the popup instead of
+            // restarting.
             int currentLives = GameManager.instance.DecreaseandGetLives();
-            if (currentLives == 0)
+            if (currentLives <= 0)
                 DisplayLivesOverPopup();
             else
-            {
-                // Every retry restarts with this one game key, whichever game subclass is calling.
-                RestartGame(Globals.besiegedCornersPlayerPrefBaseKey);
-            }
+                RestartGame(gameKey);
+        }
+
+        /// <summary>Home leaves the game for the platform app, which started the player.</summary>
+        public void OnHomeClick()
+        {
+            Application.Quit();
         }
 
         private void DisplayLivesOverPopup()
@@ -45,9 +56,9 @@ namespace Games
         public static void RestartGame(string gameKey)
         {
             CreateNewLogsFile(gameKey);
-            // Reloads build index 0 after creating the log file, so the new file exists before the
-            // scene loads.
-            SceneManager.LoadScene(0);
+            // Reloads the game's scene after creating the log file, so the new file exists before
+            // the scene loads.
+            SceneManager.LoadScene(SceneManager.GetActiveScene().name);
         }
         private static void CreateNewLogsFile(string gameKey)
         {

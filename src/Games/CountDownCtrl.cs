@@ -22,8 +22,6 @@ namespace Games
         
         public void StartCountDown(Action onCountDownComplete)
         {
-            
-            // The audio clips are never played here; only the source is fetched.
             audioSource = GetComponent<AudioSource>();
             countDownText.rectTransform.localScale = Vector3.one;
             // Three half-second scale loops, 1.5 seconds, run before the numbers appear.
@@ -36,17 +34,19 @@ namespace Games
         {
             counter = 3;
             countDownText.gameObject.SetActive(true);
-            // Loop stops at counter 1, so only 3 and 2 are shown, about one second each, before
+            // 3, 2 and 1 are shown about one second each, each with its clip, then GO's clip and
             // the callback.
-            while (counter > 1)
+            while (counter > 0)
             {
                 countDownText.text = counter.ToString();
+                audioSource.PlayOneShot(counter == 3 ? threeAudio : counter == 2 ? twoAudio : oneAudio);
                 yield return new WaitForSeconds(1);
                 counter -= 1;
             }
             // The text is hidden before the callback so game start does not see the countdown
             // still visible.
             countDownText.gameObject.SetActive(false);
+            audioSource.PlayOneShot(goAudio);
             onCountDownComplete();
         }
     }

@@ -15,6 +15,8 @@ namespace Games
         private Vector2 firstPressPos;
         private Vector2 secondPressPos;
         private Vector2 currentSwipe;
+        // Set once a drag has moved a step, so one drag moves one step.
+        private bool swipeRead;
 
         /// <summary>
         /// Callbacks are stored before the first step is shown, so step 0 is reported too.
@@ -87,6 +89,7 @@ namespace Games
                 if (Input.GetTouch(0).phase == TouchPhase.Began)
                 {
                     firstPressPos = new Vector2(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y);
+                    swipeRead = false;
                 }
 
                 // this script is assuming that even if the phase is not "Ended" yet, the swipe is valid for calculation
@@ -98,9 +101,11 @@ namespace Games
 
                 // normalize the swipe value so it is between 1 and -1
                 currentSwipe.Normalize();
-                // Any leftward movement moves forward, rightward moves back; the check runs each
-                // frame while the finger is held, so one drag can advance several steps. Pure
+                // Any leftward movement moves forward, rightward moves back, once a drag. Pure
                 // vertical movement gives x of 0 and does nothing.
+                if (swipeRead)
+                    return;
+                swipeRead = currentSwipe.x != 0;
                 if (currentSwipe.x < 0)
                 {
                     OnNextSelection(false);
@@ -120,6 +125,7 @@ namespace Games
                 // if the touch is the starting touch, just set the firstPressPos
                 {
                     firstPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+                    swipeRead = false;
                 }
             }
 
@@ -134,7 +140,10 @@ namespace Games
 
                 // normalize the swipe value so it is between 1 and -1
                 currentSwipe.Normalize();
-                // While the button is held this repeats every frame, like the touch version.
+                // One step a drag, like the touch version.
+                if (swipeRead)
+                    return;
+                swipeRead = currentSwipe.x != 0;
                 if (currentSwipe.x < 0)
                 {
                     OnNextSelection(false);

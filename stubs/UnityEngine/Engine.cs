@@ -378,6 +378,7 @@ namespace UnityEngine
             var go = new GameObject(name ?? type.Name);
             go.activeSelfFlag = false;
             Component c = go.AddComponentInternal(type);
+            go.AddRequired(type);
             placed[type] = c;
             FillSerialized(c, 0);
             go.activeSelfFlag = true;
@@ -397,6 +398,7 @@ namespace UnityEngine
                 var go = new GameObject(type.Name);
                 go.activeSelfFlag = false;
                 Component c = type == typeof(Transform) ? go.transform : type == typeof(RectTransform) ? go.AddComponentInternal(type) : go.AddComponentInternal(type);
+                go.AddRequired(type);
                 placed[type] = c;
                 if (depth < 4) FillSerialized(c, depth + 1);
                 go.activeSelfFlag = true;

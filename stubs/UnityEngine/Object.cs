@@ -110,11 +110,17 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             Component c = AddComponentInternal(type);
+            AddRequired(type);
+            Engine.ComponentAdded(c);
+            return c;
+        }
+
+        /// <summary>Adds the components that type's [RequireComponent] names and this object lacks.</summary>
+        internal void AddRequired(Type type)
+        {
             foreach (RequireComponent r in type.GetCustomAttributes<RequireComponent>(true))
                 foreach (Type need in new[] { r.m_Type0, r.m_Type1 })
                     if (need != null && GetComponent(need) == null) AddComponent(need);
-            Engine.ComponentAdded(c);
-            return c;
         }
 
         internal Component AddComponentInternal(Type type)
