@@ -75,6 +75,7 @@ namespace Launcher
                 PersistentData.shouldEnableLivesPurchaseFeature = false;
 
             PersistentData.isSoundOn = launchData.settings.isMusicActive;
+            PersistentData.logsInfo = string.IsNullOrEmpty(launchData.logsInfo.workingPath) ? LogsInfo.Default() : launchData.logsInfo;
             // When tournament info is absent, any value stored earlier is kept.
             if (launchData.tournamentInfo != null)
                 PersistentData.tournamentInfo = launchData.tournamentInfo;

@@ -12,6 +12,13 @@ namespace Custom.Utils
         private Action<LogType, string, string> logWriteMethod;
         private LogSupportType logSupportType;
 
+        public DebugLogsCatcher(Action<LogType, string, string> logWriteMethod, LogSupportType logSupportType)
+        {
+            this.logWriteMethod = logWriteMethod;
+            this.logSupportType = logSupportType;
+            Application.logMessageReceived += LogCallback;
+        }
+
         public void StopSavingLogs()
         {
             if (logWriteMethod != null)

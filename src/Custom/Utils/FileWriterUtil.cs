@@ -19,6 +19,27 @@ namespace Custom.Utils{
         private bool isRenameInProgress = false;
         private string linesDuringRename = "";
 
+        /// <summary>
+        /// Opens baseFilesPath + fileName + fileExtension for appending, creating the folder.
+        /// </summary>
+        public FileWriterUtil(string baseFilesPath, string fileName, string fileExtension)
+        {
+            this.baseFilesPath = baseFilesPath;
+            this.fileExtension = fileExtension;
+            CreatePathIfNotExists(baseFilesPath);
+            filePath = GetFilePath(fileName);
+            Open();
+        }
+
+        /// <summary>
+        /// Each line reaches the file as it is written.
+        /// </summary>
+        private void Open()
+        {
+            writer = File.AppendText(filePath);
+            writer.AutoFlush = true;
+        }
+
 		public void WriteLine(string data)
         {
             if (isRenameInProgress)
@@ -67,10 +88,9 @@ namespace Custom.Utils{
             filePath = newFilePath;
 
             isRenameInProgress = false;
-            writer = File.AppendText(filePath);
-            // This runs even when nothing was buffered. WriteLine also adds its own line break
-            // after the buffered "\r\n".
-            writer.WriteLine(linesDuringRename);
+            Open();
+            // The buffered lines already end with "\r\n".
+            writer.Write(linesDuringRename);
             linesDuringRename = "";
         }
 

@@ -12,6 +12,7 @@ namespace Launcher.PlatformCommunication
         public LaunchSettings settings;
         public string subscriptionId;
         public TournamentInfo tournamentInfo;
+        public LogsInfo logsInfo;
     }
 
     [Serializable]

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using UnityEngine;
 
 namespace Launcher.PlatformCommunication
 {
@@ -11,6 +13,14 @@ namespace Launcher.PlatformCommunication
     {
         public string workingPath;
         public string destinationPath;
+
+        /// <summary>
+        /// The folders under persistentDataPath, when the platform sends none.
+        /// </summary>
+        public static LogsInfo Default()
+        {
+            return new LogsInfo { workingPath = Path.Combine(Application.persistentDataPath, "Logs"), destinationPath = Path.Combine(Application.persistentDataPath, "LogsToUpload") };
+        }
     }
 
     public enum LogSupportType

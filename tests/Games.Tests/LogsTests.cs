@@ -1,0 +1,78 @@
+using System.IO;
+using Launcher;
+using Launcher.PlatformCommunication;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LogsTests : World
+{
+    /// <summary>Stands for a game's LogController until the games are in.</summary>
+    class GameLog : BaseLogController
+    {
+        public void Row(string type, string score) => WriteCSV(type, new CSVLogsDetail { score = score });
+        public void Log(string type, string text) => WriteLog(type, text, "");
+    }
+
+    string Working => Path.Combine(persistent, "work");
+    string Dest => Path.Combine(persistent, "dest");
+
+    GameLog Start()
+    {
+        PersistentData.logsInfo = null;
+        var data = JObject.Parse("{'gameInfo': {'content': {'gameConfig': {'asset': {'bundleUrl': 'https://cdn/none.bundle'}}}}}");
+        data["logsInfo"] = new JObject { ["workingPath"] = Working, ["destinationPath"] = Dest };
+        Send("CommunicationCtrl", "ReceiveMsgFromPlatform", Msg(MsgEventIds.LaunchScene, 0, data), 0.1f);
+        var log = new GameLog();
+        log.Init(PersistentData.logsInfo);
+        return log;
+    }
+
+    string[] Lines(string name) => File.ReadAllLines(Path.Combine(Working, name));
+
+    [Fact]
+    public void InitFromTheLaunchFoldersCreatesTheFilesHeaderFirstAndMovesEarlierOnes()
+    {
+        Directory.CreateDirectory(Working);
+        File.WriteAllText(Path.Combine(Working, "old.csv"), "earlier");
+        var log = Start();
+        Assert.Equal("earlier", File.ReadAllText(Path.Combine(Dest, "old.csv")));
+        Assert.False(File.Exists(Path.Combine(Working, "old.csv")));
+
+        log.Row("ScoreUpdate", "42");
+        log.Log("GameState", "paused");
+        string[] csv = Lines("temp.csv");
+        Assert.StartsWith("dateTime,logType,logString,stackTrace,gameState", csv[0]);
+        string[] row = csv[1].Split(',');
+        Assert.Equal(16, row.Length);
+        Assert.Equal(("ScoreUpdate", "42"), (row[1], row[12]));
+        Assert.Contains("> GameState", File.ReadAllText(Path.Combine(Working, "temp.txt")));
+        Assert.Contains("paused", File.ReadAllText(Path.Combine(Working, "temp.txt")));
+    }
+
+    [Fact]
+    public void EngineErrorsAreCaughtIntoTheLogButPlainLogsAreNot()
+    {
+        PersistentData.logsInfo = null;
+        new GameLog().Init(PersistentData.logsInfo);
+        Debug.Log("just info");
+        Debug.LogError("boom happened");
+        string text = File.ReadAllText(Path.Combine(persistent, "Logs", "temp.txt"));
+        Assert.Contains("> Error\nboom happened", text);
+        Assert.DoesNotContain("just info", text);
+    }
+
+    [Fact]
+    public void RenameKeepsEveryLine()
+    {
+        var log = Start();
+        log.Row("A", "1");
+        log.Row("B", "2");
+        log.RenameTheFile("session1");
+        log.Row("C", "3");
+        Assert.False(File.Exists(Path.Combine(Working, "temp.csv")));
+        string[] csv = Lines("session1.csv");
+        Assert.Equal(4, csv.Length);
+        Assert.Equal(new[] { "A", "B", "C" }, new[] { csv[1].Split(',')[1], csv[2].Split(',')[1], csv[3].Split(',')[1] });
+    }
+}
