@@ -75,6 +75,7 @@ namespace Launcher
                 PersistentData.shouldEnableLivesPurchaseFeature = false;
 
             PersistentData.isSoundOn = launchData.settings.isMusicActive;
+            PersistentData.logsInfo = string.IsNullOrEmpty(launchData.logsInfo.workingPath) ? LogsInfo.Default() : launchData.logsInfo;
             // When tournament info is absent, any value stored earlier is kept.
             if (!string.IsNullOrEmpty(launchData.tournamentInfo.endDateTime))
                 PersistentData.tournamentInfo = launchData.tournamentInfo;
