@@ -1,3 +1,4 @@
+using System;
 using AmazingAssets.CurvedWorld;
 using I2.Loc;
 using Launcher.PlatformCommunication;
@@ -113,41 +114,107 @@ public class InGameTimer : MonoBehaviour
 
 	private void Awake()
 	{
+		ins = this;
 	}
 
 	private void Start()
 	{
+		GameTimerSlider.maxValue = timeRemaining;
+		DisplayTime(timeRemaining);
+		if (NetworkRpcfile.Ins.PracticeMode)
+			StartPracticeModeTimer();
+		else
+			StartTimer();
 	}
 
+	/// <summary>
+	/// The practice clock: one second off each call, repeated each second by StartPracticeModeTimer.
+	/// </summary>
 	public void PracticeTimer()
 	{
+		timeRemaining -= 1f;
+		DisplayTime(timeRemaining);
+		if (timeRemaining <= 0f)
+			TimeUp();
 	}
 
 	private void Update()
 	{
+		if (Input.GetKeyDown(KeyCode.Escape))
+			backBtnCall();
+		if (timerIsRunning)
+		{
+			timeRemaining -= Time.deltaTime;
+			DisplayTime(timeRemaining);
+			if (timeRemaining <= 0f)
+				TimeUp();
+		}
+		// The result waits until the opponent's final score has come.
+		if (istimerOutdone && !isstateOnce && Array.TrueForAll(PhotonNetwork.PlayerListOthers, p => p.CustomProperties.ContainsKey("score")))
+		{
+			isstateOnce = true;
+			getscore();
+		}
+	}
+
+	private void TimeUp()
+	{
+		CancleOnGameOver();
+		timeRemaining = 0f;
+		DisplayTime(0f);
+		istimerOutdone = true;
+		WaitingGameOverScreen.SetActive(true);
+		PhotonNetwork.LocalPlayer.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { { "score", FinalScore } });
 	}
 
 	private void DisplayTime(float timeToDisplay)
 	{
+		timeToDisplay = Mathf.Max(0f, timeToDisplay);
+		GameTimerTxt.text = string.Format("{0:00}:{1:00}", Mathf.FloorToInt(timeToDisplay / 60f), Mathf.FloorToInt(timeToDisplay % 60f));
+		GameTimerSlider.value = timeToDisplay;
 	}
 
+	/// <summary>
+	/// The result screen: this player's score against the opponent's (none in practice counts 0).
+	/// </summary>
 	private void getscore()
 	{
+		Player opponent = PhotonNetwork.PlayerListOthers.Length > 0 ? PhotonNetwork.PlayerListOthers[0] : null;
+		int opponentScore = opponent == null ? 0 : (int)opponent.CustomProperties["score"];
+		bool won = FinalScore > opponentScore, draw = FinalScore == opponentScore;
+		WaitingGameOverScreen.SetActive(false);
+		GameplayScreen.SetActive(false);
+		My_UserName.text = PhotonNetwork.LocalPlayer.NickName;
+		My_Score.text = FinalScore.ToString();
+		My_winning_UserName.text = won || draw ? PhotonNetwork.LocalPlayer.NickName : opponent.NickName;
+		My_winning_Score.text = Math.Max(FinalScore, opponentScore).ToString();
+		My_winningTxt.SetActive(won);
+		localWinLoseImg.sprite = draw ? itsDrawSprite : won ? winSprite : youloseSprite;
+		OpponentWinLoseImg.sprite = draw ? itsDrawSprite : won ? looserSprite : winSprite;
+		congratsOopsImg.sprite = draw ? itsDrawTitle : won ? congratsSprite : oopsSprite;
+		localTrophy.SetActive(won);
+		opponentTrophy.SetActive(!won && !draw);
+		itsDrawImage.SetActive(draw);
 	}
 
 	public void CancleOnGameOver()
 	{
+		timerIsRunning = false;
+		CancelInvoke(nameof(PracticeTimer));
 	}
 
 	public void StartPracticeModeTimer()
 	{
+		InvokeRepeating(nameof(PracticeTimer), 1f, 1f);
 	}
 
 	public void StartTimer()
 	{
+		timerIsRunning = true;
 	}
 
 	private void backBtnCall()
 	{
+		QuitGameScreen.SetActive(true);
 	}
 }

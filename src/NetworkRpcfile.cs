@@ -122,19 +122,42 @@ public class NetworkRpcfile : MonoBehaviour
 
 	public void Awake()
 	{
+		Ins = this;
+		GameNameJoiningScreen.text = GameNameOverScreen.text = SceneManager.GetActiveScene().name;
+		GameImageGameOverScreen.sprite = GameImagejoiningScreen.sprite;
+		StartCoroutine(CheckForInternet());
 	}
 
+	/// <summary>
+	/// Checks the connection each second: the no-internet screen while it is down, and the retry
+	/// popup once it has been down longer than canwaitfor seconds.
+	/// </summary>
 	private IEnumerator CheckForInternet()
 	{
-		return null;
+		int secondsDown = 0;
+		while (true)
+		{
+			isconnect = Application.internetReachability != NetworkReachability.NotReachable;
+			NoInternetScreen.SetActive(!isconnect);
+			secondsDown = isconnect ? 0 : secondsDown + 1;
+			if (secondsDown > canwaitfor)
+				RetryPopUp.SetActive(true);
+			yield return new WaitForSeconds(1f);
+		}
 	}
 
 	public void OnHomeBtnClick()
 	{
+		PhotonNetwork.LeaveRoom();
+		QuitApplication();
 	}
 
+	/// <summary>
+	/// The lives are spent: the match is lost.
+	/// </summary>
 	public void PlayerGameOverBasedOnLife()
 	{
+		GameOver(false);
 	}
 
 	/// <summary>
@@ -142,23 +165,55 @@ public class NetworkRpcfile : MonoBehaviour
 	/// </summary>
 	private IEnumerator countdownTimer(int EarnedScore, TextMeshProUGUI textTMP)
 	{
-		return null;
+		incrementalValue = Mathf.Max(1, EarnedScore / 30);
+		int shown = 0;
+		while (shown < EarnedScore)
+		{
+			shown = Mathf.Min(shown + incrementalValue, EarnedScore);
+			textTMP.text = shown.ToString();
+			yield return null;
+		}
 	}
 
+	/// <summary>
+	/// The game's own end (its run or its time is over): the match is won.
+	/// </summary>
 	public void GameOverByFunctions()
 	{
+		GameOver(true);
+	}
+
+	private void GameOver(bool won)
+	{
+		isGameOver = true;
+		stopInvoke();
+		winStreak = won ? winStreak + 1 : 0;
+		WinLossAudioSource.PlayOneShot(won ? PlayerWinSoundClip : PlayerLossSoundClip);
+		int score = InGameTimer.ins.FinalScore;
+		foreach (TextMeshProUGUI text in GameOverScore)
+			StartCoroutine(countdownTimer(score, text));
+		GameplayScreen.SetActive(false);
+		if (SceneManager.GetActiveScene().name == SceneNames.FruitMandi)
+			gameEndCtrlFruitMandi.GameOver(score);
+		else
+			gameEndCtrlBBRunner.GameOver(score);
 	}
 
 	public void stopInvoke()
 	{
+		CancelInvoke();
 	}
 
 	public void QuitApplication()
 	{
+		Application.Quit();
 	}
 
 	public void OnNetRetryClick()
 	{
+		isconnect = Application.internetReachability != NetworkReachability.NotReachable;
+		RetryPopUp.SetActive(!isconnect);
+		NoInternetScreen.SetActive(!isconnect);
 	}
 
 	/// <summary>
@@ -166,5 +221,14 @@ public class NetworkRpcfile : MonoBehaviour
 	/// </summary>
 	private void OnApplicationFocus(bool pause)
 	{
+		if (!pause)
+		{
+			OffFocus = DateTime.Now;
+			return;
+		}
+		onFocus = DateTime.Now;
+		// Away longer than the match can wait for the player: the match is cancelled.
+		if (OffFocus != default && !isGameOver && (onFocus - OffFocus).TotalSeconds > canwaitfor)
+			MatchCancleScreen.SetActive(true);
 	}
 }

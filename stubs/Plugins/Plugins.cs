@@ -86,3 +86,71 @@ namespace Utilities.Logging
         public static void I(string message) => Debug.Log(message);
     }
 }
+
+// Photon PUN / Realtime, the match server: here one in-process server keeps the rooms by name and
+// this process is one client (LocalPlayer). Joining makes the room if nobody has; leaving drops the
+// player, and the room once empty. Players' custom properties are what the clients publish.
+namespace ExitGames.Client.Photon { public class Hashtable : System.Collections.Hashtable { } }
+
+namespace Photon.Realtime
+{
+    public class Player
+    {
+        public Player(string nickName, int actorNumber) { NickName = nickName; ActorNumber = actorNumber; }
+        public string NickName { get; set; }
+        public int ActorNumber { get; internal set; }
+        public ExitGames.Client.Photon.Hashtable CustomProperties { get; } = new ExitGames.Client.Photon.Hashtable();
+        public bool SetCustomProperties(ExitGames.Client.Photon.Hashtable propertiesToSet)
+        {
+            foreach (System.Collections.DictionaryEntry e in propertiesToSet) CustomProperties[e.Key] = e.Value;
+            return true;
+        }
+    }
+
+    public class Room
+    {
+        public Room(string name) { Name = name; }
+        public string Name { get; }
+        public System.Collections.Generic.Dictionary<int, Player> Players { get; } = new System.Collections.Generic.Dictionary<int, Player>();
+        public int PlayerCount => Players.Count;
+    }
+
+    public class RoomOptions { }
+    public class TypedLobby { public static readonly TypedLobby Default = new TypedLobby(); }
+}
+
+namespace Photon.Pun
+{
+    using System.Linq;
+    using Photon.Realtime;
+
+    public static class PhotonNetwork
+    {
+        static readonly System.Collections.Generic.Dictionary<string, Room> rooms = new System.Collections.Generic.Dictionary<string, Room>();
+        static PhotonNetwork() { Engine.Resetting += () => { rooms.Clear(); CurrentRoom = null; LocalPlayer = new Player("", 1); }; }
+
+        public static Player LocalPlayer { get; private set; } = new Player("", 1);
+        public static Room CurrentRoom { get; private set; }
+        public static bool InRoom => CurrentRoom != null;
+        public static Player[] PlayerListOthers => CurrentRoom == null ? new Player[0] : CurrentRoom.Players.Values.Where(p => p != LocalPlayer).ToArray();
+
+        public static bool JoinOrCreateRoom(string roomName, RoomOptions roomOptions, TypedLobby typedLobby)
+        {
+            if (InRoom) return false;
+            if (!rooms.TryGetValue(roomName, out Room room)) rooms[roomName] = room = new Room(roomName);
+            LocalPlayer.ActorNumber = room.Players.Count == 0 ? 1 : room.Players.Keys.Max() + 1;
+            room.Players[LocalPlayer.ActorNumber] = LocalPlayer;
+            CurrentRoom = room;
+            return true;
+        }
+
+        public static bool LeaveRoom()
+        {
+            if (!InRoom) return false;
+            CurrentRoom.Players.Remove(LocalPlayer.ActorNumber);
+            if (CurrentRoom.PlayerCount == 0) rooms.Remove(CurrentRoom.Name);
+            CurrentRoom = null;
+            return true;
+        }
+    }
+}

@@ -38,7 +38,9 @@ namespace UnityEngine.Networking
         public Result result { get; private set; } = Result.InProgress;
         public long responseCode { get; private set; }
         public string error { get; private set; }
-        public bool isDone { get; private set; }
+        /// <summary>Also true as soon as the response has arrived, so a caller may wait on it without the loop.</summary>
+        public bool isDone { get { if (!done && pending != null && pending.IsCompleted) Complete(pending.Result); return done; } }
+        bool done;
         public bool isNetworkError => result == Result.ConnectionError;
         public bool isHttpError => result == Result.ProtocolError;
         public bool disposeDownloadHandlerOnDispose { get; set; } = true;
@@ -119,6 +121,7 @@ namespace UnityEngine.Networking
         // Called on the main thread by the loop once the background request has finished.
         internal void Complete(Response r)
         {
+            if (done) return;
             responseCode = r.code;
             responseHeaders = r.headers;
             error = r.error;
@@ -128,7 +131,7 @@ namespace UnityEngine.Networking
                 try { downloadHandler.Receive(r.body); }
                 catch (Exception e) { error = e.Message; result = Result.DataProcessingError; }
             }
-            isDone = true;
+            done = true;
         }
 
         public void Dispose()

@@ -8,5 +8,16 @@ using UnityEngine;
 public class Singleton<T> : MonoBehaviour where T : Component
 {
     private static T _instance;
-    public static T Instance { get => default; }
+    /// <summary>
+    /// The one in the scene, or else a new object that carries it.
+    /// </summary>
+    public static T Instance
+    {
+        get
+        {
+            if (_instance == null)
+                _instance = FindObjectOfType<T>() ?? new GameObject(typeof(T).Name).AddComponent<T>();
+            return _instance;
+        }
+    }
 }
