@@ -32,7 +32,7 @@ public partial class BlobFollowMouse2 : MonoBehaviour
 			vector2.x = Mathf.Clamp(vector2.x, -40f, 40f);
 			vector2.y = Mathf.Clamp(vector2.y, -40f, 40f);
 			this.blobTrailParticleSystem.transform.rotation = Quaternion.FromToRotation(Vector3.right, vector2);
-			GameObject.Find("MoveBg").GetComponent<SpriteScroller>().MoveForce = new Vector2(vector2.z * global::BlobFollowMouse2.forceMultY, -1f * vector2.z * global::BlobFollowMouse2.forceMultX);
+			GameObject.Find("MoveBg").GetComponent<SpriteScroller>().MoveForce = new Vector2(vector2.y * global::BlobFollowMouse2.forceMultY, -1f * vector2.x * global::BlobFollowMouse2.forceMultX);
 		}
 	}
 
@@ -41,27 +41,17 @@ public partial class BlobFollowMouse2 : MonoBehaviour
 		if (this.isDragging)
 		{
 			this.isDragging = false;
-			// The release position becomes the new snap-back point.
-			global::BlobFollowMouse2.clickPosition = base.transform.position;
-			this.blobTrailParticleSystem.SetActive(false);
+			this.SnapToClickPoint();
 		}
 	}
 
 	private Vector3 GetInputPosition()
 	{
-		Vector3 vector = Vector3.zero;
-		if (Input.touchSupported)
+		Vector3 vector = Input.mousePosition;
+		// One touch gives the point; otherwise the mouse, which Unity moves with the touch.
+		if (Input.touchSupported && Input.touchCount == 1)
 		{
-			// Exactly one touch returns unclamped. With zero or several touches, vector stays zero
-			// and the screen corner is used.
-			if (Input.touchCount == 1)
-			{
-				return Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-			}
-		}
-		else
-		{
-			vector = Input.mousePosition;
+			vector = Input.GetTouch(0).position;
 		}
 		Vector3 vector2 = vector;
 		// Negating the camera z measures depth to the z=0 plane. For example, a camera at -10
@@ -74,7 +64,6 @@ public partial class BlobFollowMouse2 : MonoBehaviour
 		Vector3 vector5 = Camera.main.transform.position - vector4 + Vector3.up;
 		Vector3 vector6 = Camera.main.transform.position + vector4 + Vector3.down;
 		Vector3 vector7 = vector3;
-		vector7.x += this.offset.x;
 		vector7.y = Mathf.Clamp(vector7.y, vector5.y, vector6.y);
 		return vector7;
 	}

@@ -8,25 +8,27 @@ public class Enums : MonoBehaviour
 	public enum ModelType
 	{
 		// Token: 0x040000EA RID: 234
-		I_Path,
+		I,
 		// Token: 0x040000EB RID: 235
-		LR_Path,
+		L_R,
 		// Token: 0x040000EC RID: 236
-		LL_Path,
+		L_L,
 		// Token: 0x040000ED RID: 237
-		T_Path
+		T
 	}
 
 	// Token: 0x0200002A RID: 42
 	public enum Direction
 	{
 		// Token: 0x040000EF RID: 239
-		Forward = 0,
+		UpDir = 0,
 		// Token: 0x040000F0 RID: 240
-		Right = 90,
+		RightDir = 90,
 		// Token: 0x040000F1 RID: 241
-		Backward = 180,
+		DownDir = 180,
 		// Token: 0x040000F2 RID: 242
-		Left = 270
+		LeftDir = 270,
+		// No reference offset leads to the cell.
+		Performing_dir
 	}
 }

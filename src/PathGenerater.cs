@@ -23,8 +23,16 @@ public partial class PathGenerater : MonoBehaviour
     /// </summary>
     private int[] totalAmountOfModel = new int[3];
 
+    /// <summary>
+    /// Lays the first I cell where its prefab stands, then straight cells ahead of it up to
+    /// totalAmountOfModel[0] in all.
+    /// </summary>
     private void BeginningStraightPart()
     {
+        currentPlayerCell = GameObject.Instantiate(I_PathPrefabs[0]).GetComponent<PathIdentifier>();
+        listOfSpawnCells.Add(currentPlayerCell);
+        for (int i = 1; i < totalAmountOfModel[0]; i++)
+            SpawnSingleBlock(0, currentPlayerCell);
     }
 
     /// <summary>
@@ -70,14 +78,14 @@ public partial class PathGenerater : MonoBehaviour
 
     private Vector3 GetIpathPositionByRotation(PathIdentifier previousCell)
     {
-        float angleCurrentBasedOnZ = previousCell.gameObject.transform.eulerAngles.x;
+        float angleCurrentBasedOnZ = (Mathf.Round(previousCell.gameObject.transform.eulerAngles.z) - 360f) % 360f; // 0, -90, -180, -270
         var previousCellMiddlePos = previousCell.gameObject.transform.position;
         if (angleCurrentBasedOnZ <= -350f && angleCurrentBasedOnZ >= -355f
             || angleCurrentBasedOnZ >= 0f && angleCurrentBasedOnZ <= 5f)
         {
             return (previousCellMiddlePos - new Vector3(0f, 0f, 5f));
         }
-        else if (angleCurrentBasedOnZ >= -100f && angleCurrentBasedOnZ <= -95f)
+        else if (angleCurrentBasedOnZ >= -100f && angleCurrentBasedOnZ <= -80f)
         {
             return (previousCellMiddlePos - new Vector3(5f, 0f, 0f));
         }
@@ -91,21 +99,20 @@ public partial class PathGenerater : MonoBehaviour
         }
         else
         {
-            // An angle matching no range places the piece at the world origin.
             return new Vector3(0f, 0f, 0f);
         }
     }
 
     private Vector3 GetLR_pathPositionByRotation(PathIdentifier previousCell)
     {
-        float angleCurrentBasedOnZ = previousCell.gameObject.transform.eulerAngles.x;
+        float angleCurrentBasedOnZ = (Mathf.Round(previousCell.gameObject.transform.eulerAngles.z) - 360f) % 360f; // 0, -90, -180, -270
         var previousCellMiddlePos = previousCell.gameObject.transform.position;
         if (angleCurrentBasedOnZ <= -350f && angleCurrentBasedOnZ >= -355f
             || angleCurrentBasedOnZ >= 0f && angleCurrentBasedOnZ <= 5f)
         {
             return (previousCellMiddlePos - new Vector3(0f, 0f, 5f));
         }
-        else if (angleCurrentBasedOnZ <= -80f && angleCurrentBasedOnZ >= -85f)
+        else if (angleCurrentBasedOnZ <= -80f && angleCurrentBasedOnZ >= -100f)
         {
             return (previousCellMiddlePos + new Vector3(5f, 0f, 0f));
         }
@@ -125,22 +132,22 @@ public partial class PathGenerater : MonoBehaviour
 
     private Vector3 GetLL_pathPositionByRotation(PathIdentifier previousCell)
     {
-        float angleCurrentBasedOnZ = previousCell.gameObject.transform.eulerAngles.x;
+        float angleCurrentBasedOnZ = (Mathf.Round(previousCell.gameObject.transform.eulerAngles.z) - 360f) % 360f; // 0, -90, -180, -270
         var previousCellMiddlePos = previousCell.gameObject.transform.position;
         if (angleCurrentBasedOnZ <= -350f && angleCurrentBasedOnZ >= -355f
             || angleCurrentBasedOnZ >= 0f && angleCurrentBasedOnZ <= 5f)
         {
             return (previousCellMiddlePos - new Vector3(0f, 0f, 5f));
         }
-        else if (angleCurrentBasedOnZ >= -100f && angleCurrentBasedOnZ <= -95f)
+        else if (angleCurrentBasedOnZ >= -100f && angleCurrentBasedOnZ <= -80f)
         {
             return (previousCellMiddlePos - new Vector3(5f, 0f, 0f));
         }
-        else if (angleCurrentBasedOnZ <= -190f && angleCurrentBasedOnZ >= -180f)
+        else if (angleCurrentBasedOnZ >= -185f && angleCurrentBasedOnZ <= -175f)
         {
-            return (previousCellMiddlePos - new Vector3(0f, 0f, 5f));
+            return (previousCellMiddlePos + new Vector3(0f, 0f, 5f));
         }
-        else if (angleCurrentBasedOnZ <= -280f && angleCurrentBasedOnZ >= -265f)
+        else if (angleCurrentBasedOnZ >= -280f && angleCurrentBasedOnZ <= -265f)
         {
             return (previousCellMiddlePos + new Vector3(5f, 0f, 0f));
         }

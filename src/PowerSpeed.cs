@@ -17,7 +17,7 @@ void Update ()
 {
 }
 /// <summary>
-/// Net change after 7.5 s is +50 to vehicleSpeed; only the later +5 is taken back.
+/// Raises vehicleSpeed by 50, then 5 more, and takes all 55 back after 7.5 s.
 /// </summary>
 public IEnumerator powerup()
 {
@@ -26,6 +26,6 @@ public IEnumerator powerup()
     yield return new WaitForSeconds(1.5f);
     CarMotor.instance.vehicleSpeed+=5;
     yield return new WaitForSeconds(2.5f);
-    CarMotor.instance.vehicleSpeed-=5;
+    CarMotor.instance.vehicleSpeed-=55;
 }
 }

@@ -29,7 +29,7 @@ public class SlotForChip : MonoBehaviour
 			global::SessionAssistant.Solution solution = sessionAssistant.MatchAssistant(this);
 			// Replace the stored suggestion only if none exists yet, or if the new one needs fewer
 			// switches and has fewer than three good moves.
-			if (sessionAssistant.allowedSolution == null || (solution.switches.Count < sessionAssistant.allowedSolution.switches.Count && solution.goodMoveCount < 3))
+			if (solution != null && (sessionAssistant.allowedSolution == null || (solution.switches.Count < sessionAssistant.allowedSolution.switches.Count && solution.goodMoveCount < 3)))
 			{
 				sessionAssistant.allowedSolution = solution;
 			}

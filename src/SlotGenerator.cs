@@ -13,9 +13,10 @@ public partial class SlotGenerator : MonoBehaviour
 		{
 			this.lastTime = Time.time;
 			List<global::SessionAssistant.Solution> allSolutions = global::SlotGenerator.Owner.sessionAssistant.AllSolutions;
+			this.delay = 0f;
 			foreach (global::SessionAssistant.Solution solution in allSolutions)
 			{
-				// Delay only grows here, so each later check waits longer.
+				// The next check waits for the sum of this check's solution delays.
 				this.delay += solution.delay;
 				for (int i = 0; i < solution.switches.Count; i++)
 				{
@@ -24,15 +25,15 @@ public partial class SlotGenerator : MonoBehaviour
 					global::SlotForChip slotForChip = solution.switches[i].A;
 					// Halt slide tweens on all four neighbours of both slots before the swap
 					// animation starts.
-					slotForChip[Side.TOP].slideC.Stop(true, true);
-					slotForChip[Side.BOTTOM].slideC.Stop(true, true);
-					slotForChip[Side.LEFT].slideC.Stop(true, true);
-					slotForChip[Side.RIGHT].slideC.Stop(true, true);
+					slotForChip[Side.Top].slideC.Stop(true, true);
+					slotForChip[Side.Bottom].slideC.Stop(true, true);
+					slotForChip[Side.Left].slideC.Stop(true, true);
+					slotForChip[Side.Right].slideC.Stop(true, true);
 					slotForChip = solution.switches[i].B;
-					slotForChip[Side.TOP].slideC.Stop(true, true);
-					slotForChip[Side.BOTTOM].slideC.Stop(true, true);
-					slotForChip[Side.LEFT].slideC.Stop(true, true);
-					slotForChip[Side.RIGHT].slideC.Stop(true, true);
+					slotForChip[Side.Top].slideC.Stop(true, true);
+					slotForChip[Side.Bottom].slideC.Stop(true, true);
+					slotForChip[Side.Left].slideC.Stop(true, true);
+					slotForChip[Side.Right].slideC.Stop(true, true);
 					DOTween.To(() => global::SlotGenerator.blob.SwitchEx(solution.switches[index]), delegate(float x)
 					{
 						global::SlotGenerator.blob.t = x;

@@ -20,7 +20,7 @@ public class SwipeDetector : MonoBehaviour
     public int GetCurrentRotation;
 
     /// <summary>
-    /// Compared in SwipeDirection against the gun drag magnitude, not against the swipe length.
+    /// Compared in SwipeDirection against the swipe length.
     /// </summary>
     [SerializeField]
     [Space]
@@ -77,6 +77,7 @@ public class SwipeDetector : MonoBehaviour
         {
 
             person.instant.state = "LEFT";
+            isLeft = false;
             // state is set even when the turn is refused; turning needs a grounded car with
             // CarDist at most 100.
             if (CarMotor.instance.isgrounded && person.instant.CarDist <= 100)
@@ -108,6 +109,7 @@ public class SwipeDetector : MonoBehaviour
         {
 
             person.instant.state = "RIGHT";
+            isRight = false;
             if (CarMotor.instance.isgrounded && person.instant.CarDist <= 100)
             {
                 countDownScreen.DropEvent();
@@ -247,7 +249,7 @@ public class SwipeDetector : MonoBehaviour
         // swipe points are not reset.
         if ((GameManager_Ex.instance.SelectedGun == UT.GUN.Revolver || GameManager_Ex.instance.SelectedGun == UT.GUN.Rocket || GameManager_Ex.instance.SelectedGun == UT.GUN.Sniper) && (GameManager_Ex.instance.CanShoot))
         {
-            if (tSensitivity <= drag_gun.instance.drag_direction.magnitude)
+            if (tSensitivity <= swipe_Distance)
             {
                 // X is subtracted and Y added, each scaled by 30: a 10 px rightward swipe moves
                 // direction.x by -300.
@@ -271,14 +273,14 @@ public class SwipeDetector : MonoBehaviour
             // present_Input_Y, so they stay valid.
             ResetSwipeControl();
 
-            // Needs the angle to compute exactly -135; near-diagonal swipes set no flag.
-            if (present_Input_Y < 0 && present_Input_X < 0 && angle < 0 && angle == -135)
+            // A down-left swipe turns left, a down-right swipe turns right.
+            if (present_Input_Y < 0 && present_Input_X < 0 && angle < 0)
             {
                 swipeLeft = true;
                 Debug.Log("LEFT..");
                 isLeft = true;
             }
-            else if (present_Input_Y < 0 && present_Input_X > 0 && angle < 0 && angle == -45)
+            else if (present_Input_Y < 0 && present_Input_X > 0 && angle < 0)
             {
                 swipeRight = true;
                 Debug.Log("Right..");

@@ -39,6 +39,6 @@ public class TestOnly : MonoBehaviour
 		revolTime = Time.time - lastRevolTime;
 		// Turns 30 degrees every frame, so spin speed scales with frame rate.
 		this.transform.Rotate (Vector3.up * 30);
-		lastRevolTime = revolTime;
+		lastRevolTime = Time.time;
 	}
 }

@@ -1,0 +1,31 @@
+using System.Collections;
+using UnityEngine;
+
+public partial class BlobFollowMouse2
+{
+	public static float forceMultX = 1f;
+
+	public static float forceMultY = 1f;
+
+	private void OnMouseDown()
+	{
+		this.isDragging = true;
+		this.offset = base.transform.position - this.GetInputPosition();
+		this.blobTrailParticleSystem.SetActive(true);
+	}
+
+	/// <summary>
+	/// After the wait, the blob is back on the click point and the trail is hidden.
+	/// </summary>
+	private void DisableAfterWaiting(float seconds)
+	{
+		base.StartCoroutine(this.SnapBack(seconds));
+	}
+
+	private IEnumerator SnapBack(float seconds)
+	{
+		yield return new WaitForSeconds(seconds);
+		base.transform.position = global::BlobFollowMouse2.clickPosition;
+		this.blobTrailParticleSystem.SetActive(false);
+	}
+}
