@@ -78,5 +78,13 @@ public class CountDownCtrl : MonoBehaviour
         isPlayerCanOprate = true;
         this.gameObject.SetActive(false);
     }
-    
+
+    /// <summary>
+    /// A turn taken by the player ends the countdown as its last step does.
+    /// </summary>
+    public void DropEvent()
+    {
+        isPlayerCanOprate = true;
+        this.gameObject.SetActive(false);
+    }
 }
