@@ -20,7 +20,7 @@ public static partial class Scenes
 
         Engine.RegisterScene("Tambola", Empty);
 
-        Engine.RegisterScene("FruitMandi", Empty);
+        Engine.RegisterScene("FruitMandi", BuildFruitMandi);
 
         Engine.RegisterScene("SpaceNinja", Empty);
 

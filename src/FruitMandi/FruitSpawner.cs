@@ -11,6 +11,10 @@ namespace FruitMandi
     {
         public void StartSpawning()
         {
+            gameService = new GameService();
+            a = 0;
+            f = 0;
+            startAgain();
         }
 
         /// <summary>
@@ -18,19 +22,37 @@ namespace FruitMandi
         /// </summary>
         private IEnumerator keepUpdatingScore()
         {
-            return null;
+            Text scoreText = bladeObj.GetComponent<Blade>().Practice_Score;
+            while (true)
+            {
+                scoreText.text = GameManager.instance.playerScore.ToString();
+                yield return null;
+            }
         }
 
+        /// <summary>
+        /// The round timer: counts down while the level runs; at zero the round ends.
+        /// </summary>
         private void Update()
         {
+            if (!GameManager.instance.hasLevelStarted)
+                return;
+            timerDelay -= Time.deltaTime;
+            timerText.text = Mathf.CeilToInt(Mathf.Max(timerDelay, 0f)).ToString();
+            if (timerDelay <= 0f)
+                bladeObj.SendMessage("GetGameOver");
         }
 
         public void StopSpawning()
         {
+            StopAllCoroutines();
+            CancelInvoke();
         }
 
         public void SpawnFruitGroups()
         {
+            for (int i = 0; i < SpownerPoints.Length; i++)
+                spawnF();
         }
 
         /// <summary>
@@ -38,35 +60,77 @@ namespace FruitMandi
         /// </summary>
         private IEnumerator SpawnFruit()
         {
-            return null;
+            while (true)
+            {
+                yield return new WaitForSeconds(1f);
+                // Every fifth throw is a group; every eighth also throws the chocolate bomb and
+                // every twelfth the dragon fruit.
+                if (++a % 5 == 0)
+                    SpawnFruitGroups();
+                else
+                    spawnF();
+                if (++f % 8 == 0)
+                    SpawnBombChocolate();
+                if (f % 12 == 0)
+                    SpawnPoweUp();
+            }
         }
 
         /// <summary>
         /// Returns an IEnumerator, so it runs as a coroutine via StartCoroutine.
         /// </summary>
+        /// <summary>
+        /// A bomb every a1 to a2 seconds.
+        /// </summary>
         private IEnumerator SpawnBombE()
         {
-            return null;
+            while (true)
+            {
+                yield return new WaitForSeconds(Random.Range(a1, a2 + 1));
+                SpawnBomb();
+            }
         }
 
         private void SpawnBombChocolate()
         {
+            Throw(bombChoc);
         }
 
         private void spawnF()
         {
+            Throw(fruit[Random.Range(0, fruit.Length)]);
         }
 
+        /// <summary>
+        /// Spawning runs again (after a start or a bomb's pause).
+        /// </summary>
         private void startAgain()
         {
+            StartCoroutine(SpawnFruit());
+            StartCoroutine(SpawnBombE());
+            StartCoroutine(keepUpdatingScore());
         }
 
         public void SpawnBomb()
         {
+            Throw(bomb);
         }
 
         public void SpawnPoweUp()
         {
+            Throw(dragonfruit);
+        }
+
+        /// <summary>
+        /// Throws the object up from a random spawn point, sideways within maxX, falling with gScale.
+        /// </summary>
+        private void Throw(GameObject prefab)
+        {
+            Transform point = SpownerPoints[Random.Range(0, SpownerPoints.Length)].transform;
+            Rigidbody2D body = Instantiate(prefab, point.position, Quaternion.identity).GetComponent<Rigidbody2D>();
+            body.gravityScale = gScale;
+            body.AddForce(new Vector2(Random.Range(-maxX, maxX), Random.Range(12f, 16f)), ForceMode2D.Impulse);
+            Destroy(body.gameObject, 5f);
         }
 
         /// <summary>

@@ -10,18 +10,29 @@ namespace FruitMandi
         [HideInInspector]
         private void Awake()
         {
+            CreateInstance();
         }
 
         private void Start()
         {
+            InitializeGameplayController();
         }
 
         private void CreateInstance()
         {
+            instance = this;
         }
 
+        /// <summary>
+        /// A new round: a full set of lives, each life image filled.
+        /// </summary>
         private void InitializeGameplayController()
         {
+            life = lifeImgs.Length;
+            foreach (Image img in lifeImgs)
+                img.sprite = fillLife;
+            foreach (Image img in OpponentLifeImgs)
+                img.sprite = fillLife;
         }
 
         /// <summary>
@@ -29,6 +40,7 @@ namespace FruitMandi
         /// </summary>
         static GameManager()
         {
+            life = 3;
         }
 
         /// <summary>

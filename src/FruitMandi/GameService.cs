@@ -9,7 +9,7 @@ namespace FruitMandi
         {
             get
             {
-                return null;
+                return LogsCtrl;
             }
         }
 
@@ -17,7 +17,12 @@ namespace FruitMandi
         {
             get
             {
-                return null;
+                if (logController == null)
+                {
+                    logController = new LogController();
+                    logController.Init(PersistentData.logsInfo);
+                }
+                return logController;
             }
         }
 
@@ -25,7 +30,9 @@ namespace FruitMandi
         {
             get
             {
-                return null;
+                if (receivedMsgCtrl == null)
+                    receivedMsgCtrl = new ReceivedMsgCtrl();
+                return receivedMsgCtrl;
             }
         }
 
@@ -33,7 +40,9 @@ namespace FruitMandi
         {
             get
             {
-                return null;
+                if (sendMsgCtrl == null)
+                    sendMsgCtrl = new SendMsgCtrl();
+                return sendMsgCtrl;
             }
         }
 

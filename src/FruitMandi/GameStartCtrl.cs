@@ -8,10 +8,15 @@ namespace FruitMandi
     {
         private void Start()
         {
+            OnGameLaunched(GameKeys.FruitMandi + "_tutorial");
         }
 
         protected override void StartGame()
         {
+            base.StartGame();
+            GameManager.instance.hasLevelStarted = true;
+            new GameService().LogsCtrl.WriteLog(GameLogType.GameState, gameState: Gamestate.Playing);
+            FindObjectOfType<FruitSpawner>().StartSpawning();
         }
 
         /// <summary>
@@ -19,14 +24,17 @@ namespace FruitMandi
         /// </summary>
         public override void TutorialStartWriteLog(int totalSteps)
         {
+            new GameService().LogsCtrl.WriteLog(GameLogType.GameState, gameState: Gamestate.TutorialStart, tutorialScreenLength: totalSteps.ToString());
         }
 
         public override void TutorialStepWriteLog(int currentStepNum, int totalSteps)
         {
+            new GameService().LogsCtrl.WriteLog(GameLogType.TutorialGameLogEvents, tutorialCurrentScreen: currentStepNum.ToString(), tutorialScreenLength: totalSteps.ToString());
         }
 
         public override void TutorialEndWriteLog()
         {
+            new GameService().LogsCtrl.WriteLog(GameLogType.GameState, gameState: Gamestate.TutorialEnd);
         }
 
         /// <summary>
@@ -34,6 +42,12 @@ namespace FruitMandi
         /// </summary>
         public override void PlayBGSound(bool status)
         {
+            AudioSource bgSound = GetComponent<AudioSource>();
+            if (status)
+                bgSound.Play();
+            else
+                bgSound.Stop();
+            new GameService().LogsCtrl.WriteLog(GameLogType.SoundStatus, soundStatus: status ? SoundStatus.On : SoundStatus.Off);
         }
     }
 }

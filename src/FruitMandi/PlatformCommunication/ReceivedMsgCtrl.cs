@@ -4,7 +4,6 @@ using Launcher;
 using Launcher.PlatformCommunication;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Games.IAPManager;
 
 namespace FruitMandi.PlatformCommunication
 {
@@ -14,8 +13,28 @@ namespace FruitMandi.PlatformCommunication
     /// </summary>
     public class ReceivedMsgCtrl : IReceivedMsgCtrl
     {
+        /// <summary>
+        /// StartGame plays the round again from its start; NoLives opens the lives purchase.
+        /// </summary>
         public void HandleReceviedMsg(int dataType, string data)
         {
+            switch ((PlatfromToUnityEventTypes)dataType)
+            {
+                case PlatfromToUnityEventTypes.StartGame:
+                    CommonGameEndCtrl.RestartGame(GameKeys.FruitMandi);
+                    break;
+                case PlatfromToUnityEventTypes.NoLives:
+                    PurchaseLivesManager.instance.BuyLivesClick();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Game-start data is the launcher's to keep.
+        /// </summary>
+        public void HandleGameStartData(GameStartData gameStartData)
+        {
+            new Launcher.ReceivedMsgCtrl().HandleGameStartData(gameStartData);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Launcher.PlatformCommunication
 
             // Tambola
 
-            // FruitMandi
+            { "FruitMandi", () => new FruitMandi.GameService() },
 
             // SpaceNinja
 

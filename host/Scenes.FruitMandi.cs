@@ -1,0 +1,124 @@
+// The FruitMandi scene: camera, managers, the spawner with its fruit and bombs, the blade, the
+// start (tutorial) and end panels. Prefabs sit under an inactive holder, as assets outside the scene.
+using FruitMandi;
+using Games;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using BF = System.Reflection.BindingFlags;
+using static FruitMandiParts;
+
+public static partial class Scenes
+{
+    static void BuildFruitMandi()
+    {
+        Engine.Place<Camera>("Main Camera").tag = "MainCamera";
+        Engine.Place<Games.GameManager>("LivesManager");
+        var prefabs = new GameObject("Prefabs");
+        prefabs.SetActive(false);
+
+        var manager = Engine.Place<FruitMandi.GameManager>("GameManager");
+        manager.lifeImgs = new[] { Ui<Image>("Life1"), Ui<Image>("Life2"), Ui<Image>("Life3") };
+        manager.fillLife = Art("fillLife");
+        manager.nolife = Art("nolife");
+
+        var spawner = Engine.Place<FruitSpawner>("FruitSpawner");
+        spawner.fruit = new[] { Fruit(prefabs, "Apple", "Fruit", 1), Fruit(prefabs, "Mango", "Fruit", 2) };
+        spawner.dragonfruit = Fruit(prefabs, "DragonFruit", "PowerUp", 5);
+        spawner.bomb = Thrown(prefabs, "Bomb", "Bomb");
+        spawner.bombChoc = Thrown(prefabs, "ChocolateBomb", "Bomb");
+        spawner.SpownerPoints = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+            (spawner.SpownerPoints[i] = new GameObject("SpawnPoint" + i)).transform.position = new Vector3(i - 1.5f, -6f, 0);
+        spawner.maxX = 1.5f;
+        spawner.gScale = 1;
+        spawner.a1 = 3;
+        spawner.a2 = 6;
+        spawner.scoreToRemoveForBomb = 10;
+        spawner.timerDelay = 60;
+        spawner.timerText = Ui<Text>("Timer");
+
+        var blade = Engine.Place<Blade>("Blade");
+        blade.gameObject.AddComponent<Rigidbody2D>().isKinematic = true;
+        blade.gameObject.AddComponent<CircleCollider2D>().isTrigger = true;
+        blade.gameObject.AddComponent<AudioSource>();
+        spawner.bladeObj = blade.gameObject;
+        blade.minCuttingVelocity = 0.001f;
+        blade.chop = new AudioClip { name = "chop" };
+        blade.bomb = new AudioClip { name = "bomb" };
+        blade.dFruit = new AudioClip { name = "dFruit" };
+        blade.Practice_Score = Ui<Text>("Score");
+        blade.ComboObj = Ui<Image>("Combo").gameObject;
+        blade.ComboObj.SetActive(false);
+        blade.ComboSprite = new[] { Art("combo_2"), Art("combo_3"), Art("combo_4") };
+        blade.ScoreDrecement = Ui<Text>("ScoreDecrement").gameObject;
+        blade.ScoreDrecement.transform.SetParent(prefabs.transform);
+        blade.bladeTrailPrefab = Blank(prefabs, "BladeTrail");
+        blade.blast = Blank(prefabs, "Blast");
+        blade.splash = Blank(prefabs, "Splash");
+
+        var start = Engine.Place<FruitMandi.GameStartCtrl>("GameStartCtrl");
+        start.gameObject.AddComponent<AudioSource>().clip = new AudioClip { name = "bg" };
+        Set(start, "gamePlayUIParentGO", new GameObject("GamePlayUI"));
+        var tutorial = Object.FindObjectOfType<TutorialCtrl>();
+        tutorial.tutorialScreens = new[] { Art("fruitmandi_0") };
+        tutorial.gameObject.SetActive(false);
+
+        var end = Engine.Place<FruitMandi.GameEndCtrl>("GameEndCtrl");
+        var endUI = new GameObject("GameEndUI");
+        endUI.SetActive(false);
+        Set(end, "gameEndUI", endUI);
+        Set(end, "scoreTxt", Ui<TextMeshProUGUI>("ScoreTxt"));
+        Set(end, "bestScoreTxt", Ui<TextMeshProUGUI>("BestScoreTxt"));
+        Set(end, "homeBtn", Ui<Button>("HomeBtn"));
+    }
+}
+
+/// <summary>The FruitMandi scene's blank objects and prefabs.</summary>
+internal static class FruitMandiParts
+{
+    internal static T Ui<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
+
+    internal static Sprite Art(string name)
+    {
+        Sprite sprite = Sprite.Create(null, default, default);
+        sprite.name = name;
+        return sprite;
+    }
+
+    internal static GameObject Blank(GameObject holder, string name)
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(holder.transform);
+        return go;
+    }
+
+    internal static GameObject Thrown(GameObject holder, string name, string tag)
+    {
+        GameObject go = Blank(holder, name);
+        go.tag = tag;
+        go.AddComponent<Rigidbody2D>();
+        go.AddComponent<CircleCollider2D>().isTrigger = true;
+        return go;
+    }
+
+    internal static GameObject Fruit(GameObject holder, string name, string tag, int score)
+    {
+        GameObject go = Thrown(holder, name, tag);
+        var fruit = go.AddComponent<FruitCtrl>();
+        fruit.MyScore = score;
+        fruit.cut1 = Blank(holder, name + "Half1");
+        fruit.cut2 = Blank(holder, name + "Half2");
+        fruit.cut1.AddComponent<Rigidbody2D>();
+        fruit.cut2.AddComponent<Rigidbody2D>();
+        fruit.effectSmash = Blank(holder, name + "Smash");
+        return go;
+    }
+
+    /// <summary>A serialized field that the scene sets (private in its class).</summary>
+    internal static void Set(object target, string field, object value)
+    {
+        for (var t = target.GetType(); t != null; t = t.BaseType)
+            if (t.GetField(field, BF.Instance | BF.Public | BF.NonPublic | BF.DeclaredOnly) is var f && f != null) { f.SetValue(target, value); return; }
+    }
+}
