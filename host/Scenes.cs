@@ -26,7 +26,7 @@ public static partial class Scenes
 
         Engine.RegisterScene("Daadi", Empty);
 
-        Engine.RegisterScene("ColorTap", Empty);
+        Engine.RegisterScene("ColorTap", BuildColorTap);
 
         Engine.RegisterScene("FlappyBird", Empty);
 

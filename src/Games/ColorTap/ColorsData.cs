@@ -10,7 +10,8 @@ namespace Games.ColorTap
         BLUE,
         YELLOW,
         ORANGE,
-        PURPLE
+        PURPLE,
+        None
     }
 
     /// <summary>
@@ -19,8 +20,16 @@ namespace Games.ColorTap
     [System.Serializable]
     public class ColorSpritePair
     {
-        public ColorName colorName;
-        public Sprite sprite;
+        public ColorName displayName;
+        /// <summary>One sprite per colour, named after it.</summary>
+        public List<Sprite> sprites;
+        public QuestionType questionType;
+
+        /// <summary>A copy for one question, so the question never writes on the data.</summary>
+        public ColorSpritePair Copy()
+        {
+            return (ColorSpritePair)MemberwiseClone();
+        }
     }
 
     [CreateAssetMenu(fileName = "ColorsData", menuName = "ScriptableObjects/ColorTap/ColorsDataObject", order = 1)]
@@ -29,6 +38,6 @@ namespace Games.ColorTap
         /// <summary>
         /// Nothing enforces one entry per ColorName, so duplicates and gaps are both possible.
         /// </summary>
-        public List<ColorSpritePair> colorSprites;
+        public List<ColorSpritePair> colors;
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace Games.ColorTap
 {
     /// <summary>
-    /// Holds references for on-screen debug values of the question flow.
+    /// Shows on-screen debug values of the question flow: the question count and the time left.
     /// </summary>
     public class DebugInfo : MonoBehaviour
     {
@@ -13,5 +13,15 @@ namespace Games.ColorTap
         private string completedQuestions;
         private string maxTime;
         private string remainingTime;
+
+        private void Update()
+        {
+            // Nothing to show before the first question.
+            if (questionCtrl.QuestionCount == 0)
+                return;
+            completedQuestions = questionCtrl.QuestionCount.ToString();
+            remainingTime = questionCtrl.GetRemainingTime().ToString("0.0");
+            questionsValue.text = completedQuestions + " | " + remainingTime;
+        }
     }
 }

@@ -44,12 +44,18 @@ namespace Games.ColorTap
         private void OnLifeDeducted(int livesLeft)
         {
             // Only the exact value zero ends the game, so the end message and game-over screen
-            // fire once as lives step down.
+            // fire once as lives step down; the question stops there, so no tap or time-out follows.
             if (livesLeft == 0)
-            {
-                GameService.Instance.SendMsgCtrl.EndGame();
-                gameOverCtrl.GameOver(scoreCtrl.CurrentScore);
-            }
+                GameOver();
+        }
+        /// <summary>
+        /// The question stops, the platform gets the score and the end panel shows it.
+        /// </summary>
+        public void GameOver()
+        {
+            questionCtrl.GetComponent<QuestionDisplayCtrl>().OnQuestionEnd();
+            GameService.Instance.SendMsgCtrl.EndGame(scoreCtrl.CurrentScore);
+            gameOverCtrl.GameOver(scoreCtrl.CurrentScore);
         }
     }
 }

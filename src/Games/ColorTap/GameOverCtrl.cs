@@ -8,11 +8,15 @@ namespace Games.ColorTap
         /// The score is logged and stored in PlayerPrefs before the base end screen runs, with the
         /// points label as its format.
         /// </summary>
+        private void Awake()
+        {
+            gameKey = GameKeys.ColorTap;
+        }
         public override void GameOver(int currentScore, string scoreFormat = "", string bestScoreFormat = "")
         {
-            GameService.Instance.BaseLogsCtrl.WriteLog(GameLogType.GameState, gameState: Strings.GameOver, currScore: currentScore.ToString());
+            GameService.Instance.LogsCtrl.WriteLog(GameLogType.GameState, gameState: Strings.GameOver, currScore: currentScore.ToString());
             PlayerPrefs.SetInt(Strings.CurrentScore, currentScore);
-            base.GameOver(currentScore, "CT Points :: ");
+            base.GameOver(currentScore, "CT Points :: {0}");
         }
     }
 }

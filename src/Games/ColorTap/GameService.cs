@@ -1,4 +1,4 @@
-using Games.Cysariopali.PlatformCommunication;
+using Games.ColorTap.PlatformCommunication;
 
 namespace Games.ColorTap
 {
@@ -12,11 +12,28 @@ namespace Games.ColorTap
         private static ReceivedMsgCtrl receivedMsgCtrl = null;
 
         /// <summary>
-        /// BaseLogsCtrl and LogsCtrl return the same object, typed as base or derived.
+        /// The controllers are static, so every service hands out the same ones.
         /// </summary>
-        public BaseLogController BaseLogsCtrl { get => logController; }
-        public LogController LogsCtrl { get => logController; }
-        public IReceivedMsgCtrl ReceivedMsgCtrl { get => receivedMsgCtrl; }
-        public SendMsgCtrl SendMsgCtrl { get => sendMsgCtrl; }
+        public static GameService Instance { get; } = new GameService();
+
+        /// <summary>
+        /// BaseLogsCtrl and LogsCtrl return the same object, typed as base or derived; it is
+        /// created on first use, with its log files.
+        /// </summary>
+        public BaseLogController BaseLogsCtrl { get => LogsCtrl; }
+        public LogController LogsCtrl
+        {
+            get
+            {
+                if (logController == null)
+                {
+                    logController = new LogController();
+                    logController.Init(PersistentData.logsInfo);
+                }
+                return logController;
+            }
+        }
+        public IReceivedMsgCtrl ReceivedMsgCtrl { get => receivedMsgCtrl ?? (receivedMsgCtrl = new ReceivedMsgCtrl()); }
+        public SendMsgCtrl SendMsgCtrl { get => sendMsgCtrl ?? (sendMsgCtrl = new SendMsgCtrl()); }
     }
 }

@@ -1,4 +1,3 @@
-using Games.Cysariopali.PlatformCommunication;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,36 +10,40 @@ namespace Games.ColorTap
 
         private GameService gameService = null;
         /// <summary>
-        /// Caches the service instance on Start; the log methods below read GameService.Instance
-        /// directly.
+        /// Caches the service instance on Start and launches the game: the tutorial the first
+        /// time, then the round; the log methods below read GameService.Instance directly.
         /// </summary>
         private void Start()
         {
             gameService = GameService.Instance;
+            OnGameLaunched(GameKeys.ColorTap);
         }
         protected override void StartGame()
         {
+            base.StartGame();
             gameManager.StartGame();
         }
         public override void TutorialStepWriteLog(int currentStepNum, int totalSteps)
         {
             // Step numbers are turned into strings by concatenating with an empty string, because
             // the log takes string fields.
-            GameService.Instance.BaseLogsCtrl.WriteLog(GameLogType.TutorialState, currentScreen: currentStepNum + "", tutorialScreenTotalCount: totalSteps + "");
+            GameService.Instance.LogsCtrl.WriteLog(GameLogType.TutorialState, tutorialCurrentScreen: currentStepNum + "", tutorialScreenTotalCount: totalSteps + "");
         }
         public override void TutorialEndWriteLog()
         {
             // With no screen fields given, this entry carries only the log type.
-            GameService.Instance.BaseLogsCtrl.WriteLog(GameLogType.TutorialState);
+            GameService.Instance.LogsCtrl.WriteLog(GameLogType.TutorialState);
         }
         public override void PlayBGSound(bool status)
         {
-            // The sound state goes to the CSV log, not the line log, as a game-state row.
-            GameService.Instance.BaseLogsCtrl.WriteCSV(GameLogType.GameState, gameState: Strings.SoundStatus, soundStatus: status ? Strings.SoundStatusONON : Strings.SoundStatusOnOff);
+            // The sound state goes to the CSV log, not the line log, as a game-state row; the
+            // background music follows it.
+            GameService.Instance.LogsCtrl.WriteCSV(GameLogType.GameState, gameState: Strings.SoundStatus, soundStatus: status ? Strings.SoundStatusONON : Strings.SoundStatusOnOff);
+            SoundManager.Instance.PlayBgSound(status);
         }
         public override void TutorialStartWriteLog(int totalSteps)
         {
-            GameService.Instance.BaseLogsCtrl.WriteLog(GameLogType.TutorialState, tutorialScreenTotalCount: totalSteps + "");
+            GameService.Instance.LogsCtrl.WriteLog(GameLogType.TutorialState, tutorialScreenTotalCount: totalSteps + "");
         }
     }
 }

@@ -6,6 +6,8 @@ namespace Games.ColorTap
 {
     public class LogController : BaseLogController
     {
+        protected override string CSVHeaderLine => "dateTime,logType,gameState,soundStatus,tutorialCurrentScreen,tutorialScreenTotalCount,prevScore,currScore,APICall,maxTimeForQuestion,remainingTime,maxScoreForQuestion,titleQuestion,selectedColor,selectedText,bestScore";
+
         public override void Init(LogsInfo logsData, string fileName = "temp")
         {
             base.Init(logsData, fileName);
@@ -63,10 +65,23 @@ namespace Games.ColorTap
             string[] logData = new string[] { logType, gameState, soundStatus, tutorialCurrentScreen, tutorialScreenTotalCount, prevScore, currScore, APICall, maxTimeForQuestion, remainingTime, maxScoreForQuestion, titleQuestion, selectedColor, selectedText, bestScore };
             foreach (var data in logData)
             {
-                // Each field gets a leading comma, so every row starts with an empty first column.
+                // Each field gets a leading comma; the date and time fill the first column.
                 str += "," + data;
             }
             WriteToFileCSV(Item: str);
+        }
+        /// <summary>
+        /// The level start and end rows, in this game's columns.
+        /// </summary>
+        public override void SendLevelStartLogs()
+        {
+            WriteLog(GameLogType.APICall, gameState: Gamestate.GamePlaying, APICall: API.GameStart);
+            WriteCSV(GameLogType.APICall, gameState: Gamestate.GamePlaying, APICall: API.GameStart);
+        }
+        public override void LevelEndLogs()
+        {
+            WriteLog(GameLogType.APICall, APICall: API.SubmitScore);
+            WriteCSV(GameLogType.APICall, APICall: API.SubmitScore);
         }
         /// <summary>
         /// Only Unity errors are logged; warnings, asserts and exceptions of other log types are

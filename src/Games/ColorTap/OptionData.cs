@@ -5,6 +5,5 @@ namespace Games.ColorTap
     [Serializable]
     public class OptionData : ColorSpritePair
     {
-        public ColorName displayName;
     }
 }

@@ -10,6 +10,7 @@ namespace Games.ColorTap
         [SerializeField] private TextMeshProUGUI livesLeft = null;
         private Action<int> onLifeDeducted = null;
         private int playerLives = 0;
+        public int Lives => playerLives;
 
         /// <summary>
         /// Resets the count and replaces any earlier callback, so a new game starts clean.

@@ -17,6 +17,7 @@ namespace Games.ColorTap
         /// Added Quesston Count End
         public void Init()
         {
+            QuestionCount = 0;
             InitComponents();
 
             void InitComponents()

@@ -24,6 +24,16 @@ namespace Games.ColorTap
         [SerializeField] private List<OptionsUiElement> optionsUiElements = null;
         /// WordToColor Game END
         [HideInInspector] public SimpleTimer simpleTimer;
+        private void Awake()
+        {
+            simpleTimer = gameObject.AddComponent<SimpleTimer>();
+        }
+        private void Update()
+        {
+            // The bar empties as the question's time runs out.
+            if (simpleTimer.IsRunning)
+                progressBarCtrl.SetProgress(simpleTimer.RemainingTimeInSeconds / simpleTimer.TimeInSeconds);
+        }
         /// <summary>
         /// The timer starts after the options are wired, then buttons are enabled for this round.
         /// </summary>
@@ -94,16 +104,26 @@ namespace Games.ColorTap
             SetInteraction(false);
 
             bool isOptionCorrect = (correctIndex == selectedIndex);
+            if (isOptionCorrect)
+                SoundManager.Instance.PlayRightSound();
+            else
+            {
+                // A wrong tap costs a life, and the question stays open for another try.
+                SoundManager.Instance.PlayWrongSound();
+                SetInteraction(true);
+            }
             // The remaining time is read at the tap and passed on as the score basis.
             onOptionSelection(isOptionCorrect, simpleTimer.RemainingTimeInSeconds);
         }
         private void StartTimer(float timeToAnswerInSec, Action onTimeCompletion)
         {
             simpleTimer.StartTimer(timeToAnswerInSec, OnTimerCompletion);
+            SoundManager.Instance.PlayTimerSound(true);
+            // The round ends before the next one may start.
             void OnTimerCompletion(SimpleTimer timer)
             {
-                onTimeCompletion();
                 OnQuestionEnd();
+                onTimeCompletion();
             }
         }
         private void SetInteraction(bool status)
@@ -113,8 +133,14 @@ namespace Games.ColorTap
                 optionsUiElements[optionIndex].button.interactable = status;
             }
         }
-        private void OnQuestionEnd()
+        /// <summary>
+        /// The question stops: no time runs, no tap counts, the timer sound ends.
+        /// </summary>
+        public void OnQuestionEnd()
         {
+            simpleTimer.StopTimer();
+            SetInteraction(false);
+            SoundManager.Instance.PlayTimerSound(false);
         }
     }
 }

@@ -1,4 +1,4 @@
-using Custom.Various.ExtensionMethodsUtil;
+using Custom.Utils;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -17,9 +17,9 @@ namespace Games.ColorTap
             GetQuestionData(out _, out List<ColorSpritePair> selectedColors, colorsData: colorsData);
             while (true)
             {
-                selectedColors = SetRandomOptionText(out titleColor, selectedColors);
+                selectedColors = SetRandomOptionText(out titleColor, selectedColors, colorsData);
                 // This question type is replaced below by the type of the answer option.
-                questionType = selectedColors.Random().questionType;
+                questionType = selectedColors.PickRandom().questionType;
                 if (titleColor != ColorName.None)
                 {
                     break;
@@ -50,16 +50,14 @@ namespace Games.ColorTap
         private void GetQuestionData(out ColorName titleColorInfo, out List<ColorSpritePair> selectedColors, ColorsData colorsData)
         {
             // Builds seven entries: one random base colour, then six random picks, each tagged
-            // with a question type.
-            selectedColors = new List<ColorSpritePair>() { colorsData.colors.Random() };
+            // with a question type. Each is a copy, so tags and names stay with this question.
+            selectedColors = new List<ColorSpritePair>() { colorsData.colors.PickRandom().Copy() };
             titleColorInfo = selectedColors[0].displayName;
             // COlor Matching 
             for (int i = 0; i < 2; i++)
             {
                 int randomIndex = UnityEngine.Random.Range(0, colorsData.colors.Count);
-                ColorSpritePair colorSprite = colorsData.colors[randomIndex];
-                // The list entries are the ColorsData entries themselves, not copies, when
-                // ColorSpritePair is a class, so this tag is set on the shared data.
+                ColorSpritePair colorSprite = colorsData.colors[randomIndex].Copy();
                 colorSprite.questionType = QuestionType.ColorMatchingWithAnyWord;
                 selectedColors.Add(colorSprite);
             }
@@ -67,7 +65,7 @@ namespace Games.ColorTap
             for (int i = 0; i < 1; i++)
             {
                 int randomIndex = UnityEngine.Random.Range(0, colorsData.colors.Count);
-                ColorSpritePair colorSprite = colorsData.colors[randomIndex];
+                ColorSpritePair colorSprite = colorsData.colors[randomIndex].Copy();
                 colorSprite.questionType = QuestionType.WordMatchingWithAnyColor;
                 selectedColors.Add(colorSprite);
             }
@@ -75,7 +73,7 @@ namespace Games.ColorTap
             for (int i = 0; i < 1; i++)
             {
                 int randomIndex = UnityEngine.Random.Range(0, colorsData.colors.Count);
-                ColorSpritePair colorSprite = colorsData.colors[randomIndex];
+                ColorSpritePair colorSprite = colorsData.colors[randomIndex].Copy();
                 colorSprite.questionType = QuestionType.ColorMatchingWithDifferentColorWord;
                 selectedColors.Add(colorSprite);
             }
@@ -83,7 +81,7 @@ namespace Games.ColorTap
             for (int i = 0; i < 1; i++)
             {
                 int randomIndex = UnityEngine.Random.Range(0, colorsData.colors.Count);
-                ColorSpritePair colorSprite = colorsData.colors[randomIndex];
+                ColorSpritePair colorSprite = colorsData.colors[randomIndex].Copy();
                 colorSprite.questionType = QuestionType.WordMatchingWithDifferentWordColor;
                 selectedColors.Add(colorSprite);
             }
@@ -91,16 +89,16 @@ namespace Games.ColorTap
             for (int i = 0; i < 1; i++)
             {
                 int randomIndex = UnityEngine.Random.Range(0, colorsData.colors.Count);
-                ColorSpritePair colorSprite = colorsData.colors[randomIndex];
+                ColorSpritePair colorSprite = colorsData.colors[randomIndex].Copy();
                 colorSprite.questionType = QuestionType.PointToColorInWord;
                 selectedColors.Add(colorSprite);
             }
         }
         /// <summary>
         /// Entries 1 to 3 and 6 take entry 0's name; entry 4 is redrawn until its name differs from
-        /// entry 0's.
+        /// entry 0's. The answer's name is then left on the answer's entry only.
         /// </summary>
-        private List<ColorSpritePair> SetRandomOptionText(out ColorName selectedDisplayName, List<ColorSpritePair> selectedColors)
+        private List<ColorSpritePair> SetRandomOptionText(out ColorName selectedDisplayName, List<ColorSpritePair> selectedColors, ColorsData colorsData)
         {
             for (int colorIndex = 0; colorIndex < selectedColors.Count; colorIndex++)
             {
@@ -111,10 +109,10 @@ namespace Games.ColorTap
                     case 2: selectedColors[colorIndex].displayName = selectedColors[0].displayName; break;
                     case 3: selectedColors[colorIndex].displayName = selectedColors[0].displayName; break;
                     case 4:
-                        // If every entry shares entry 0's name, this loop never ends.
+                        // Drawn from all colours, so this ends as long as the data holds two.
                         while (selectedColors[colorIndex].displayName == selectedColors[0].displayName)
                         {
-                            selectedColors[colorIndex] = selectedColors.Random();
+                            selectedColors[colorIndex].displayName = colorsData.colors.PickRandom().displayName;
                         }
                         break;
                     case 5: break;
@@ -122,9 +120,17 @@ namespace Games.ColorTap
                 }
             }
 
-            // The answer name is taken from a random entry, so it may repeat on several options.
+            // The answer name is taken from a random entry; every other entry showing it is redrawn,
+            // so the answer's word is on one tile only.
             int correctIndex = UnityEngine.Random.Range(0, selectedColors.Count);
             selectedDisplayName = selectedColors[correctIndex].displayName;
+            for (int colorIndex = 0; colorIndex < selectedColors.Count; colorIndex++)
+            {
+                while (colorIndex != correctIndex && selectedColors[colorIndex].displayName == selectedDisplayName)
+                {
+                    selectedColors[colorIndex].displayName = colorsData.colors.PickRandom().displayName;
+                }
+            }
             return selectedColors;
         }
         /// Not Used

@@ -8,9 +8,17 @@ namespace Games.ColorTap
         [SerializeField] private TextMeshProUGUI scoreTxt;
         private int currentScore;
         private int highScore;
+        public int CurrentScore => GetScore();
+        /// <summary>A new round starts at 0.</summary>
         public void Init()
         {
-
+            GameManager.Instance.TotalScore = 0;
+            UpdateCurrentAndHighScore();
+        }
+        public void AddScore(long score)
+        {
+            GameManager.Instance.TotalScore += (int)score;
+            UpdateCurrentAndHighScore();
         }
 
         public int SetScore(float remainingTimeInSec, float maxScore, float maxTime)
@@ -35,7 +43,8 @@ namespace Games.ColorTap
 
         public void UpdateCurrentAndHighScore()
         {
-            this.currentScore = GetScore();
+            this.currentScore = GameManager.Instance.TotalScore;
+            highScore = Mathf.Max(highScore, currentScore);
             scoreTxt.text = "" + currentScore;
         }
 

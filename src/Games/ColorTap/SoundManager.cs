@@ -43,11 +43,11 @@ namespace Games.ColorTap
         }
 
         /// <summary>
-        /// Plays when status is false and stops when true, the opposite sense to PlayBgSound.
+        /// Plays when status is true and stops when false, as PlayBgSound does.
         /// </summary>
         public void PlayTimerSound(bool status)
         {
-            if (!status)
+            if (status)
                 timerSource.Play();
             else
                 timerSource.Stop();

@@ -26,7 +26,7 @@ namespace Launcher.PlatformCommunication
 
             // Daadi
 
-            // ColorTap
+            { "ColorTap", () => new Games.ColorTap.GameService() },
 
             // FlappyBird
 

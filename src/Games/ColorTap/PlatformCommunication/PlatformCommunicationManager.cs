@@ -9,7 +9,8 @@ namespace Games.ColorTap.PlatformCommunication
     /// </summary>
     public enum UnityToPlatformEventTypes
     {
-        StartGame
+        StartGame,
+        EndGame
     }
 
     public enum PlatfromToUnityEventTypes

@@ -1,3 +1,4 @@
+using Launcher.PlatformCommunication;
 using UnityEngine;
 
 namespace Games.ColorTap.PlatformCommunication
@@ -5,11 +6,28 @@ namespace Games.ColorTap.PlatformCommunication
     public class ReceivedMsgCtrl : IReceivedMsgCtrl
     {
         /// <summary>
-        /// Every message goes unchanged to the base handler.
+        /// StartGame carries the game start data; NoLives ends the round.
         /// </summary>
-        public override void HandleReceviedMsg(int dataType, string data)
+        public void HandleReceviedMsg(int dataType, string data)
         {
-            base.HandleReceviedMsg(dataType, data);
+            switch ((PlatfromToUnityEventTypes)dataType)
+            {
+                case PlatfromToUnityEventTypes.StartGame:
+                    HandleGameStartData(JsonUtility.FromJson<GameStartData>(data));
+                    break;
+                case PlatfromToUnityEventTypes.NoLives:
+                    GameManager.Instance.GameOver();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The platform starts a level with its start data: a fresh round begins.
+        /// </summary>
+        public void HandleGameStartData(GameStartData gameStartData)
+        {
+            PersistentData.gameStartData = gameStartData;
+            GameManager.Instance.StartGame();
         }
     }
 }
