@@ -22,7 +22,7 @@ public static partial class Scenes
 
         Engine.RegisterScene("FruitMandi", Empty);
 
-        Engine.RegisterScene("SpaceNinja", Empty);
+        Engine.RegisterScene("SpaceNinja", BuildSpaceNinja);
 
         Engine.RegisterScene("Daadi", Empty);
 

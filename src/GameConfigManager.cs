@@ -26,10 +26,14 @@ public class GameConfigManager : MonoBehaviour
         instance = this;
     }
 
-    void LoadGameData()
+    /// <summary>
+    /// Where the config is downloaded from: a setting, by default a config server on this machine.
+    /// </summary>
+    public string configUrl = "http://127.0.0.1:8080/MonoceroAliens/gameConfig.json";
+
+    public void LoadGameData()
     {
-        string jsonPath = "http://203.0.113.10/MonoceroAliens/gameConfig.json";
-        StartCoroutine(LoadJsonData(jsonPath));
+        StartCoroutine(LoadJsonData(configUrl));
     }
     /// <summary>
     /// Retries once a second until a request succeeds, with no attempt limit, so an unreachable

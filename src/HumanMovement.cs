@@ -9,31 +9,38 @@ public class HumanMovement : MonoBehaviour
 
     private void Start()
     {
-
+        initialHorizontalDirection = Random.Range(0, 2) == 0 ? -1 : 1;
     }
 
     void Update()
     {
-        
+        transform.position += new Vector3(horizontalSpeed * initialHorizontalDirection, -verticalSpeed, 0f) * Time.deltaTime;
+        // Bounces back in from either side edge, and leaves at the bottom.
+        if (IsOutOfBoundsLeft())
+            initialHorizontalDirection = 1;
+        if (IsOutOfBoundsRight())
+            initialHorizontalDirection = -1;
+        if (IsOutOfBoundsBottom())
+            Destroy(gameObject);
     }
     /// <summary>
-    /// Always returns false, so nothing is ever reported out of bounds.
+    /// Edges are those of the main camera's view.
     /// </summary>
     bool IsOutOfBoundsBottom()
     {
-        bool isOutOfBounds = false;
+        bool isOutOfBounds = transform.position.y < Camera.main.ViewportToWorldPoint(Vector3.zero).y;
         return isOutOfBounds;
     }
 
     bool IsOutOfBoundsLeft()
     {
-        bool isOutOfBoundsLeft = false;
+        bool isOutOfBoundsLeft = transform.position.x < Camera.main.ViewportToWorldPoint(Vector3.zero).x;
         return isOutOfBoundsLeft;
     }
 
     bool IsOutOfBoundsRight()
     {
-        bool isOutOfBoundsRight = false;
+        bool isOutOfBoundsRight = transform.position.x > Camera.main.ViewportToWorldPoint(Vector3.one).x;
         return isOutOfBoundsRight;
     }
 }

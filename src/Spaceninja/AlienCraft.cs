@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Games;
-using Games.Cysariopali;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Games;
-using Games.Cysariopali;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -24,31 +23,50 @@ namespace Spaceninja
 		private CircleCollider2D alienCollider;
 		private void Start()
 		{
+			alienCollider = GetComponent<CircleCollider2D>();
+			initialHorizontalDirection = Random.Range(0, 2) == 0 ? -1 : 1;
 		}
 		private void Update()
 		{
+			transform.position += new Vector3(horizontalSpeed * initialHorizontalDirection, -verticalSpeed, 0f) * Time.deltaTime;
+			// Bounces back in from either side edge.
+			if (IsOutOfBoundsLeft())
+				initialHorizontalDirection = 1;
+			if (IsOutOfBoundsRight())
+				initialHorizontalDirection = -1;
+			if (IsOutOfBoundsBottom())
+			{
+				enabled = false;
+				StartCoroutine(ReachedBottom());
+			}
 		}
 		/// <summary>
 		/// Landing path, where lifeImpactOnLanding applies.
 		/// </summary>
 		private IEnumerator ReachedBottom()
 		{
-			return null;
+			// Landed: it can no longer be smashed, it fills the earth meter and goes.
+			alienCollider.enabled = false;
+			ScoreManager.Instance.AliensOnEarth(1);
+			if (lifeImpactOnLanding > 0)
+				ScoreManager.Instance.UpdateLife(lifeImpactOnLanding);
+			yield return null;
+			Destroy(gameObject);
 		}
 		/// <summary>
 		/// Each edge is checked separately so bottom, left and right can be handled differently.
 		/// </summary>
 		private bool IsOutOfBoundsBottom()
 		{
-			return default(bool);
+			return transform.position.y < Camera.main.ViewportToWorldPoint(Vector3.zero).y;
 		}
 		private bool IsOutOfBoundsLeft()
 		{
-			return default(bool);
+			return transform.position.x < Camera.main.ViewportToWorldPoint(Vector3.zero).x;
 		}
 		private bool IsOutOfBoundsRight()
 		{
-			return default(bool);
+			return transform.position.x > Camera.main.ViewportToWorldPoint(Vector3.one).x;
 		}
 	}
 }

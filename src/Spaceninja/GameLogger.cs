@@ -31,6 +31,21 @@ namespace Spaceninja
     public class LogController : BaseLogController
     {
         /// <summary>
+        /// The columns WriteCSV writes, after the date and time.
+        /// </summary>
+        protected override string CSVHeaderLine => "dateTime,id,logType,local,month,timeZone,gameState,soundStatus,tutorialCurrentScreen,prevScore,currScore,gameEnd,APICall,Slice";
+
+        public override void SendLevelStartLogs()
+        {
+            WriteLog(GameLogType.GameState, "Level start", gameState: Games.LogsConstants.Gamestate.Playing, APICall: Games.LogsConstants.API.GameStart);
+        }
+
+        public override void LevelEndLogs()
+        {
+            WriteLog(GameLogType.GameState, "Level end", gameState: Games.LogsConstants.Gamestate.GameOver, APICall: Games.LogsConstants.API.SubmitScore);
+        }
+
+        /// <summary>
         /// Passing through to the base keeps only the system default log types registered.
         /// </summary>
         public override void Init(LogsInfo logsData, string fileName = "temp")
@@ -108,6 +123,7 @@ namespace Spaceninja
             // No separator after the last column, so the row holds exactly one comma fewer than
             // its column count.
             _csvBuilder.Append(Slice);
+            WriteToFileCSV("," + _csvBuilder);
 
             //Game must call WriteCSV: WriteCSV("APICall", "API called", APICall:"xxxx");
         }

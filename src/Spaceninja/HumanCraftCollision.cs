@@ -25,23 +25,42 @@ namespace Spaceninja
 		public AudioClip collisionSound;
 		private void Start()
 		{
+			humanCraftCollision = this;
+			audioSource = GetComponent<AudioSource>();
+			previousPosition = transform.position;
 		}
 		private void Update()
 		{
+			previousPosition = transform.position;
 		}
 		/// <summary>
 		/// Public, unlike the alien version, so other code can call it.
 		/// </summary>
 		public void OnCollisionEnter2D(Collision2D collision)
 		{
+			// The hit's speed: the other body's velocity against this craft's own movement.
+			Vector2 ownVelocity = (transform.position - previousPosition) / Time.deltaTime;
+			float collisionSpeed = (collision.relativeVelocity - ownVelocity).magnitude;
+			audioSource.PlayOneShot(collisionSound);
+			if (collisionSpeed > breakSpeedThreshold)
+				StartCoroutine(BreakHumanCraft(collisionSpeed));
 		}
+		/// <summary>
+		/// Smashing a human is a penalty: scoreImpact is negative, and it may cost lives.
+		/// </summary>
 		private IEnumerator BreakHumanCraft(float collisionSpeed)
 		{
-			return null;
+			GetComponent<Collider2D>().enabled = false;
+			Instantiate(brokenHumanCraftPrefab, transform.position, Quaternion.identity);
+			ScoreManager.Instance.UpdateScore(scoreImpact);
+			if (lifeImpactOnSmashing > 0)
+				ScoreManager.Instance.UpdateLife(lifeImpactOnSmashing);
+			yield return DestroyGameobject();
 		}
 		private IEnumerator DestroyGameobject()
 		{
-			return null;
+			yield return null;
+			Destroy(gameObject);
 		}
 	}
 }

@@ -28,9 +28,13 @@ namespace Spaceninja
         /// </summary>
         void Start()
         {
-            // The spawner starts disabled, so no crafts spawn until something else activates this
-            // GameObject; Update does not run while it is inactive.
-            this.gameObject.SetActive(false);
+            // Speeds and interval come from the settings once; the tuning popup
+            // (UpdateCraftSpeeds) and the score speed-up change them later.
+            if (SettingsManager.Instance != null)
+                UpdateHumannCraftsFromGameData(new List<float>
+                { SettingsManager.Instance.VSpeedOfRed,  SettingsManager.Instance.VSpeedOfGreen, SettingsManager.Instance.VSpeedOfBlue}, new List<float>
+                { SettingsManager.Instance.HSpeedOfRed, SettingsManager.Instance.HSpeedOfGreen, SettingsManager.Instance.HSpeedOfBlue }, new List<float>
+                { SettingsManager.Instance.SpawnRateHumans, SettingsManager.Instance.SpawnRateHumans });
         }
 
         /// <summary>
@@ -69,9 +73,8 @@ namespace Spaceninja
             humanCraftTypes[2].verticalSpeed = verticalSpeeds[2];
             humanCraftTypes[2].horizontalSpeed = horizontalSpeeds[2];
 
-            // Random.Range with floats is inclusive of both ends and accepts a reversed range, so
-            // with the caller's (SpawnRateHumans, 0) the interval lands between 0 and
-            // SpawnRateHumans, e.g. 0 to 2 seconds for the default of 2.
+            // Random.Range with floats is inclusive of both ends, e.g. 2 seconds for the caller's
+            // (SpawnRateHumans, SpawnRateHumans) with the default of 2.
             spawnInterval =Random.Range(humanSpawnInterval[0], humanSpawnInterval[1]);
         }
 
@@ -80,14 +83,6 @@ namespace Spaceninja
         /// </summary>
         private void SpawnHumanCraft()
         {
-            // Runs before every spawn, so settings values overwrite any speeds set through
-            // UpdateCraftSpeeds and any interval shortened by the score speed-up.
-            if (SettingsManager.Instance != null)
-                UpdateHumannCraftsFromGameData(new List<float>
-                { SettingsManager.Instance.VSpeedOfRed,  SettingsManager.Instance.VSpeedOfGreen, SettingsManager.Instance.VSpeedOfBlue}, new List<float>
-                { SettingsManager.Instance.HSpeedOfRed, SettingsManager.Instance.HSpeedOfGreen, SettingsManager.Instance.HSpeedOfBlue }, new List<float>
-                { SettingsManager.Instance.SpawnRateHumans, 0 });
-
             // Randomly select a human craft prefab
             int randomCraftIndex = Random.Range(0, humanCraftTypes.Count);
 
@@ -95,7 +90,7 @@ namespace Spaceninja
             HumanCraft humanCraft = humanCraftTypes[randomCraftIndex];
 
             // Generate a random spawn position within the spawn area
-            Vector3 spawnPosition = transform.position + Random.Range(-spawnAreaWidth / 2f, spawnAreaWidth / 2f) * Vector3.left;
+            Vector3 spawnPosition = spawnGameobjPos.transform.position + Random.Range(-spawnAreaWidth / 2f, spawnAreaWidth / 2f) * Vector3.left;
 
             // Instantiate the selected human craft prefab
             GameObject spawnedHumanCraft = Instantiate(humanCraft.prefab, spawnPosition, Quaternion.identity);
@@ -108,8 +103,7 @@ namespace Spaceninja
         }
 
         /// <summary>
-        /// Gives every craft type the same pair of speeds; the next spawn replaces them again from
-        /// settings when SettingsManager.Instance is not null.
+        /// Gives every craft type the same pair of speeds.
         /// </summary>
         public void UpdateCraftSpeeds(float updatedVerticalSpeed, float updatedHorizontalSpeed)
         {

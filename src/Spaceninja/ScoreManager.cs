@@ -16,13 +16,13 @@ namespace Spaceninja
         public int life; // Life left
 
         /// <summary>
-        /// Public and set in Start, so other code can also assign it directly.
+        /// Public and set in Awake, so other code can also assign it directly.
         /// </summary>
         public static ScoreManager instance;
 
         /// <summary>
-        /// Before Start runs, this constructs a MonoBehaviour with new, which Unity does not attach
-        /// to any GameObject; Start replaces it with the scene instance.
+        /// Without a scene instance, this constructs a MonoBehaviour with new, which Unity does not
+        /// attach to any GameObject.
         /// </summary>
         public static ScoreManager Instance // Singleton
         {
@@ -48,16 +48,21 @@ namespace Spaceninja
 
         public float splashDuration = 1.5f; // Duration of the particle effect
         private Coroutine splashCoroutine; // Reference to the coroutine playing the glitch effect
+        private Coroutine scoreCoroutine; // The one coroutine stepping the score text
         public GameOverCtrl gameOverCtrl;
 
         /// <summary>
         /// Start runs after Awake, so SettingsManager's defaults are already set when the threshold
         /// is read.
         /// </summary>
-        private void Start()
+        private void Awake()
         {
             // Makes the scene object the singleton, replacing any earlier placeholder.
             instance = this;
+        }
+
+        private void Start()
+        {
             score = 0; // Initialize score
             life = hearts.Length;
             aliensOnEarth = 0;
@@ -94,14 +99,14 @@ namespace Spaceninja
         {
             score += pointsToAdd;
 
-            // Each call starts another coroutine; several can step the same text at once, each one
-            // still stopping once the text reaches score.
-            StartCoroutine(KeepUpdatingScore());
+            // One coroutine steps the text; a new call takes over from the running one.
+            if (scoreCoroutine != null)
+                StopCoroutine(scoreCoroutine);
+            scoreCoroutine = StartCoroutine(KeepUpdatingScore());
         }
 
         /// <summary>
-        /// Removes lifeReduced lives but hides only the heart at the new life index; life must stay
-        /// within 0 and hearts.Length - 1 or indexing throws.
+        /// Removes lifeReduced lives and hides one heart for each.
         /// </summary>
         public void UpdateLife(int lifeReduced = 0)
         {
@@ -109,10 +114,11 @@ namespace Spaceninja
             // UPDATE LIFE
             life -= lifeReduced;
             // With life reaching 0 this hides hearts[0], the last visible heart.
-            hearts[life].SetActive(false);
+            for (int i = Mathf.Max(life, 0); i < Mathf.Min(life + lifeReduced, hearts.Length); i++)
+                hearts[i].SetActive(false);
 
-            // Calls game over is life = 0
-            if (life == 0)
+            // Calls game over once, when life runs out
+            if (life <= 0 && !SpaceGameManager.Instance.isGameOver)
             {
                 // Searches the scene each time because the field may be stale after a scene
                 // reload.
@@ -129,6 +135,7 @@ namespace Spaceninja
             // restarts at 0.
             aliensOnEarth += aliensEscaped;
             Logger.Log(GameLogType.GameState, $"aliensOnEarthThreashold: {aliensOnEarthThreshold}", this);
+            UpdateAliensOnEarthSlider();
 
             // Uses >= so a batch that overshoots still costs only one life, and a threshold of 0
             // takes a life on every call.
@@ -156,10 +163,11 @@ namespace Spaceninja
         {
             // Parses the text after the first colon, so the label must keep exactly the "Score: n"
             // form; int.Parse accepts the leading space.
-            while (score > int.Parse(scoreText.text.Split(':')[1]))
+            int shown;
+            while (score != (shown = int.Parse(scoreText.text.Split(':')[1])))
             {
-                // Steps one point at a time, e.g. 0 to 50 takes about 5 seconds.
-                scoreText.text = "Score: " + (int.Parse(scoreText.text.Split(':')[1]) + 1);
+                // Steps one point at a time, up or down, e.g. 0 to 50 takes about 5 seconds.
+                scoreText.text = "Score: " + (shown + (score > shown ? 1 : -1));
 
                 // WAIT FOR A SMALL DURATION BEFORE UPDATING ANOTHER STEP
                 yield return new WaitForSeconds(0.1f);
@@ -170,7 +178,7 @@ namespace Spaceninja
         private void UpdateAliensOnEarthSlider()
         {
             // Update ENVIRONMENT BAR 
-            if (earthIcon != null)
+            if (earthStatusBar != null)
             {
                 // Calculate the ration i.e. current % of total aliens on earth until threshold
                 float newFillAmount = (float)aliensOnEarth / aliensOnEarthThreshold;
@@ -206,14 +214,15 @@ namespace Spaceninja
                     // Red tint reaches at most half opacity when the count equals the threshold.
                     spriteRenderer.color = new Color(1, 0, 0, newAlpha);
 
-                    // Exact equality: the splash starts only when the count hits the threshold
-                    // exactly, not when it passes it.
-                    if (aliensOnEarth == aliensOnEarthThreshold)
+                    // The splash starts when the count reaches the threshold.
+                    if (aliensOnEarth >= aliensOnEarthThreshold)
                     {
                         Logger.Log(GameLogType.GameState, $"UpdateGameBackgroundAlpha: {aliensOnEarth}", this);
 
-                        // Splash loops forever, clearing the tint every splashDuration seconds;
-                        // splashCoroutine keeps a handle to it.
+                        // The splash clears the tint after splashDuration seconds; a new one
+                        // replaces a running one.
+                        if (splashCoroutine != null)
+                            StopCoroutine(splashCoroutine);
                         splashCoroutine = StartCoroutine(PlaySplashEffect(spriteRenderer));
                     }
                 }
@@ -245,8 +254,8 @@ namespace Spaceninja
                 // check rarely fails.
                 if (desaturationMaterial != null)
                 {
-                    // Saturation goes from 0.75 with no aliens down to -0.25 at the threshold.
-                    desaturationMaterial.SetFloat("_Saturation", 0.75f - saturation);
+                    // Saturation goes from 0.75 with no aliens down to 0, where it stays.
+                    desaturationMaterial.SetFloat("_Saturation", Mathf.Max(0f, 0.75f - saturation));
                 }
             }
             else
@@ -255,20 +264,13 @@ namespace Spaceninja
             }
         }
 
-        /// <summary>
-        /// Never ends on its own; it runs until stopped or this object is destroyed.
-        /// </summary>
         private IEnumerator PlaySplashEffect(SpriteRenderer spriteRenderer)
         {
-            // Wait for a small duration before activating the glitch screen
-            while (true)
-            {
-                // Push the glitch colour to invisible after the splashDuration has reached
-                yield return new WaitForSeconds(splashDuration);
+            // Push the glitch colour to invisible after the splashDuration has reached
+            yield return new WaitForSeconds(splashDuration);
 
-                // Change the alpha
-                spriteRenderer.color = new Color(1, 0, 0, 0);
-            }            
+            // Change the alpha
+            spriteRenderer.color = new Color(1, 0, 0, 0);
         }
 
         /// <summary>
@@ -281,14 +283,14 @@ namespace Spaceninja
             if(SpaceGameManager.Instance.isGameOver == true)
             {
                 // Retrieve the highest score from the local device
-                int high_score = PlayerPrefs.GetInt("saved_high_score");
+                int high_score = PlayerPrefs.GetInt(Games.Globals.highScorePlayerPrefKey);
 
                 // PlayerPrefs.GetInt returns 0 when the key is missing, so the first positive
                 // score is saved.
                 if(score > high_score)
                 {
                     // Update high_score
-                    PlayerPrefs.SetInt("saved_high_score", score);
+                    PlayerPrefs.SetInt(Games.Globals.highScorePlayerPrefKey, score);
                 }
             }
         }

@@ -9,23 +9,17 @@ namespace Spaceninja
     public class SettingsManager : MonoBehaviour
     {
         /// <summary>
-        /// Never assigned from the scene object here, so Instance creates a new component with new
-        /// instead of returning the one in the scene.
+        /// The scene object, set in Awake.
         /// </summary>
         private static SettingsManager instance; // Singleton instance
         public GameObject GameSettingsPopup; // UI element to change values in game
 
-        /// <summary>
-        /// Awake does not run on an instance made with new, so its fields stay 0 rather than the
-        /// defaults below.
-        /// </summary>
         public static SettingsManager Instance // Singleton
         {
             get
             {
                 if (instance == null)
                 {
-                    // Instance is therefore never null, so callers' null checks always pass.
                     instance = new SettingsManager();
                 }
 
@@ -76,6 +70,7 @@ namespace Spaceninja
         /// </summary>
         private void Awake()
         {
+            instance = this;
             // Set the starting values for all settings
             SpawnRateAliens = 0.7f; 
             // Default human interval upper bound: 2 seconds.
@@ -131,8 +126,7 @@ namespace Spaceninja
 
             // Update the horizontal and vertical speed on the human crafts
             HumanSpawner humanSpawner = FindObjectOfType<HumanSpawner>();
-            // Human crafts get only blue speeds here, and the spawner overwrites them from
-            // settings before each spawn.
+            // Human crafts get only blue speeds here.
             humanSpawner.UpdateCraftSpeeds(VSpeedOfBlue, HSpeedOfBlue);
         }
 

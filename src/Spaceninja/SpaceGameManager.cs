@@ -34,7 +34,7 @@ namespace Spaceninja
         public TextMeshProUGUI GameOverScore; // Ui on Game over page
 
         /// <summary>
-        /// Set from the scene object in Start; before that Instance creates an unattached
+        /// Set from the scene object in Awake; without one Instance creates an unattached
         /// placeholder.
         /// </summary>
         private static SpaceGameManager instance;
@@ -47,9 +47,6 @@ namespace Spaceninja
         /// </summary>
         private int scoreGrowthRate = 200;
 
-        /// <summary>
-        /// Instance is never null, so callers cannot detect an uninitialised manager.
-        /// </summary>
         public static SpaceGameManager Instance // Singleton
         {
             get
@@ -66,14 +63,25 @@ namespace Spaceninja
         /// <summary>
         /// Called at the start of the game
         /// </summary>
+        void Awake()
+        {
+            instance = this;
+        }
+
+        /// <summary>
+        /// Sets up the round of this (freshly loaded) scene.
+        /// </summary>
         void Start()
         {
-            // Must run before Restart, which relies on the singletons.
-            instance = this;
+            // CONSTRUCT SPACESHIP DATA WHICH CONTAINS ALL VALUES OF SPACESHIP
+            SetUpSpaceShips();
 
-            // Restart reloads the scene; if this object is reloaded too its Start runs again and
-            // the reload repeats.
-            Restart();
+            ScoreManager.Instance.gameOverCtrl = FindObjectOfType<GameOverCtrl>();
+            // Throws when no GameOverCtrl is found.
+            ScoreManager.Instance.gameOverCtrl.HideGameOverScreen();
+
+            // Arguments are passed to PlayBGM as they stand.
+            AudioEffectsController.Instance.PlayBGM(1, true);
         }
 
         /// <summary>
@@ -87,8 +95,7 @@ namespace Spaceninja
                 // Assumes a HumanSpawner exists in the scene; FindObjectOfType finds only active
                 // ones, so if none is found this throws.
                 HumanSpawner humanSpawner = FindObjectOfType<HumanSpawner>();
-                // Compounding 5% cut, e.g. 2 s becomes 1.9 then 1.805; spawning resets it from
-                // settings before each spawn.
+                // Compounding 5% cut, e.g. 2 s becomes 1.9 then 1.805.
                 humanSpawner.spawnInterval *= 0.95f; // reduce 5%
 
                 // Get all game objects with the tag "AI CraftObject" == Alien space crafts
@@ -110,27 +117,15 @@ namespace Spaceninja
 
         
         /// <summary>
-        /// Restart the game 
+        /// Restart the game: the reloaded scene sets up its round in Start
         /// </summary>
         public void Restart()
         {
-            // CONSTRUCT SPACESHIP DATA WHICH CONTAINS ALL VALUES OF SPACESHIP
-            SetUpSpaceShips();
-
             // Get scene information 
             UnityEngine.SceneManagement.Scene currentScene = UnityEngine.SceneManagement.SceneManager.GetActiveScene();
 
             // Reload current scene
             UnityEngine.SceneManagement.SceneManager.LoadScene(currentScene.name);
-
-            // LoadScene completes on a later frame, so this finds the GameOverCtrl of the scene
-            // still loaded.
-            ScoreManager.Instance.gameOverCtrl = FindObjectOfType<GameOverCtrl>();
-            // Throws when no GameOverCtrl is found.
-            ScoreManager.Instance.gameOverCtrl.HideGameOverScreen();
-
-            // Arguments are passed to PlayBGM as they stand.
-            AudioEffectsController.Instance.PlayBGM(1, true);
         }
 
         // This method will Spawn a new spaceship the one just deleted
@@ -158,8 +153,7 @@ namespace Spaceninja
         /// <returns></returns>
         private IEnumerator CountdownTimer(int timerEnd, Text textTMP)
         {
-            // spaceshipMgr is only declared here; the countdown service call throws if it was
-            // never assigned.
+            // spaceshipMgr is the scene's, found by SetUpSpaceShips in Start.
             spaceshipMgr.gameService.Ninja_AttackOfTheLazyDead_Countdown(timerEnd);
 
             // Timer before next spawn
@@ -170,9 +164,8 @@ namespace Spaceninja
                 yield return new WaitForSeconds(1f);
             }
 
-            // Rebuilds ship data before the ship is shown and a new one spawns.
+            // Rebuilds ship data before a new ship spawns in place of the hidden one.
             SetUpSpaceShips();
-            ActivateSpaceShip(); // Activate space ship 
             spaceshipMgr.SpawnStart();
         }
     }

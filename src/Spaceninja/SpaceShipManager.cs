@@ -17,9 +17,10 @@ namespace Spaceninja
         private int currentSpaceShipIndex = 0; // Default to red spaceship
         private GameObject newSpaceShip;
         /// <summary>
-        /// Public reference, shared with the countdown in SpaceGameManager.
+        /// Public reference, shared with the countdown in SpaceGameManager; not serialized, so
+        /// it is made here.
         /// </summary>
-        public GameService gameService;
+        public GameService gameService = new GameService();
 
         /// <summary>
         /// Called at the start
@@ -56,6 +57,8 @@ namespace Spaceninja
             GameObject spaceShip = Instantiate(spaceshipData.gameObject, transform.position, Quaternion.identity);
             // Forces unit scale whatever the prefab's own scale.
             spaceShip.transform.localScale = new Vector3(1, 1, 1);
+            // The ship in play is the one the game hides when it is lost.
+            SpaceGameManager.Instance.spaceShip = spaceShip;
 
             // SET OTHER PARAMETERS FOR SPACESHIP
             spaceShip.GetComponent<SpaceShipController>().SetSpaceShipSpeed(spaceshipData.speed);

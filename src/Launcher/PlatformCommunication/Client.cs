@@ -22,7 +22,7 @@ namespace Launcher.PlatformCommunication
 
             // FruitMandi
 
-            // SpaceNinja
+            { "SpaceNinja", () => new Spaceninja.GameService() },
 
             // Daadi
 

@@ -1,3 +1,4 @@
+using Launcher.PlatformCommunication;
 using Spaceninja.PlatformCommunication;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -12,6 +13,25 @@ namespace Spaceninja.PlatformCommunication
     {
         public void HandleReceviedMsg(int dataType, string data)
         {
+            switch ((PlatfromToUnityEventTypes)dataType)
+            {
+                case PlatfromToUnityEventTypes.StartGame:
+                    HandleGameStartData(JsonUtility.FromJson<GameStartData>(data));
+                    break;
+                case PlatfromToUnityEventTypes.NoLives:
+                    // No lives left: every life goes, which ends the round.
+                    ScoreManager.Instance.UpdateLife(ScoreManager.Instance.life);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// A level start from the platform begins a fresh round.
+        /// </summary>
+        public void HandleGameStartData(GameStartData gameStartData)
+        {
+            PersistentData.gameStartData = gameStartData;
+            SpaceGameManager.Instance.Restart();
         }
     }
 }

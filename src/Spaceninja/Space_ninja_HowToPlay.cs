@@ -23,7 +23,10 @@ namespace Spaceninja
         /// </summary>
         public static Space_ninja_HowToPlay Ins;
 
-        public GameService gameService;
+        /// <summary>
+        /// Not serialized, so it is made here.
+        /// </summary>
+        public GameService gameService = new GameService();
 
         // PARAMETERS TO DETECT SWIPING ON MOBILE PHONE
         private Vector2 firstPressPos;
@@ -73,8 +76,7 @@ namespace Spaceninja
         }
 
         /// <summary>
-        /// A mouse click on a visible how-to-play screen runs both checks, so a swipe and an editor
-        /// tap can act in the same frame.
+        /// Swipes on devices; in the editor a click also pages.
         /// </summary>
         private void Update()
         {
@@ -87,10 +89,10 @@ namespace Spaceninja
             }
 
             // CHECK IS MOUSE CLICKS ON EDITOR 
-            if (Input.GetMouseButtonDown(0) && HowToPlayScreen.activeSelf == true)
+            if (Application.isEditor && Input.GetMouseButtonDown(0) && HowToPlayScreen.activeSelf == true)
             {
-                // Runs on each press, so every tap toggles between pages 0 and 1 unless on page 2
-                // or in the lobby.
+                // Runs on each press in the editor, so every tap toggles between pages 0 and 1
+                // unless on page 2 or in the lobby.
                 swipeEditor();
             }
 
@@ -156,11 +158,11 @@ namespace Spaceninja
                 {
                     Debug.Log("Left Swipe function called");
 
+                    // Sent before the lobby is hidden: "lobbySwipeLeftTrue" from the lobby.
+                    gameService.Ninja_HelpfulHumans_BtnClick("lobbySwipeLeft" + $"{LobbyScreen.activeSelf }");
+
                     LobbyScreen.SetActive(false);
                     HowToPlayScreen.SetActive(true);
-
-                    // The lobby has just been hidden, so this always sends "lobbySwipeLeftFalse".
-                    gameService.Ninja_HelpfulHumans_BtnClick("lobbySwipeLeft" + $"{LobbyScreen.activeSelf }");
 
                     if (HowToPlayScreen.activeSelf == true)
                     {

@@ -1,0 +1,16 @@
+using System;
+
+namespace Spaceninja
+{
+    public static class CountryUtility
+    {
+        /// <summary>
+        /// The time zone of the device's region (e.g. "Asia UTC+05:30").
+        /// </summary>
+        public static string GetWH(string local)
+        {
+            TimeSpan offset = TimeZoneInfo.Local.BaseUtcOffset;
+            return local + " UTC" + (offset < TimeSpan.Zero ? "-" : "+") + offset.ToString(@"hh\:mm");
+        }
+    }
+}
