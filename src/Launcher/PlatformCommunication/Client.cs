@@ -22,7 +22,7 @@ namespace Launcher.PlatformCommunication
 
             { "FruitMandi", () => new FruitMandi.GameService() },
 
-            // SpaceNinja
+            { "SpaceNinja", () => new Spaceninja.GameService() },
 
             // Daadi
 
