@@ -16,7 +16,7 @@ public static partial class Scenes
         Engine.RegisterScene(Launcher, BuildLauncher);
         Engine.RegisterScene(MainMenu, Empty);
 
-        Engine.RegisterScene("Cysariopali", Empty);
+        Engine.RegisterScene("Cysariopali", BuildCysariopali);
 
         Engine.RegisterScene("Tambola", Empty);
 

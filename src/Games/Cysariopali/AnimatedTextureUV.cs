@@ -4,9 +4,9 @@ namespace Games.Cysariopali
 {
     public class AnimatedTextureUV : MonoBehaviour
     {
-        private int uvAnimationTileX;
-        private int uvAnimationTileY;
-        private int framesPerSecond;
+        public int uvAnimationTileX = 4;
+        public int uvAnimationTileY = 2;
+        public int framesPerSecond = 10;
         private int index;
         Vector2 _size;
         float uIndex, vIndex;
@@ -19,14 +19,14 @@ namespace Games.Cysariopali
 
         void Update()
         {
-            // Frame index wraps within the tile count; with 4 by 2 tiles and 10 fps, index is 2.
-            int index = framesPerSecond % (uvAnimationTileX * uvAnimationTileY);
+            // Frame index advances with time and wraps within the tile count.
+            int index = (int)(Time.time * framesPerSecond) % (uvAnimationTileX * uvAnimationTileY);
             {
                 this.index = index;
                 uIndex = index % uvAnimationTileX;
-                // Row is index divided by the Y tile count; offset y counts down from the top, so
+                // Row is index divided by the tiles per row; offset y counts down from the top, so
                 // row 0 gives 1 minus one tile height.
-                vIndex = index / uvAnimationTileY;
+                vIndex = index / uvAnimationTileX;
                 _size = new Vector2(1f / uvAnimationTileX, 1f / uvAnimationTileY);
                 offset = new Vector2(uIndex * _size.x, 1 - (vIndex + 1) * _size.y);
                 // Accessing materials creates per-renderer material instances each frame.

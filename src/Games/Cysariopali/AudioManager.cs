@@ -6,6 +6,7 @@ namespace Games.Cysariopali
     /// <summary>
     /// Keeps the game's sound clips and exposes its latest instance as a static.
     /// </summary>
+    [RequireComponent(typeof(AudioSource))]
     public class AudioManager : MonoBehaviour
     {
 
@@ -21,13 +22,12 @@ namespace Games.Cysariopali
         void Awake()
         {
             instance = this;
+            audioSource = GetComponent<AudioSource>();
         }
 
-        /// <summary>
-        /// Does nothing; no sound plays through this method.
-        /// </summary>
         public void PlaySFX(AudioClip _sfx)
         {
+            audioSource.PlayOneShot(_sfx);
         }
     }
 }

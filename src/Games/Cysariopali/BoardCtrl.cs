@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -55,18 +56,35 @@ namespace Games.Cysariopali
         void Start()
         {
             instance = this;
+            PrepareBoard(PersistentData.boardInfo);
         }
 
-        public BoardInfo PrepareBoard()
+        /// <summary>
+        /// Sets up the board the platform's boardInfo names; board "200" when it names none of
+        /// boardsData.
+        /// </summary>
+        public BoardInfo PrepareBoard(string boardInfo)
         {
-            // Looks up the board with id "200"; it returns null if no entry matches.
-            var _board = boardsData.Find(x => x.boardId == "200");
+            var _board = boardsData.Find(x => x.boardId == boardInfo) ?? boardsData.Find(x => x.boardId == "200");
+            bg.sprite = _board.bgImage;
+            board.sprite = _board.boardImage;
+            InitializeData(JsonUtility.FromJson<BoardData>(_board.jsonData.text));
             return _board;
         }
 
+        /// <summary>
+        /// Fills the tables for cells 0 to rows * columns: each ladder and snake at its start cell
+        /// as (start, end), and the star cells.
+        /// </summary>
         public void InitializeData(BoardData boardData)
         {
-
+            ladderCells = new Vector2[boardData.rows * boardData.columns + 1];
+            snakeCells = new Vector2[ladderCells.Length];
+            foreach (Positions _ladder in boardData.ladders)
+                ladderCells[_ladder.start] = new Vector2(_ladder.start, _ladder.end);
+            foreach (Positions _snake in boardData.snakes)
+                snakeCells[_snake.start] = new Vector2(_snake.start, _snake.end);
+            starCells = boardData.stars.Select(x => x.pos).ToArray();
         }
     }
 }

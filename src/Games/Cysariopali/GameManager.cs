@@ -40,7 +40,7 @@ namespace Games.Cysariopali
         /// Cleared while a piece is moving or a star effect plays; waiting coroutines resume when
         /// it turns true again.
         /// </summary>
-        private static bool gameIsIdle = true;
+        public static bool gameIsIdle = true;
 
         private static int playerDice;
         private static int AIDice;
@@ -70,7 +70,11 @@ namespace Games.Cysariopali
 
         public ScoreCtrl scoreCtrl;
         public BaseGameEndResultCtrl baseGameEndCtrl;
-        public GameService gameService;
+        public GameService gameService = new GameService();
+        /// <summary>
+        /// The curved-world bend size that changeLanguage applies; this flat board has none.
+        /// </summary>
+        public static float curveRadius;
 
         /// <summary>
         /// Static round counter; Start sets it to 1 and RoundTurnManager ends the game when it
@@ -89,30 +93,32 @@ namespace Games.Cysariopali
         }
 
         /// <summary>
-        /// Level 3 or higher switches on automatic turns, driven from Update.
+        /// Level 3 or higher switches on automatic turns, driven from Update; below it the player
+        /// taps to roll and the AI answers (single mode).
         /// </summary>
         void Start()
         {
             //For continue to play
             int lvl = LevelSelection.level;
-            if (lvl >= 3)
-            {
-                slideToMove = true;
-            }
-            // Start sets round back to 1 but leaves the other static turn flags as they were.
+            slideToMove = lvl >= 3;
+            singleMode = !slideToMove;
+            // The static turn flags are set back too, so a reloaded scene starts a fresh match.
+            playersTurn = gameIsIdle = true;
+            enemysTurn = gameIsCompleted = false;
             round = 1;
             screenText.text = "Start game!";
+            cheatCodeObject.SetActive(cheatCodeObject.GetComponent<CysarioCheatCode>().cheatEnabled);
         }
 
         public void StartOrStopScoreCalculation(bool isStart)
         {
             if (isStart)
             {
-                scoreCtrl.StartNewCalculation();
+                scoreCtrl.StartScoreCalculation(speedofscore, startScore, SetCurrentScore);
             }
             else
             {
-                scoreCtrl.StopCalculation();
+                scoreCtrl.StopScoreCalculation();
             }
         }
         /// <summary>
@@ -139,6 +145,9 @@ namespace Games.Cysariopali
 
         public void OnPlayerPawnClicked()
         {
+            // A tap rolls only on the player's own turn, once until the turn is over.
+            if (!playersTurn || isPlayerDiceClicked) return;
+            isPlayerDiceClicked = true;
             ManageUserTurn();
         }
 
@@ -179,6 +188,8 @@ namespace Games.Cysariopali
             // Range's upper bound is exclusive, so this gives 1 to 6.
             playerDice = UnityEngine.Random.Range(1, 7);
             DiceValue.text = "" + playerDice;                   
+            DiceRandomize.instance.AdjustDiceFace(true, dice, dice_2, playerDice, AIDice);
+            gameService.LogsCtrl.WriteLog(GameLogType.PawnMove, functioncalled: FunctionCalled.DiceRolled, diceNum: playerDice + "", clicked: Click.Dice);
             
             PlayerCoinCtrl _playerCoinPosition = player_1.GetComponent<PlayerCoinCtrl>();
             if (slideToMove && playersTurn)
@@ -190,7 +201,7 @@ namespace Games.Cysariopali
             DiceSixCount = playerDice == 6 ? DiceSixCount + 1 : 0;
             screenText.text = "Player 1\r\nScore : " + player_1.name + " Rolled : " + playerDice + " " + DiceSixCount.ToString() + " times";
 
-            // The move that follows is still checked and started; only the streak is reset here.
+            // The third six forfeits the roll: no move, and the turn passes.
             if (DiceSixCount == maxCountForDice6)
             {
                 if (selectionCircle.activeInHierarchy)
@@ -208,6 +219,9 @@ namespace Games.Cysariopali
                     screenText.text = "Player 1\r\nScore : " + player_1.name + " Rolled : " + playerDice + "\r\nPlayer 2's turn.";
 
                 DiceSixCount = 0;
+                playerDice = 0;
+                ChangeTurn();
+                yield break;
             }
             else
             {
@@ -258,18 +272,18 @@ namespace Games.Cysariopali
                 if (BoardCtrl.instance.ladderCells[_targetCell].x == _targetCell)
                 {
                     yield return new WaitForSeconds(0.5f);
-                    StartCoroutine(StartDelayedMove(_targetCell, (int)BoardCtrl.instance.ladderCells[_targetCell].y));
+                    yield return StartCoroutine(StartDelayedMove(_targetCell, (int)BoardCtrl.instance.ladderCells[_targetCell].y));
                 }
                 else if (BoardCtrl.instance.snakeCells[_targetCell].x == _targetCell)
                 {
                     yield return new WaitForSeconds(0.5f);
-                    StartCoroutine(StartDelayedMove(_targetCell, (int)BoardCtrl.instance.snakeCells[_targetCell].y));
+                    yield return StartCoroutine(StartDelayedMove(_targetCell, (int)BoardCtrl.instance.snakeCells[_targetCell].y));
                 }
                 else
                 {
                     yield return new WaitForSeconds(0.5f);
                     // Plain move, walked from the current cell to the target.
-                    StartCoroutine(StartDelayedMove(player_1.GetComponent<BeanCtrl>().startingPos.y * 4 + player_1.GetComponent<BeanCtrl>().startingPos.x, _targetCell));
+                    yield return StartCoroutine(StartDelayedMove(player_1.GetComponent<BeanCtrl>().startingPos.y * 4 + player_1.GetComponent<BeanCtrl>().startingPos.x, _targetCell));
                 }
 
                 // A six in single mode returns here without calling ChangeTurn, so the player
@@ -281,10 +295,10 @@ namespace Games.Cysariopali
                         if (slideToMove)
                             _playerCoinPosition.UpdatePlayerSelections(true);                        
                         yield return new WaitForSeconds(0.75f);
-                        gameIsIdle = false;
 
                     }
 
+                    isPlayerDiceClicked = false;
                     yield break;
                 }
                 
@@ -295,8 +309,8 @@ namespace Games.Cysariopali
 
             // Hides the arrow; cell 0 is used only as a position to park it.
             HighlightTargetCell(0, false);
-            // This wait gives the move started above time to finish before the turn passes.
-            yield return new WaitForSeconds(2.5f);
+            // The move (and any star bonus) has finished above; the turn passes after a short pause.
+            yield return new WaitForSeconds(0.5f);
             ChangeTurn();
         }
 
@@ -343,7 +357,7 @@ namespace Games.Cysariopali
             // The step coroutine sets gameIsIdle back to true when the last step is done.
             yield return new WaitUntil(() => gameIsIdle == true);
 
-            CheckTarget(GamerTag.player1);
+            yield return CheckTarget(GamerTag.player1);
             gameIsIdle = true;
             PreventXfightOnSameCell();
         }
@@ -360,10 +374,8 @@ namespace Games.Cysariopali
             string _team = GamerTag.player1;
             while (_t != _end)
             {
-                _t++;                
-                // After 24 steps the counter jumps back by 50. For example, start 10 reaches 35,
-                // becomes -15 and keeps counting up to _end.
-                if (_t == _start + 25) _t -= 50;
+                // One cell at a time toward _end: up a ladder or down a snake.
+                _t += _end > _start ? 1 : -1;
                 yield return StartCoroutine(player_1.GetComponent<PlayerCoinCtrl>().oneStepMove(_team, _t, true));
             }
             gameIsIdle = true;
@@ -377,10 +389,7 @@ namespace Games.Cysariopali
             string _team = GamerTag.player1;
             while (_t != _end)
             {
-                _t++;
-                // Here the jump is only 25, so the counter returns to _start and restarts from the
-                // next cell.
-                if (_t == _start + 25) _t -= 25;
+                _t += _end > _start ? 1 : -1;
                 yield return StartCoroutine(player_1.GetComponent<BeanCtrl>().oneStepMove(GamerTag.player1, _t));
             }
             manualMove = false;
@@ -388,8 +397,7 @@ namespace Games.Cysariopali
         }
 
         /// <summary>
-        /// Second side's turn. The same flow as the player's turn, but with no six limit or extra
-        /// roll.
+        /// Second side's turn. The same flow as the player's turn, but with no six limit.
         /// </summary>
         IEnumerator ManageAITurnCoroutine()
         {
@@ -403,6 +411,7 @@ namespace Games.Cysariopali
             AIDice = UnityEngine.Random.Range(1, 7);
             screenText.text = "Player 2\r\nScore : " + AI.name + " Rolled : " + AIDice;
             DiceValue.text = "" + AIDice;
+            DiceRandomize.instance.AdjustDiceFace(false, dice, dice_2, playerDice, AIDice);
             PlayerCoinCtrl _playerCoinPosition = AI.GetComponent<PlayerCoinCtrl>();
             // Selections are shown only from round 4 on, then cleared again once the move starts.
             if (slideToMove && enemysTurn)
@@ -424,24 +433,24 @@ namespace Games.Cysariopali
                 if (BoardCtrl.instance.ladderCells[_targetCell].x == _targetCell)
                 {
                     yield return new WaitForSeconds(0.5f);
-                    StartCoroutine(StartAIDelayedMove(_targetCell, (int)BoardCtrl.instance.ladderCells[_targetCell].y));
+                    yield return StartCoroutine(StartAIDelayedMove(_targetCell, (int)BoardCtrl.instance.ladderCells[_targetCell].y));
                 }
                 else if (BoardCtrl.instance.snakeCells[_targetCell].x == _targetCell)
                 {
                     yield return new WaitForSeconds(0.5f);
-                    StartCoroutine(StartAIDelayedMove(_targetCell, (int)BoardCtrl.instance.snakeCells[_targetCell].y));
+                    yield return StartCoroutine(StartAIDelayedMove(_targetCell, (int)BoardCtrl.instance.snakeCells[_targetCell].y));
                 }
                 else
                 {
                     yield return new WaitForSeconds(0.5f);
-                    StartCoroutine(StartAIDelayedMove(AI.GetComponent<BeanCtrl>().startingPos.y * 4 + AI.GetComponent<BeanCtrl>().startingPos.x, _targetCell));
+                    yield return StartCoroutine(StartAIDelayedMove(AI.GetComponent<BeanCtrl>().startingPos.y * 4 + AI.GetComponent<BeanCtrl>().startingPos.x, _targetCell));
                 }                
             }
             if (round >= 4)
                 _playerCoinPosition.UpdatePlayerSelections(false);
             HighlightTargetCell(0, false);
 
-            yield return new WaitForSeconds(2.5f);
+            yield return new WaitForSeconds(0.5f);
             ChangeTurn();
         }
 
@@ -467,7 +476,7 @@ namespace Games.Cysariopali
 
             yield return new WaitUntil(() => gameIsIdle == true);
 
-            CheckTarget(GamerTag.player2);
+            yield return CheckTarget(GamerTag.player2);
             gameIsIdle = true;
             PreventXfightOnSameCell();
         }
@@ -480,8 +489,7 @@ namespace Games.Cysariopali
             string _team = GamerTag.player2;
             while (_t != _end)
             {
-                _t++;
-                if (_t == _start + 25) _t -= 50;
+                _t += _end > _start ? 1 : -1;
                 yield return StartCoroutine(AI.GetComponent<PlayerCoinCtrl>().oneStepMove(_team, _t, false));
             }
             gameIsIdle = true;
@@ -495,8 +503,7 @@ namespace Games.Cysariopali
             string _team = GamerTag.player2;
             while (_t != _end)
             {
-                _t++;
-                if (_t == _start + 25) _t -= 50;
+                _t += _end > _start ? 1 : -1;
                 yield return StartCoroutine(AI.GetComponent<BeanCtrl>().oneStepMove(GamerTag.player2, _t));
             }
             manualMove = false;
@@ -507,9 +514,9 @@ namespace Games.Cysariopali
         #region FOR TEAMS
         /// <summary>
         /// Recomputes both cells, then starts a star bonus if the side that just moved is on a star
-        /// cell.
+        /// cell; the mover waits on the returned bonus (null when there is none).
         /// </summary>
-        void CheckTarget(string _gamer)
+        Coroutine CheckTarget(string _gamer)
         {
             playerCell = player_1.GetComponent<BeanCtrl>().startingPos.y * 4 + player_1.GetComponent<BeanCtrl>().startingPos.x;
             AICell = AI.GetComponent<BeanCtrl>().startingPos.y * 4 + AI.GetComponent<BeanCtrl>().startingPos.x;
@@ -518,16 +525,17 @@ namespace Games.Cysariopali
             {                
                 if (BoardCtrl.instance.starCells.Contains(playerCell))
                 {
-                    StartCoroutine(StarCellFortune(player_1, playerCell));
+                    return StartCoroutine(StarCellFortune(player_1, playerCell));
                 }
             }
             else
             {
                 if (BoardCtrl.instance.starCells.Contains(AICell))
                 {
-                    StartCoroutine(StarCellFortune(AI, AICell));
+                    return StartCoroutine(StarCellFortune(AI, AICell));
                 }
             }
+            return null;
         }
 
         /// <summary>
@@ -539,8 +547,7 @@ namespace Games.Cysariopali
             // Once the game has ended, no more turns are handed out.
             if (gameIsCompleted) return;
             
-            if (slideToMove)
-                isPlayerDiceClicked = false;
+            isPlayerDiceClicked = false;
 
             if (playerDice != 6 && playersTurn == true)
             {
@@ -602,7 +609,7 @@ namespace Games.Cysariopali
 
         /// <summary>
         /// Picks a bonus from 0 to 2. 0 plays a sound only, 1 moves 12 cells ahead, 2 moves 4 cells
-        /// and then uses the snake or ladder at start + 6.
+        /// and then uses the snake or ladder on that cell.
         /// </summary>
         IEnumerator StarCellFortune(GameObject _gamer, int _start)
         {
@@ -631,8 +638,7 @@ namespace Games.Cysariopali
             if (_rewardFlag == 1)
             {
                 int end = _start + 12;
-                // The bonus walk always moves player_1, even if the AI landed on the star.
-                StartCoroutine(MovePlayersBeanStepByStepManual(_start, end));
+                StartCoroutine(MoveBeanManual(_gamer, _start, end));
                 manualMove = true;
                 
                 yield return new WaitUntil(() => gameIsIdle == true);
@@ -640,25 +646,32 @@ namespace Games.Cysariopali
             else
             {
                 int end = _start + 4;
-                StartCoroutine(MovePlayersBeanStepByStepManual(_start, end));
+                StartCoroutine(MoveBeanManual(_gamer, _start, end));
 
                 yield return new WaitUntil(() => gameIsIdle == true);
 
-                // Checked at start + 6, while the piece was walked only to start + 4.
-                int _startP = _start + 6;
+                int _startP = end;
                 HighlightTargetCell(_startP, true);
                 yield return new WaitForSeconds(.5f);
-                // When the cell has no snake, the ladder entry is used; a cell with neither can
-                // pass on an entry whose x doesn't match.
                 if (BoardCtrl.instance.snakeCells[_startP].x == _startP)
                 {
-                    StartCoroutine(BiteBySnake(_gamer, BoardCtrl.instance.snakeCells[_startP]));
+                    yield return StartCoroutine(BiteBySnake(_gamer, BoardCtrl.instance.snakeCells[_startP]));
+                }
+                else if (BoardCtrl.instance.ladderCells[_startP].x == _startP)
+                {
+                    yield return StartCoroutine(RiseByLadder(_gamer, BoardCtrl.instance.ladderCells[_startP]));
                 }
                 else
-                {
-                    StartCoroutine(RiseByLadder(_gamer, BoardCtrl.instance.ladderCells[_startP]));
-                }
+                    HighlightTargetCell(0, false);
             }
+        }
+
+        /// <summary>
+        /// The bonus walk of the side that landed on the star.
+        /// </summary>
+        IEnumerator MoveBeanManual(GameObject _gamer, int _start, int _end)
+        {
+            return _gamer == AI ? MoveAIBeanStepByStepManual(_start, _end) : MovePlayersBeanStepByStepManual(_start, _end);
         }
 
         #region LADDER AND SNAKE ENCOUNTERS
@@ -672,7 +685,7 @@ namespace Games.Cysariopali
             GameSoundCtrl.Ins.PlaySoundEffects(5);
             yield return new WaitForSeconds(1f);
             manualMove = true;
-            StartCoroutine(MovePlayersBeanStepByStepManual((int)_fromTo.x, (int)_fromTo.y));
+            StartCoroutine(MoveBeanManual(_gamer, (int)_fromTo.x, (int)_fromTo.y));
             yield return new WaitUntil(() => gameIsIdle == true);
 
             HighlightTargetCell(0, false);
@@ -689,7 +702,7 @@ namespace Games.Cysariopali
             GameSoundCtrl.Ins.PlaySoundEffects(0);
             yield return new WaitForSeconds(0.5f);
             manualMove = true;
-            StartCoroutine(MovePlayersBeanStepByStepManual((int)_fromTo.x, (int)_fromTo.y));
+            StartCoroutine(MoveBeanManual(_gamer, (int)_fromTo.x, (int)_fromTo.y));
             yield return new WaitUntil(() => gameIsIdle == true);
 
             HighlightTargetCell(0, false);
@@ -701,7 +714,7 @@ namespace Games.Cysariopali
                 HighlightTargetCell(_bTP, true);
                 yield return new WaitForSeconds(0.75f);
 
-                StartCoroutine(MovePlayersBeanStepByStepManual((int)_fromTo.y, _bTP));
+                StartCoroutine(MoveBeanManual(_gamer, (int)_fromTo.y, _bTP));
 
                 yield return new WaitUntil(() => gameIsIdle == true);
             }
@@ -718,27 +731,32 @@ namespace Games.Cysariopali
         #endregion
         
         /// <summary>
-        /// Round goes up each time the turn comes back to player 1. Reaching round 4 ends the game
-        /// as a draw.
+        /// Round goes up each time the turn comes back to player 1. Reaching round 4 ends the game:
+        /// the piece further along wins, and level pieces draw.
         /// </summary>
         void RoundTurnManager()
         {
-            if (playersTurn)
+            // A six that keeps the player's turn is not a new round.
+            if (playersTurn && playerDice != 6)
             {
                 round++;
                 if(slideToMove)
                     StartOrStopScoreCalculation(true);
             }
+            playerCell = player_1.GetComponent<BeanCtrl>().startingPos.y * 4 + player_1.GetComponent<BeanCtrl>().startingPos.x;
+            AICell = AI.GetComponent<BeanCtrl>().startingPos.y * 4 + AI.GetComponent<BeanCtrl>().startingPos.x;
             if (round == 4)
-                StartCoroutine(GameIsFinished("DRAW"));
+                StartCoroutine(GameIsFinished(playerCell > AICell ? "PLAYER1_WIN" : AICell > playerCell ? "PLAYER2_WIN" : "DRAW"));
         }
 
         /// <summary>
-        /// Shows the result, then after a delay puts both pieces back on cell 0 and sets round to
-        /// 0.
+        /// Shows the result, then after a delay puts both pieces back on cell 0, sets round to 0,
+        /// and reports the end: the log, the platform and the end panel.
         /// </summary>
         IEnumerator GameIsFinished(string _state)
         {
+            // Clearing both turn flags at once stops Update from starting more turns.
+            playersTurn = enemysTurn = false;
             if (slideToMove)
             {
                 StartOrStopScoreCalculation(false);
@@ -748,9 +766,6 @@ namespace Games.Cysariopali
             string msg = "Game is finished!\r\n";
             screenText.text = msg;
             gameIsIdle = true;
-
-            // Clearing both turn flags stops Update from starting more turns.
-            playersTurn = enemysTurn = false;
 
             if (_state == "PLAYER1_WIN")
             {
@@ -795,11 +810,22 @@ namespace Games.Cysariopali
             }
 
             Settings.championType = Settings.CHAMPIONTYPE.MULTIPLAYER;
+
+            bool isWon = _state == "PLAYER1_WIN";
+            int score = scoreCtrl.GetCurScore(!isWon);
+            AudioManager.instance.PlaySFX(isWon ? AudioManager.instance.winGame : AudioManager.instance.loseGame);
+            gameService.LogsCtrl.WriteLog(GameLogType.GameState, gameState: Gamestate.GameOver, score: score + "",
+                gameEndReason: isWon ? GameEnd.Win : _state == "PLAYER2_WIN" ? GameEnd.Loss : GameEnd.Timer);
+            gameService.SendMsgCtrl.EndGame(isWon, score);
+            baseGameEndCtrl.GameOver(isWon);
         }
 
+        /// <summary>
+        /// The score callback: shows the score, and the next round's calculation goes on from it.
+        /// </summary>
         void SetCurrentScore(int currScore)
         {
-            scoreCtrl.CurrentPoint = currScore;
+            scoreText.text = currScore.ToString();
             startScore = currScore;
         }
 

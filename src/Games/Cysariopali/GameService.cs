@@ -24,7 +24,10 @@ namespace Games.Cysariopali
             get
             {
                 if (logController == null)
+                {
                     logController = new LogController();
+                    logController.Init(PersistentData.logsInfo);
+                }
                 return logController;
             }
         }

@@ -18,7 +18,7 @@ namespace Games.Cysariopali
         private void Update()
         {
             // While a pawn moves the colour freezes at its last value.
-            if (PawnMovement.isCoroutineRunning_ == false)
+            if (GameManager.gameIsIdle)
             {
                 AnimateFrame();
             }

@@ -3,16 +3,16 @@ using UnityEngine;
 namespace Games.Cysariopali
 {
     /// <summary>
-    /// Removes its object one second after Start; the delay field is never read.
+    /// Removes its object delay seconds (one by default) after Start.
     /// </summary>
     public class SelfDestroy : MonoBehaviour
     {
-        private  float delay;
+        public float delay = 1f;
 
         // Start is called before the first frame update
         void Start()
         {
-            Destroy(this.gameObject, 1f);
+            Destroy(this.gameObject, delay);
         }
     }
 }

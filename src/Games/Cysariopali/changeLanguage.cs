@@ -40,22 +40,21 @@ namespace Games.Cysariopali
                 if (is3dText)
                 {
                     TextMeshPro text = GetComponent<TextMeshPro>();
-                    // The English font is set first so the label has it even when the language
-                    // value is neither 0 nor 1.
+                    // The English font is set first, then the language's own.
                     text.font = TMP_FontAsset.CreateFontAsset(enFont);
                     text.fontSharedMaterial = enFontMat;
 
-                    // Only values 0 and 1 change the font; any other value keeps whatever was set
-                    // before.
+                    // LanguageManager's numbering: 1 is English, the other languages share the
+                    // general font.
                     switch (LanguageManager.LangValue)
                     {
-                        case 0:
+                        case 1:
                             // Each call builds a new font asset from the source font, so every
                             // label gets its own asset.
                             text.font = TMP_FontAsset.CreateFontAsset(enFont);
                             text.fontSharedMaterial = enFontMat;
                             break;
-                        case 1:
+                        default:
                             text.font = TMP_FontAsset.CreateFontAsset(generalFont);
                             // Without needsColoredFont the earlier material stays on the label.
                             if(needsColoredFont)
@@ -65,17 +64,15 @@ namespace Games.Cysariopali
                 }
                 else
                 {
-                    // For UI text, any other language value leaves the font as the label already
-                    // had it.
                     TextMeshProUGUI text = GetComponent<TextMeshProUGUI>();
                     
                     switch(LanguageManager.LangValue)
                     {
-                        case 0:
+                        case 1:
                             text.font = TMP_FontAsset.CreateFontAsset(enFont);
                             text.fontSharedMaterial = enFontMat;
                             break;
-                        case 1:
+                        default:
                             text.font = TMP_FontAsset.CreateFontAsset(generalFont);
                             if(needsColoredFont)
                                 text.fontSharedMaterial = generalFontMat;
@@ -88,8 +85,7 @@ namespace Games.Cysariopali
                         case "":
                             break;
                         default:
-                            // Always uses the English table whatever the language value.
-                            text.text = stringTable_EN.getTranslated(langEntry);
+                            text.text = LanguageManager.Translate(langEntry);
                             break;
                     }
                 }

@@ -12,11 +12,18 @@ namespace Games.Cysariopali
 
         void Awake()
         {
+            startingScale = transform.localScale;
+            canCycle = true;
         }
 
         // Update is called once per frame
         void Update()
         {
+            if (canCycle)
+            {
+                canCycle = false;
+                StartCoroutine(animate());
+            }
         }
 
         /// <summary>
@@ -25,10 +32,10 @@ namespace Games.Cysariopali
         /// </summary>
         IEnumerator animate()
         {
-            // Lerp only approaches the target, so the exit depends on float rounding reaching it.
+            // MoveTowards reaches the target exactly, so each phase ends.
             while (transform.localScale.y < newScale.y)
             {
-                transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(startingScale.x, newScale.y, startingScale.z), speed * Time.deltaTime);
+                transform.localScale = Vector3.MoveTowards(transform.localScale, new Vector3(startingScale.x, newScale.y, startingScale.z), speed * Time.deltaTime);
                 yield return null;
             }
             StartCoroutine(back());
@@ -37,7 +44,7 @@ namespace Games.Cysariopali
         {
             while (transform.localScale.y > newScale.x)
             {
-                transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(startingScale.x, newScale.x, startingScale.z), speed * Time.deltaTime);
+                transform.localScale = Vector3.MoveTowards(transform.localScale, new Vector3(startingScale.x, newScale.x, startingScale.z), speed * Time.deltaTime);
                 yield return null;
             }
             // Set only after both phases finish.

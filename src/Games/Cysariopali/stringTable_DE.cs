@@ -4,7 +4,7 @@ using System.Collections;
 namespace Games.Cysariopali
 {
 	/// <summary>
-	/// Returns every phrase as it is given; the hashtable is not read.
+	/// The German phrases (see stringTable_EN).
 	/// </summary>
 	public class stringTable_DE : MonoBehaviour { 
 
@@ -12,7 +12,7 @@ namespace Games.Cysariopali
 
 		public static string getTranslated(string _phrase)
 		{		
-	        return _phrase;
+	        return stringTable_EN.Lookup(ref hashtable_DE, "de", _phrase);
 		}
 	}
 }

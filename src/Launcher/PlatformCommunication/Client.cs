@@ -16,7 +16,7 @@ namespace Launcher.PlatformCommunication
         /// </summary>
         private static readonly Dictionary<string, Func<IGame>> gameServices = new Dictionary<string, Func<IGame>>
         {
-            // Cysariopali
+            { "Cysariopali", () => new Games.Cysariopali.GameService() },
 
             // Tambola
 

@@ -5,7 +5,8 @@ namespace Games.Cysariopali.PlatformCommunication
 {
     public enum UnityToPlatformEventTypes
     {
-        StartGame
+        StartGame,
+        GameEnd
     }
 
     /// <summary>
@@ -15,5 +16,16 @@ namespace Games.Cysariopali.PlatformCommunication
     {
         StartGame,
         NoLives
+    }
+
+    /// <summary>
+    /// The platform's messages while the game runs.
+    /// </summary>
+    public enum eReceivedMsgType
+    {
+        eLeavePlatform,
+        ePlayerDataReady,
+        ePlatformPause,
+        ePlatformResume
     }
 }
