@@ -154,22 +154,19 @@ namespace Games.Cysariopali
         // To avoid player 1 fighting player 2 on same cell
         void PreventXfightOnSameCell()
         {
-            for (int i = 0; i < 2; i++)
+            // Both pieces have the same grid coordinates.
+            if (player_1.GetComponent<BeanCtrl>().startingPos.y == AI.GetComponent<BeanCtrl>().startingPos.y && player_1.GetComponent<BeanCtrl>().startingPos.x == AI.GetComponent<BeanCtrl>().startingPos.x)
             {
-                // Both pieces have the same grid coordinates.
-                if (player_1.GetComponent<BeanCtrl>().startingPos.y == AI.GetComponent<BeanCtrl>().startingPos.y && player_1.GetComponent<BeanCtrl>().startingPos.x == AI.GetComponent<BeanCtrl>().startingPos.x)
+                // Coming from right side
+                if (player_1.GetComponent<RectTransform>().transform.position.x < AI.GetComponent<RectTransform>().transform.position.x)
                 {
-                    // Coming from right side
-                    if (player_1.GetComponent<RectTransform>().transform.position.x < AI.GetComponent<RectTransform>().transform.position.x)
-                    {
-                        // The piece further right is moved 25 local units right so the two stay
-                        // visible.
-                        AI.GetComponent<RectTransform>().transform.localPosition = new Vector2(AI.GetComponent<RectTransform>().transform.localPosition.x + 25, AI.GetComponent<RectTransform>().transform.localPosition.y);
-                    }
-                    else // Coming from left
-                    {
-                        player_1.GetComponent<RectTransform>().transform.localPosition = new Vector2(player_1.GetComponent<RectTransform>().transform.localPosition.x + 25, player_1.GetComponent<RectTransform>().transform.localPosition.y);
-                    }
+                    // The piece further right is moved 25 local units right so the two stay
+                    // visible.
+                    AI.GetComponent<RectTransform>().transform.localPosition = new Vector2(AI.GetComponent<RectTransform>().transform.localPosition.x + 25, AI.GetComponent<RectTransform>().transform.localPosition.y);
+                }
+                else // Coming from left
+                {
+                    player_1.GetComponent<RectTransform>().transform.localPosition = new Vector2(player_1.GetComponent<RectTransform>().transform.localPosition.x + 25, player_1.GetComponent<RectTransform>().transform.localPosition.y);
                 }
             }
         }
