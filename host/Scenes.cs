@@ -24,7 +24,7 @@ public static partial class Scenes
 
         Engine.RegisterScene("SpaceNinja", Empty);
 
-        Engine.RegisterScene("Daadi", Empty);
+        Engine.RegisterScene("Daadi", BuildDaadi);
 
         Engine.RegisterScene("ColorTap", Empty);
 

@@ -11,8 +11,8 @@ using System;
 public partial class AIController : MonoBehaviour
 {
     /// <summary>
-    /// Every decision below reads and rewrites the game manager's shared lists (PlacedGems,
-    /// AIPlacedGems), so this must be assigned before any turn runs.
+    /// Every decision below reads the game manager's board (PlacedGems, AIPlacedGems), so this
+    /// must be assigned before any turn runs.
     /// </summary>
     public MorrisGameManager gameManager; //Reference to game manager
     public RewardManager rewardManager;  //Rewwards manager
@@ -21,6 +21,7 @@ public partial class AIController : MonoBehaviour
     
     void Start()
     {
+        gameManager = GetComponent<MorrisGameManager>();
     }
     
     /// <summary>
@@ -44,8 +45,7 @@ public partial class AIController : MonoBehaviour
             
             int AIPieces = gameManager.AIPlacedGems.Count;
 
-            // Only a count of exactly three switches to flying. FindUnplacedAIPiece can remove
-            // gems from AIPlacedGems, so this count may differ on the next turn.
+            // Only a count of exactly three switches to flying.
             if (AIPieces == 3)
             {
                 Debug.Log("[AI Turn] AI has only 3 pieces left! Time to fly.");
@@ -61,24 +61,16 @@ public partial class AIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Scores every tile from the AI place area and moves one unplaced AI gem to the highest
-    /// scorer. A point that completes a player line takes a flat 1000, and other points use mill or
-    /// blocking potential. The turn is handed over here, so callers must not switch it again.
+    /// Scores every empty point and places an AI piece on the highest scorer. A point that
+    /// completes a player line takes a flat 1000, and other points use mill or blocking potential.
+    /// The turn is handed over here, so callers must not switch it again.
     /// </summary>
     private GameObject ChoosePlacementForPiece()
     {
         Debug.Log("[AI Placement] Evaluating best piece for placement");
 
-        GameObject unplacedPiece = FindUnplacedAIPiece();
-        if (unplacedPiece == null)
-        {
-            Debug.Log("[AI Placement] No unplaced pieces found.");
-            return null;
-        }
-
         //Only eveluate from Place_Area
-        var placeableTilesData = gameManager.aiAreaController
-            .GetPlaceableTiles();
+        var placeableTilesData = gameManager.GetPlaceableTiles();
         if (placeableTilesData == null || placeableTilesData.Count == 0)
         {
             Debug.Log("[AI placement] No placeable tiles found in the place area");
@@ -91,9 +83,8 @@ public partial class AIController : MonoBehaviour
         float bestScore = float.MinValue;
 
         //Evaluate all placeable tiles using the original logic
-        foreach (var tileData in placeableTilesData)
+        foreach (var emptyPoint in placeableTilesData)
         {
-            GameObject emptyPoint = tileData.pointObject;
             float score;
 
             //Keep your exact scoring conditions to ensure old functionality
@@ -104,13 +95,12 @@ public partial class AIController : MonoBehaviour
             }
             else if (gameManager.TotalMillsFormed == 0
                      || ShouldPlaceRandomly(emptyPoint)
-                     || (gameManager.TotalMillsFormed == 1
-                         && NewGameNPointWillFormMill(unplacedPiece, emptyPoint)))
+                     || WillFormMill(emptyPoint))
             {
-                // Taken when no mill exists yet, when the random roll passes, or when exactly one
-                // mill exists and this point completes an AI line with two other gems. The roll is
-                // Random.Range(0, 100) > 70, which holds for 71 to 99: 29 of 100 outcomes, and
-                // only for points that would not form a mill.
+                // Taken when no mill exists yet, when the random roll passes, or when this point
+                // completes an AI line with two other gems. The roll passes less often the higher
+                // the difficulty (29 of 100 at level 2), and only for points that would not form a
+                // mill.
                 score = EvaluatePointForMillPotential(emptyPoint);
                 Debug.Log($"[AI Placement] Using mill potential for {emptyPoint.name}: Score={score}");
             }
@@ -137,44 +127,9 @@ public partial class AIController : MonoBehaviour
         if (bestDestination != null)
         {
             Debug.Log($"[AI] Best place for placement: {bestDestination.name} (Score: {bestScore})");
+            gameManager.AddPieceToPlayer(bestDestination, PlayerType.AI);
 
-            // Captured before anything moves, because UpdateGameStateAfterMove finds the vacated
-            // point by matching this position within 0.1.
-            Vector3 oldPosition = unplacedPiece.transform.position;
-            Vector3 newPosition = bestDestination.transform.position;
-
-            PointController bestDestController = 
-                bestDestination.GetComponent<PointController>();
-            
-            if (bestDestController != null)
-            {
-                //Reuse the "deactivate old point" logic
-                gameManager.PlaceSlotManager.ActivateDeactivatePoint(
-                    bestDestController, false);
-                Debug.Log($"Deactivated any old path gem on {bestDestController.name}");
-            }
-            
-            // Must start before UpdateGameStateAfterMove. The coroutine records its start position
-            // during this call, before the state update snaps the piece to newPosition. Reversed,
-            // start and target would match and the piece would jump instead of sliding over one
-            // second.
-            StartCoroutine(MovePieceSmoothly(unplacedPiece, newPosition));
-            
-            // Use your original function to update states (old_gem logic+ new for AIAreap points
-            UpdateGameStateAfterMove(unplacedPiece, oldPosition, newPosition);
-
-            PointController pointController = 
-                bestDestination.GetComponent<PointController>();
-            if (pointController != null)
-            {
-                Debug.Log($"sorry  you are here to place the gem {unplacedPiece.name} ");
-                // Only placement registers the destination with the AI side; moving and flying do
-                // not call this.
-                gameManager.AddPieceToPlayer(bestDestination, PlayerType.AI);
-            }
-
-            // Passing null means no PointController is disabled. The turn switches at once, while
-            // the one-second slide is still running.
+            // Passing null means no point is named; the turn switches a second later.
             DelayedSwitchTurn(null, PlayerType.AI);
             // Null on success as well as on failure.
             return null;
@@ -186,22 +141,16 @@ public partial class AIController : MonoBehaviour
 
 
     /// <summary>
-    /// Same selection as placement, but scored with the moving variants and without registering the
-    /// point through AddPieceToPlayer. Returns the chosen destination.
+    /// Same selection as placement, but over the points the AI's pieces can reach (GetPossibleMoves),
+    /// scored with the moving variants; the piece that reaches the best point moves there. Returns
+    /// the chosen destination.
     /// </summary>
     private GameObject ChooseMoveForPiece()
     {
         Debug.Log("[AI Placement] Evaluating best piece for placement");
 
-        GameObject unplacedPiece = FindUnplacedAIPiece();
-        if (unplacedPiece == null)
-        {
-            Debug.Log("[AI Placement] No unplaced pieces found.");
-            return null;
-        }
-
-        // Only evaluate placeable tiles from the Place_Area
-        var placeableTilesData = gameManager.aiAreaController.GetPlaceableTiles();
+        // Only evaluate the points the AI's pieces can reach
+        var placeableTilesData = gameManager.AIPlacedGems.SelectMany(GetPossibleMoves).ToList();
         if (placeableTilesData == null || placeableTilesData.Count == 0)
         {
             Debug.Log("[AI Placement] No placeable tiles found in the place area.");
@@ -209,11 +158,12 @@ public partial class AIController : MonoBehaviour
         }
 
         GameObject bestDestination = null;
+        GameObject unplacedPiece = null;
         float bestScore = float.MinValue;
         
         foreach (var tileData in placeableTilesData)
         {
-            GameObject tilePoint = tileData.pointObject;
+            GameObject tilePoint = tileData.destination;
             float score;
 
             // Exactly the same logic as ChoosePlacementForPiece, without fly/move restrictions
@@ -224,16 +174,15 @@ public partial class AIController : MonoBehaviour
             }
             else if (gameManager.TotalMillsFormed == 0 ||
                      ShouldPlaceRandomly(tilePoint) ||
-                     (gameManager.TotalMillsFormed == 1 && NewGameNPointWillFormMill(unplacedPiece, tilePoint)))
+                     (gameManager.TotalMillsFormed == 1 && NewGameNPointWillFormMill(tileData.piece, tilePoint)))
             {
-                // The moving variant counts every active AI gem regardless of distance, so only
-                // its no-nearby-player bonus separates one tile from another.
+                // The moving variant counts the AI gems on the point's mill lines.
                 score = EvaluatePointForMillPotentialOnMoving(tilePoint);
                 Debug.Log($"[AI Placement] Mill potential logic for {tilePoint.name}: Score = {score}");
             }
             else
             {
-                // The moving variant counts gems farther than two units, not nearer ones.
+                // The moving variant counts the player gems on the point's mill lines.
                 score = EvaluatePointForBlockingPotentialOnMoving(tilePoint);
                 Debug.Log($"[AI Placement] Blocking potential logic for {tilePoint.name}: Score = {score}");
             }
@@ -244,6 +193,7 @@ public partial class AIController : MonoBehaviour
             {
                 bestScore = score;
                 bestDestination = tilePoint;
+                unplacedPiece = tileData.piece;
             }
         }
 
@@ -251,22 +201,7 @@ public partial class AIController : MonoBehaviour
         {
             Debug.Log($"[AI Placement] Best placement: {bestDestination.name} (Score: {bestScore})");
 
-            Vector3 oldPosition = unplacedPiece.transform.position;
-            Vector3 newPosition = bestDestination.transform.position;
-
-            PointController bestDestController = 
-                bestDestination.GetComponent<PointController>();
-            
-            if (bestDestController != null)
-            {
-                //Reuse the "deactivate old point" logic
-                gameManager.PlaceSlotManager.ActivateDeactivatePoint(
-                    bestDestController, false);
-                Debug.Log($"Deactivated any old path gem on {bestDestController.name}");
-            }
-            
-            StartCoroutine(MovePieceSmoothly(unplacedPiece, newPosition));
-            UpdateGameStateAfterMove(unplacedPiece, oldPosition, newPosition);
+            UpdateGameStateAfterMove(unplacedPiece, bestDestination);
             DelayedSwitchTurn(null, PlayerType.AI);
             return bestDestination;
         }
@@ -276,53 +211,14 @@ public partial class AIController : MonoBehaviour
 
     }
 
+
     /// <summary>
-    /// No scoring here: the destination comes straight from FreePointDetection. If that is
-    /// unassigned, the null-conditional yields null and the turn is not switched.
+    /// With three pieces left every empty point is a move (GetPossibleMoves), so the move is
+    /// chosen as any other.
     /// </summary>
     private GameObject ChooseFlyForPiece()
     {
-        GameObject unplacedPiece = FindUnplacedAIPiece();
-    
-        if (unplacedPiece == null)
-        {
-            Debug.Log("[AI] No unplaced pieces available to fly.");
-            return null;
-        }
-        
-        GameObject bestDestination = 
-            gameManager.FreePointDetection?.GetBestFreePointPosition();
-        if (bestDestination == null)
-        {
-            Debug.Log("[AI] No valid free point found for flying.");
-            return null;
-        }
-
-        Debug.Log($"[AI Fly] Flying piece to {bestDestination.name})");
-
-        Vector3 oldPosition = unplacedPiece.transform.position;
-        Vector3 newPosition = bestDestination.transform.position;
-        
-        PointController bestDestController = 
-            bestDestination.GetComponent<PointController>();
-        
-        //If the old destination was occupied by a path gem, show it at center 
-        //and mark as AI control
-        if (bestDestController != null)
-        {
-            //Reuse the "deactivate old point" logic
-            gameManager.PlaceSlotManager.ActivateDeactivatePoint(
-                bestDestController, false);
-            Debug.Log($"Deactivated any old path gem on {bestDestController.name}");
-        }
-        
-        // Move piece smoothly
-        StartCoroutine(MovePieceSmoothly(unplacedPiece, newPosition));
-
-        // Update game state (remove from old spot, add to new spot)
-        UpdateGameStateAfterMove(unplacedPiece, oldPosition, newPosition);
-        DelayedSwitchTurn(null, PlayerType.AI);
-        return bestDestination;
+        return ChooseMoveForPiece();
     }
 
     /// <summary>
@@ -334,7 +230,7 @@ public partial class AIController : MonoBehaviour
     {
         // Return true if placing the AI gem here will block an opponent potential mill
         int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
+            gameManager.pieceLayerIndex;
 
         bool blocking = gameManager.PlacedGems.Any(playerGem =>
             !gameManager.AIPlacedGems.Contains(playerGem) &&
@@ -351,13 +247,14 @@ public partial class AIController : MonoBehaviour
    
 
     /// <summary>
-    /// Score is 20 per active AI gem within two units, plus 100 when getNearByPlayerGemFromPoint
-    /// finds no gem. Example: two AI gems nearby and no player gem near gives 2*20 + 100 = 140.
+    /// Score is 20 per active AI gem on a mill line through the point, 1500 more when the point
+    /// completes a mill, plus 100 when getNearByPlayerGemFromPoint finds no gem. Example: two AI
+    /// gems on the point's lines, no mill and no player gem near gives 2*20 + 100 = 140.
     /// </summary>
     private float EvaluatePointForMillPotential(GameObject point)
     {
         int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
+            gameManager.pieceLayerIndex;
         
         // Repeats the caller's first check, so the 1000 also holds when this is called directly.
         if (EvaluateIfCurrentPointBlocking(point))
@@ -366,8 +263,7 @@ public partial class AIController : MonoBehaviour
         List<GameObject> aiNeighbors = gameManager.AIPlacedGems
             .Where(aiGem => aiGem.transform.GetChild(
                        dummyLayerIndex).gameObject.activeSelf &&
-                            Vector3.Distance(aiGem.transform.position, 
-                                point.transform.position) <= 2)
+                            gameManager.OnLine(aiGem, point))
             .ToList();
 
         List<GameObject> playerNeighbors =
@@ -375,12 +271,12 @@ public partial class AIController : MonoBehaviour
                 playerGem.transform.GetChild(
                     dummyLayerIndex).gameObject.activeSelf && 
                 !gameManager.AIPlacedGems.Contains(playerGem) &&
-                Vector3.Distance(playerGem.transform.position, 
-                    point.transform.position) <= 2)
+                gameManager.OnLine(playerGem, point))
                 .ToList();
         
         float score = 
             aiNeighbors.Count * 20f + // Formed mill possibility
+            (WillFormMill(point) ? 1500f : 0) + // Completes a mill
             (gameManager.getNearByPlayerGemFromPoint(point) == null ?
                 100 : 0); // no near by player
 
@@ -388,21 +284,18 @@ public partial class AIController : MonoBehaviour
     }
 
     /// <summary>
-    /// True when two different active AI gems lie within two units of the point and the three
-    /// rounded (x, z) positions are all distinct. Height is ignored. Example: gems at (0, 0) and
-    /// (2, 0) with the point at (1, 0) give three distinct positions.
+    /// True when two different active AI gems make one mill line with the point.
     /// </summary>
     private bool WillFormMill(GameObject emptyPoint)
     {
         
         int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
+            gameManager.pieceLayerIndex;
         
         List<GameObject> neighbors =
             gameManager.AIPlacedGems.Where(aiGem =>
                 aiGem.transform.GetChild(dummyLayerIndex).gameObject.activeSelf
-                && Vector3.Distance(aiGem.transform.position, 
-                    emptyPoint.transform.position) <= 2).ToList();
+                && gameManager.OnLine(aiGem, emptyPoint)).ToList();
 
         //Check for mill formation with 2 signle aligned neighbors
         if (neighbors.Count >= 2)
@@ -411,19 +304,8 @@ public partial class AIController : MonoBehaviour
             {
                 foreach (var n2 in neighbors.Where(n => n != n1))
                 {
-                    //Add new gem coordinates(x, z) into the set and count
-                    var coordinates = new HashSet<Vector2>
-                    {
-                        new Vector2(Mathf.Round(n1.transform.position.x), 
-                            Mathf.Round(n1.transform.position.z)),
-                        new Vector2(Mathf.Round(n2.transform.position.x), 
-                            Mathf.Round(n2.transform.position.z)),
-                        new Vector2(Mathf.Round(emptyPoint.transform.position.x),
-                            Mathf.Round(emptyPoint.transform.position.z))
-                    };
 
-                    // Three means no two of the rounded positions coincide.
-                    if (coordinates.Count == 3)
+                    if (gameManager.IsMillLine(n1, n2, emptyPoint))
                     {
                         return true;
                     }
@@ -442,14 +324,13 @@ public partial class AIController : MonoBehaviour
         GameObject gem, GameObject emptyPoint)
     {
         int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
+            gameManager.pieceLayerIndex;
         
         List<GameObject> neighbors = gameManager.AIPlacedGems
             .Where(aiGem => aiGem != gem)
             .Where(aiGem => 
                aiGem.transform.GetChild(dummyLayerIndex).gameObject.activeSelf
-                && Vector3.Distance(aiGem.transform.position, 
-                    emptyPoint.transform.position) <= 2).ToList();
+                && gameManager.OnLine(aiGem, emptyPoint)).ToList();
 
         //Check for mill formation with 2 signle aligned neighbors
         if (neighbors.Count >= 2)
@@ -458,18 +339,8 @@ public partial class AIController : MonoBehaviour
             {
                 foreach (var n2 in neighbors.Where(n => n != n1))
                 {
-                    //Add new gem coordinates(x, z) into the set and count
-                    var coordinates = new HashSet<Vector2>
-                    {
-                        new Vector2(Mathf.Round(n1.transform.position.x), 
-                            Mathf.Round(n1.transform.position.z)),
-                        new Vector2(Mathf.Round(n2.transform.position.x), 
-                            Mathf.Round(n2.transform.position.z)),
-                        new Vector2(Mathf.Round(emptyPoint.transform.position.x),
-                            Mathf.Round(emptyPoint.transform.position.z))
-                    };
 
-                    if (coordinates.Count == 3)
+                    if (gameManager.IsMillLine(n1, n2, emptyPoint))
                     {
                         return true;
                     }
@@ -481,14 +352,14 @@ public partial class AIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Score is -20 per active gem in PlacedGems within two units. It drops by 50 more when the
-    /// first two of those gems have x values within 1 of each other. Example: two such gems with
-    /// equal x give -40 - 50 = -90. Only the first two list entries are compared.
+    /// Score is -20 per active player gem on a mill line through the point. It drops by 50 more
+    /// when the first two of those gems make one mill line with the point. Example: two such gems
+    /// give -40 - 50 = -90. Only the first two list entries are compared.
     /// </summary>
     private float EvaluatePointForBlockingPotential(GameObject point)
     {
         int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
+            gameManager.pieceLayerIndex;
         
         if (EvaluateIfCurrentPointBlocking(point))
             return 1000f; //Prioritize blocking over other moves
@@ -496,26 +367,15 @@ public partial class AIController : MonoBehaviour
             .Where(playerGem => 
                 playerGem.transform.GetChild(
                     dummyLayerIndex).gameObject.activeSelf &&
-                Vector3.Distance(playerGem.transform.position, 
-                    point.transform.position) <= 2).ToList();
+                !gameManager.AIPlacedGems.Contains(playerGem) &&
+                gameManager.OnLine(playerGem, point)).ToList();
         
         float score = playerNeighbors.Count * -20f; // Negative for blocking
         
         if (playerNeighbors.Count >= 2)
         {
-            var coords = new[]
-            {
-                new Vector2(Mathf.Round(playerNeighbors[0].transform.position.x), 
-                    Mathf.Round(playerNeighbors[0].transform.position.z)),
-                new Vector2(Mathf.Round(playerNeighbors[1].transform.position.x), 
-                    Mathf.Round(playerNeighbors[1].transform.position.z)),
-                new Vector2(Mathf.Round(point.transform.position.x), 
-                    Mathf.Round(point.transform.position.z))
-            };
-
             //Penalize if neighbors form a straight line
-            if (Math.Abs(playerNeighbors[0].transform.position.x - 
-                         playerNeighbors[1].transform.position.x) < 1f)
+            if (gameManager.IsMillLine(playerNeighbors[0], playerNeighbors[1], point))
             {
                 score -= 50f; // Strong penalty for blocking a mill
             }
@@ -525,39 +385,27 @@ public partial class AIController : MonoBehaviour
     }
 
     /// <summary>
-    /// True only for exactly two active gems within two units whose rounded positions differ from
-    /// each other and from the point. Three or more neighbours return false. Every gem in
-    /// PlacedGems counts, whatever its side.
+    /// True when two active player gems make one mill line with the point, so a piece there
+    /// blocks the player's mill.
     /// </summary>
     private bool EvaluateIfCurrentPointBlocking(GameObject point)
     {
         int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
+            gameManager.pieceLayerIndex;
         
         //Count player points adjacent to the empty point
         List<GameObject> playerNeighbors = gameManager.PlacedGems
             .Where(playerGem =>
                 playerGem.transform.GetChild(
                     dummyLayerIndex).gameObject.activeSelf &&
-                Vector3.Distance(playerGem.transform.position, 
-                    point.transform.position) <= 2)
+                !gameManager.AIPlacedGems.Contains(playerGem) &&
+                gameManager.OnLine(playerGem, point))
             .ToList();
         
         //If there are two player gems around it, this point blocks
-        if (playerNeighbors.Count == 2)
+        if (playerNeighbors.Count >= 2)
         {
-            var coords = new[]
-            {
-                new Vector2(Mathf.Round(playerNeighbors[0].transform.position.x), 
-                    Mathf.Round(playerNeighbors[0].transform.position.z)),
-                new Vector2(Mathf.Round(playerNeighbors[1].transform.position.x), 
-                    Mathf.Round(playerNeighbors[1].transform.position.z)),
-                new Vector2(Mathf.Round(point.transform.position.x), 
-                    Mathf.Round(point.transform.position.z))
-            };
-            HashSet<Vector2> formingCoordinates = new HashSet<Vector2>(coords);
-
-            if (formingCoordinates.Count == 3)
+            if (playerNeighbors.Any(a => playerNeighbors.Any(b => gameManager.IsMillLine(a, b, point))))
             {
                 Debug.Log("[AI] THIS POINT IS GONNA BE A BLOCKING POINT FOR PLAYER, AI SHOULD PLACE HERE!");
                 return true;
@@ -568,21 +416,21 @@ public partial class AIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Counts active gems farther than two units away. Score is 1000 for a blocking point, else -20
-    /// per such gem, and the 50 penalty applies on top of either. Example: a blocking point whose
-    /// first two distant gems share z scores 1000 - 50 = 950.
+    /// Counts active player gems on mill lines through the point. Score is 1000 for a blocking
+    /// point, else -20 per such gem, and the 50 penalty applies on top of either when the first
+    /// two make one line with the point. Example: a blocking point scores 1000 - 50 = 950.
     /// </summary>
     private float EvaluatePointForBlockingPotentialOnMoving(GameObject point)
     {
         int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
+            gameManager.pieceLayerIndex;
         
         List<GameObject> playerNeighbors = gameManager.PlacedGems
             .Where(playerGem => 
                 playerGem.transform.GetChild(
                     dummyLayerIndex).gameObject.activeSelf &&
-                Vector3.Distance(playerGem.transform.position, 
-                    point.transform.position) > 2).ToList();
+                !gameManager.AIPlacedGems.Contains(playerGem) &&
+                gameManager.OnLine(playerGem, point)).ToList();
         
         float score = EvaluateIfCurrentPointBlocking(point) 
             ? 1000f  // High priority for blocking
@@ -591,10 +439,7 @@ public partial class AIController : MonoBehaviour
         if (playerNeighbors.Count >= 2)
         {
             //Penalize if neighbors form a straight line
-            if (Math.Abs(playerNeighbors[0].transform.position.x - 
-                         playerNeighbors[1].transform.position.x) < 0.1f
-                || Math.Abs(playerNeighbors[0].transform.position.z - 
-                            playerNeighbors[1].transform.position.z) < 0.1f)
+            if (gameManager.IsMillLine(playerNeighbors[0], playerNeighbors[1], point))
             {
                 score -= 50f; // More penalty for directly blocking a move
             }
@@ -603,13 +448,13 @@ public partial class AIController : MonoBehaviour
     }
     
     /// <summary>
-    /// Every active AI gem adds 20 whatever its distance, so this part is the same for all points
-    /// in one turn. Example: five AI gems give 100, or 200 with no player gem near the point.
+    /// Every active AI gem on a mill line through the point adds 20. Example: two such gems give
+    /// 40, or 140 with no player gem next to the point.
     /// </summary>
     private float EvaluatePointForMillPotentialOnMoving(GameObject point)
     {
         int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
+            gameManager.pieceLayerIndex;
         
         if (EvaluateIfCurrentPointBlocking(point))
             return 1000f; //Prioritize blocking over other moves
@@ -617,7 +462,8 @@ public partial class AIController : MonoBehaviour
         // Get neighboring points
         List<GameObject> aiNeighbors = gameManager.AIPlacedGems
             .Where(aiGem => aiGem.transform.GetChild(
-                dummyLayerIndex).gameObject.activeSelf)
+                dummyLayerIndex).gameObject.activeSelf &&
+                gameManager.OnLine(aiGem, point))
             .ToList();
 
         List<GameObject> playerNeighbors =
@@ -635,75 +481,6 @@ public partial class AIController : MonoBehaviour
         return score;
     }
 
-    /// <summary>
-    /// Returns the first AI gem that is still off the board and accepted by ShouldConsiderPiece, or
-    /// null. As a side effect, untagged gems sitting on an AI place point are removed from
-    /// AIPlacedGems, which changes the count DetermineMove uses for flying.
-    /// </summary>
-    private GameObject FindUnplacedAIPiece()
-    {
-        int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
-
-        //Step 1: Select all AI-placed gems in the hierarchy
-        var startingAllAIGems = gameManager.AIPlacedGems
-            .Where(gem => gem != null && 
-                          //Valid area + dummy layer 
-                          gameManager.AreaController.IsValidForUnplaced(gem))
-            .ToList();
-
-        // Step 1.5: Remove tile-registered, untagged gems 
-        //           from AIPlacedGems (physical tile only)
-        var tileRegisteredGems = startingAllAIGems
-            .Where(gem => gem.transform.childCount > 0 &&
-                          //Same logic as IsNotNearAIPlacedPoint, 
-                          //but reversed for "found near a tile"
-                          //i.e. check if any aiPlacePoints child‐GameObject 
-                          //is near gem
-                          gameManager.AreaRegistry.aiPlacePoints.Any(tileObj =>
-                              Vector3.Distance(tileObj.transform.position, 
-                                  gem.transform.position) < 0.1f
-                          )
-            )
-            .ToList();
-
-        // The loop walks a copied list, so removing from AIPlacedGems inside it cannot break the
-        // enumeration.
-        foreach (var tileGem in tileRegisteredGems)
-        {
-            if (tileGem != null && 
-                //Untagged
-                gameManager.AreaController.IsNotTagged(tileGem))
-            {
-                gameManager.AIPlacedGems.Remove(tileGem);
-            }
-        }
-
-        //Step 2: Now filter again: only the truly “unplaced” gems remain
-        var unplacedAIGems = gameManager.AIPlacedGems
-            .Where(gem =>
-                gem != null &&
-                gameManager.AreaController.IsValidForUnplaced(gem) &&
-                gameManager.AreaController.IsNotNearPlayerPlacedPoint(gem) &&
-                gameManager.AreaController.IsNotNearAIPlacedPoint(gem) &&
-                gameManager.AreaController.IsNotTagged(gem)
-            )
-            .ToList();
-
-        //Step 3: Ask Acently if we can actually consider each remaining gem
-        foreach (var gem in unplacedAIGems)
-        {
-            // AIPlacedGems order decides which gem moves. Every caller returns without switching
-            // the turn when this yields null.
-            if (ShouldConsiderPiece(gem))
-                return gem; //  Return the first that passes
-        }
-
-        //If none pass Acently, return null
-        return null;
-    
-    }
-    
     /// <summary>
     /// Linear slide over one second of scaled time; a time scale of zero halts it. The final
     /// assignment lands exactly on the target, since the last loop frame stops short of t = 1.
@@ -724,65 +501,31 @@ public partial class AIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Frees the first PlacedGems entry within 0.1 of the old position, then records the piece at
-    /// its new position. The Contains check keeps the piece in PlacedGems at most once.
+    /// Moves the AI piece from its point to the destination on the board.
     /// </summary>
-    private void UpdateGameStateAfterMove(GameObject piece, Vector3 oldPosition, Vector3 newPosition)
+    private void UpdateGameStateAfterMove(GameObject piece, GameObject destination)
     {
-        int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
-        
-        //Remove from old spot
-        GameObject oldPoint = gameManager.PlacedGems.FirstOrDefault(point => 
-            Vector3.Distance(point.transform.position, oldPosition) < 0.1f);
-        if (oldPoint != null)
-        {
-            Transform hiddenLayer = 
-                oldPoint.transform.GetChild(dummyLayerIndex);
-            if (hiddenLayer != null)
-            {
-                // Reactivate non-AI gems
-                var gems = gameManager.PlacedGems
-                    .Where(g => g != null && g.CompareTag(gameManager.gemTag) 
-                                && !gameManager.AreaController.IsPlaced(g)).ToList();
-                foreach (var g in gems)
-                    g.SetActive(true);
-                hiddenLayer.gameObject.SetActive(false);
-                gameManager.AridaPlacedPlayer.TagLayerDeactivation(oldPoint);
-            }
-            //Just in case its in main_scene and region_change true 
-            gameManager.AreaController.MoveToObsoletedAndTagChildren(piece, oldPoint);
-        }
-
-        //Move to new spot
-        piece.transform.position = newPosition;
-        if (!gameManager.PlacedGems.Contains(piece))
-            gameManager.PlacedGems.Add(piece);
-        
-        gameManager.AreaController.MoveToNormalAndTagChildren(piece, newPosition);
+        gameManager.MovePieceTo(piece, destination, PointState.Ai);
     }
 
     /// <summary>
-    /// Disables the given point's PointController, if any, then switches the turn straight away;
-    /// nothing is delayed.
+    /// Switches the turn a second later, once the move has been seen.
     /// </summary>
     private void DelayedSwitchTurn(GameObject point, PlayerType playerType)
     {
-        PointController pointController = 
-            point != null ? point.GetComponent<PointController>() : null;
-        
-        if (pointController != null)
-            pointController.enabled = false;
-        
-        gameManager.SwitchTurn();
+        IEnumerator SwitchLater()
+        {
+            yield return new WaitForSeconds(1f);
+            gameManager.SwitchTurn();
+        }
+        StartCoroutine(SwitchLater());
     }
 
-   
     /// <summary>
     /// The gem is chosen before the state check. Removal and the turn switch happen only in the
     /// RemoveGem state; otherwise nothing changes.
     /// </summary>
-    private void AIRemovingPlayerGem()
+    public void AIRemovingPlayerGem()
     {
         //Choose best gem to be removed strategically
         GameObject gemToRemove = FindStrategicPlayerGemToRemove();
@@ -839,9 +582,8 @@ public partial class AIController : MonoBehaviour
     }
 
     /// <summary>
-    /// -50 when the gem helps form a mill, plus 20 for each gemTiles entry whose x or z is within
-    /// 0.1 of the gem's. Example: a mill-helping gem aligned with three entries scores -50 + 60 =
-    /// 10. The set counts each entry once even when both axes match.
+    /// -50 when the gem is in a mill, plus 20 for each AI gem on a mill line with it. Example: a
+    /// gem in a mill with three AI gems on its lines scores -50 + 60 = 10.
     /// </summary>
     private float EvaluateGemForRemoval(GameObject gem)
     {
@@ -855,15 +597,10 @@ public partial class AIController : MonoBehaviour
         //If this gem is near AIcpieces, increase score
         HashSet<GameObject> uniqueAINeighbors = new HashSet<GameObject>();
 
-        foreach (GameObject line in 
-                 gameManager.OpponentAreaController.playerPlaceArea.gemTiles)
+        foreach (GameObject line in gameManager.AIPlacedGems)
         {
-            Vector3 gemPosition = gem.transform.position;
-            Vector3 tilePosition = line.transform.position;
-    
-                //Check if they align horizontally
-                if (Math.Abs(gemPosition.x - tilePosition.x) < 0.1f || 
-                    Math.Abs(gemPosition.z - tilePosition.z) < 0.1f)
+                //Check if they align on a mill line
+                if (gameManager.OnLine(gem, line))
                 {
                     uniqueAINeighbors.Add(line);
                 }
@@ -877,63 +614,14 @@ public partial class AIController : MonoBehaviour
     }
 
     /// <summary>
-    /// The gem finds itself at distance zero, so one other gem within two units is enough to return
-    /// true. Only distance is checked; neither line nor owner is.
+    /// True when the gem stands in a mill, which protects it while its side has gems outside one.
     /// </summary>
     private bool DoesGemHelpFormMill(GameObject gem)
     {
-        //Get neighboring positions along the possible mill lines
-        List<GameObject> neighbors = gameManager.PlacedGems
-            .Where(otherGem =>
-                Vector3.Distance(otherGem.transform.position, 
-                    gem.transform.position) <= 2)
-            .ToList();
-
-        //If there are enough neighbors already, this might be a helping gem
-        return neighbors.Count >= 2; // mill formed!
+        return gameManager.GetAllMillPoints().Contains(gem); // mill formed!
     }
     
 
-    /// <summary>
-    /// Expects the child at the hidden gems layer index to hold, as its third child, the
-    /// IntersectionController. Both that controller and the piece's PointController get the new
-    /// state before the material is refreshed.
-    /// </summary>
-    private void UpdateIntersectionPointState(
-        GameObject piece, PointState newState)
-    {
-        // Get the index of the hidden gems layer
-        int hiddenGemIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
-
-        //Access the hidden gems child inside the intersection point
-        Transform hiddenGemsLayer = 
-            piece.transform.GetChild(hiddenGemIndex).gameObject.transform;
-        Transform hiddenMaterialChange = 
-            hiddenGemsLayer.transform.GetChild(2).gameObject.transform;
-        IntersectionController intersectionController = 
-            hiddenMaterialChange.GetComponent<IntersectionController>();
-        PointController pointController = 
-            piece.GetComponent<PointController>();
-
-        if (intersectionController != null)
-        {
-            //Update the state in the IntersectionController
-            intersectionController.pointState = newState;
-
-            //Set its point state, so that any placement or movement happens accordingly
-            pointController.pointState = newState;
-
-            //Change the material for AI (white color)
-            intersectionController.ChangeMaterial();
-        }
-        else
-        {
-            Debug.LogWarning(
-                $"{piece.name} does not have an IntersectionController attached.");
-        }
-    }
-    
     /// <summary>
     /// In the MoveGem state the base score is the moving mill potential. A blocking destination
     /// adds 50, and the mill branch adds 30 whenever no mill exists yet, since DoesMoveFormMill is
@@ -944,7 +632,7 @@ public partial class AIController : MonoBehaviour
         // Evaluate a single move
         float score = 0;
         int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
+            gameManager.pieceLayerIndex;
 
         if (gameManager.MainPieceState == 
             MorrisGameManager.MainPieceStates.MoveGem)
@@ -983,12 +671,10 @@ public partial class AIController : MonoBehaviour
     private List<Move> GetPossibleMoves(GameObject piece)
     {
         // Every move is a fly move in the MoveGem state with exactly three AI gems, and in any
-        // other state. Otherwise, a piece with an active layer may target any active non-AI
-        // PlacedGems entry exactly two units away, or one whose middle point has an inactive
-        // layer.
+        // other state. Otherwise, a piece with an active layer may go to any empty neighbour.
         List<Move> moves = new List<Move>();
         int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
+            gameManager.pieceLayerIndex;
         
         if (gameManager.MainPieceState == 
             MorrisGameManager.MainPieceStates.MoveGem)
@@ -1000,24 +686,10 @@ public partial class AIController : MonoBehaviour
             if (piece.transform.GetChild(dummyLayerIndex).gameObject.activeSelf)
             {
                 foreach (var point in 
-                         gameManager.PlacedGems.Where(p =>
-                             p != null && 
-                             !gameManager.AIPlacedGems.Contains(p) &&
-                             p.transform.GetChild(
+                         gameManager.adjacentPoints[piece].Where(p =>
+                             !p.transform.GetChild(
                                  dummyLayerIndex).gameObject.activeSelf))
                 {
-                    //Check if there is exactly one free point between two neighboring
-                    bool direct = Vector3.Distance(piece.transform.position, point.transform.position) == 2f;
-                    
-                    GameObject middlePoint = 
-                        gameManager.getMiddlePoint(piece, point);
-                    
-                    bool indirect = middlePoint != null &&
-                        !middlePoint.gameObject.transform.GetChild(
-                                dummyLayerIndex).gameObject.activeSelf;
-                    
-                    //Add the move if it denotes only one free point between them
-                    if (direct || indirect)
                         moves.Add(new Move { piece = piece, destination = point });
                 }
             }
@@ -1031,30 +703,13 @@ public partial class AIController : MonoBehaviour
     //Get possible fly moves (all empty points)
     private List<Move> GetPossibleFlyMoves(GameObject piece)
     {
-        // Destinations are every active non-AI PlacedGems entry plus one point from
-        // spawnFreePoint, appended last. The piece is passed as excludePiece only while its hidden
-        // layer is active.
-        int dummyLayerIndex = 
-            gameManager.AreaController.aiPlaceArea.aiHiddenGemsLayerIndex;
-        
-        GameObject excludePiece = piece.transform.GetChild(
-            dummyLayerIndex).gameObject.activeSelf ? piece : null;
-        GameObject newFreePoint = 
-            gameManager.spawnFreePoint(excludePiece);
-        
         List<Move> moves = new List<Move>();
         
         // Add all empty points as potential fly destinations
-        foreach (var point in gameManager.PlacedGems.Where(p =>
-                     p != null && 
-                     !gameManager.AIPlacedGems.Contains(p) &&
-                     p.transform.GetChild(dummyLayerIndex).gameObject.activeSelf))
+        foreach (var point in gameManager.GetPlaceableTiles())
         {
             moves.Add(new Move { piece = piece, destination = point });
         }
-        
-        //Add newly spawned free point request
-        moves.Add(new Move { piece = piece, destination = newFreePoint });
         
         return moves;
     }
@@ -1063,7 +718,7 @@ public partial class AIController : MonoBehaviour
     private bool DoesMoveFormMill(Move move)
     {
         return gameManager.TotalMillsFormed == 0 || 
-               WillFormMill(move.destination);
+               NewGameNPointWillFormMill(move.piece, move.destination);
     }
     
     //Determine if a move blocks an opponent's potential mill
@@ -1077,9 +732,9 @@ public partial class AIController : MonoBehaviour
         return EvaluateIfCurrentPointBlocking(move.destination);
     }
 
-    //handles the randomness
+    //handles the randomness: the higher the AI's difficulty, the less often
     private bool ShouldPlaceRandomly(GameObject point)
-        => UnityEngine.Random.Range(0, 100) > 70 && !WillFormMill(point);
+        => UnityEngine.Random.Range(0, 100) > 50 + 10 * gameManager.aiDifficultyLevel && !WillFormMill(point);
 
     /// <summary>
     /// Copies of this struct share the same List instance, so adding a move through one copy shows

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using GameManager = Daadi.MorrisGameManager;
 
 public partial class PieceController : MonoBehaviour
 {
@@ -26,6 +27,7 @@ public partial class PieceController : MonoBehaviour
     {
         mainCamera = Camera.main;
         rewardManager = GameObject.FindObjectOfType<RewardManager>();
+        originalPosition = transform.position;
     }
 
     private void Update()
@@ -74,7 +76,8 @@ public partial class PieceController : MonoBehaviour
             }
         }
 
-        transform.position = position;
+        // The piece now stands on the target point, so the dragged one goes back to its own place.
+        transform.position = originalPosition;
 
         if (GameManager.IsMill(intersectionPoint))
         {
@@ -86,8 +89,6 @@ public partial class PieceController : MonoBehaviour
             GameManager.UpdateMill(intersectionPoint, pieceType);
             if(pieceType == PlayerType.PLAYER_1)
             {
-                // The mill point becomes this piece's home, so a later snap-back returns here.
-                originalPosition = position;
                 isDragging = false;
             }
 
@@ -167,9 +168,12 @@ public partial class PieceController : MonoBehaviour
         if (pieceType != GameManager.playerSelection)
             return;
 
-        // In the movement phase only pieces already on the board may be dragged.
-        if ((GameManager.phase == GameManager.Phase.MOVEMENT && hasBeenPlaced == true) || GameManager.phase == GameManager.Phase.PLACEMENT)
+        // In the movement phase only pieces already on the board may be dragged, in the placement
+        // phase only pieces not yet placed.
+        if ((GameManager.phase == GameManager.Phase.MOVEMENT && hasBeenPlaced == true) || (GameManager.phase == GameManager.Phase.PLACEMENT && hasBeenPlaced == false))
         {
+            // The piece picked up is also the one a click on a point moves.
+            foreach (var piece in GameManager.instance.allPieces) piece.isSelected = piece == this;
             // Remembered so the drop can clear it; null when the piece is farther than
             // distanceToSnap from every point.
             previousPoint = FindClosestBoardPoint(transform.position);
@@ -227,6 +231,8 @@ public partial class PieceController : MonoBehaviour
 
         if (isDragging)
         {
+            // Not moved: the piece was only picked, for a click on the point to move it to.
+            if ((Vector2)transform.position == (Vector2)originalPosition) { isDragging = false; return; }
             var targetPoint = FindClosestBoardPoint(transform.position);
 
             // A piece not yet placed is still treated as a placement during the movement phase, so
@@ -326,35 +332,37 @@ public partial class PieceController : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns true when the target already holds a piece of the side to move, or when a neighbour
-    /// sits at this piece's current position. Unity's Vector3 "==" tolerates tiny differences. A
-    /// match also sets that direction's Available flag.
+    /// Returns true when the target already holds a piece of the side to move, when the side
+    /// flies, or when a neighbour of the target is the point the piece left. A match also sets
+    /// that direction's Available flag.
     /// </summary>
     private bool IsAdjacent(GameObject targetPoint)
     {
         var controller = targetPoint.GetComponent<BoardPointController>();
+        if (GameManager.instance.CanFly(GameManager.instance.GetPointState(previousPoint)))
+            return true;
         if(targetPoint.GetComponent<BoardPointController>().PieceType == GameManager.playerSelection)
             return true;
 
-        if (controller.NorthPoint.transform.position == transform.position)
+        if (controller.NorthPoint != null && controller.NorthPoint == previousPoint)
         {
             controller.NorthAvailable = true;
             return true;
         }
 
-        if (controller.SouthPoint.transform.position == transform.position)
+        if (controller.SouthPoint != null && controller.SouthPoint == previousPoint)
         {
             controller.SouthAvailable = true;
             return true;
         }
 
-        if (controller.EastPoint.transform.position == transform.position)
+        if (controller.EastPoint != null && controller.EastPoint == previousPoint)
         {
             controller.EastAvailable = true;
             return true;
         }
 
-        if (controller.WestPoint.transform.position == transform.position)
+        if (controller.WestPoint != null && controller.WestPoint == previousPoint)
         {
             controller.WestAvailable = true;
             return true;
@@ -431,10 +439,7 @@ public partial class PieceController : MonoBehaviour
 
     private bool IsPieceInMill(GameObject piece, PlayerType playerType)
     {
-        // Any piece of either side counts. Distances strictly between 0.5 and 1.5 round to 1 (e.g.
-        // 1.4), and the piece itself at distance 0 does not.
-        return GameManager.instance.Player1s.Any(p => Mathf.Round(Vector3.Distance(p.transform.position, piece.transform.position)) == 1)
-            || GameManager.instance.Player2s.Any(p => Mathf.Round(Vector3.Distance(p.transform.position, piece.transform.position)) == 1);
+        return GameManager.instance.GetAllMillPoints().Contains(piece);
     }
 
     public void CheckNoAdjacentPoints()

@@ -4,17 +4,29 @@ using UnityEngine.SceneManagement;
 
 public class UIController : MonoBehaviour
 {
+    public static UIController Instance;
     public MorrisGameManager gameManager;  // Reference to the GameManager
     public GameObject quitPanel;  // Reference to the quit confirmation panel
     public GameObject ApplationQuitPAneel; // Reference to the application quit panel
     public GameObject GameSelctionPanle; // Reference to the game selection panel
     public GameObject GameOnPanel;// Reference to the game on panel
+    public GameObject LightEffect; // The board's light, on while pieces are being placed
+
+    void Awake()
+    {
+        Instance = this;
+    }
+
+    public void lightEffect(bool on)
+    {
+        LightEffect.SetActive(on);
+    }
 
     // Called when the Menu button is clicked
     public void OnRestartButtonClick()
     {
-        // Only the phase is changed; the panels are left as they are.
-        gameManager.SetGamePhase(MorrisGameManager.GamePhase.Menu);
+        // A fresh board; the panels are left as they are.
+        gameManager.RestartGame();
     }
 
     public void SeetingPanel()

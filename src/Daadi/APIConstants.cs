@@ -46,6 +46,7 @@ namespace Daadi
     public enum UnityToPlatformEventTypes
     {
         StartGame,
+        GameEnd
     }
  
 }

@@ -9,13 +9,42 @@ namespace Daadi
         private static SendMsgCtrl sendMsgCtrl;
         private static ReceivedMsgCtrl receivedMsgCtrl;
 
-        public  IReceivedMsgCtrl ReceivedMsgCtrl { get; }
+        public IReceivedMsgCtrl ReceivedMsgCtrl
+        {
+            get
+            {
+                if (receivedMsgCtrl == null)
+                    receivedMsgCtrl = new ReceivedMsgCtrl();
+                return receivedMsgCtrl;
+            }
+        }
+
         /// <summary>
-        /// Only the getters are declared, so these properties read back null unless set elsewhere;
-        /// the static fields above are never assigned to them here.
+        /// Created once, with its log files, and shared by every GameService.
         /// </summary>
-        public LogController LogsCtrl { get; }
-        public BaseLogController BaseLogsCtrl { get; }
-        public SendMsgCtrl SendMsgCtrl { get; }
+        public LogController LogsCtrl
+        {
+            get
+            {
+                if (logController == null)
+                {
+                    logController = new LogController();
+                    logController.Init(PersistentData.logsInfo);
+                }
+                return logController;
+            }
+        }
+
+        public BaseLogController BaseLogsCtrl => LogsCtrl;
+
+        public SendMsgCtrl SendMsgCtrl
+        {
+            get
+            {
+                if (sendMsgCtrl == null)
+                    sendMsgCtrl = new SendMsgCtrl();
+                return sendMsgCtrl;
+            }
+        }
     }
 }

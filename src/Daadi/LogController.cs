@@ -1,3 +1,4 @@
+using Custom.Utils;
 using Launcher.PlatformCommunication;
 using UnityEngine;
 
@@ -14,18 +15,19 @@ namespace Daadi
 
     public class LogController : BaseLogController
     {
+        protected override string CSVHeaderLine => "dateTime,logType,gameState,soundStatus,tutorialCurrentScreen,tutorialLength,prevScore,currScore,gameEnd,APICall,Place,Winner";
+
         /// <summary>
-        /// Left empty, so log setup from the logs data and file name does nothing; the file name
-        /// defaults to "temp".
+        /// Makes the text and CSV log files; the file name defaults to "temp".
         /// </summary>
         public override void Init(LogsInfo logsData, string fileName = "temp")
         {
-
+            base.Init(logsData, fileName);
         }
 
         /// <summary>
         /// Every field beyond the type is an optional string defaulting to empty, so callers pass
-        /// only what applies by name. The body is empty, so nothing is written.
+        /// only what applies by name. Writes the text entry and the CSV row.
         /// </summary>
         public void WriteLog(string logType,
                             string gameState= "",
@@ -41,12 +43,12 @@ namespace Daadi
                             string logString="",
                             string stackTrace="")
         {
-          
+            base.WriteLog(logType, logString, stackTrace);
+            WriteCSV(logType, gameState, soundStatus, tutorialCurrentScreen, tutorialLength, prevScore, currScore, gameEnd, APICall, Place, Winner);
         }
 
         /// <summary>
-        /// Takes the same column set as WriteLog without the log string and stack trace. The body
-        /// is empty, so no CSV row is produced.
+        /// Takes the same column set as WriteLog without the log string and stack trace.
         /// </summary>
         public void WriteCSV(string logType,
                            string gameState = "",
@@ -60,17 +62,17 @@ namespace Daadi
                             string Place = "",
                             string Winner = "")
         {
-            
-
+            WriteToFileCSV("," + FileWriterUtil.GetCsvLine(logType, gameState, soundStatus, tutorialCurrentScreen, tutorialLength,
+                prevScore, currScore, gameEnd, APICall, Place, Winner));
         }
 
         /// <summary>
-        /// Overrides the base hook for log messages caught automatically; with an empty body those
-        /// messages are dropped here.
+        /// Unity's errors and exceptions, caught automatically, go to the log.
         /// </summary>
         protected override void AutoCatchWriteLog(LogType logType, string logString, string stackTrace)
         {
-            
+            if (logType == LogType.Error || logType == LogType.Exception)
+                WriteLog(GameLogType.GameError, logString: logString, stackTrace: stackTrace);
         }
     }
 }

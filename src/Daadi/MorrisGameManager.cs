@@ -36,8 +36,7 @@ namespace Daadi
     public bool isRemovingOpponentPiece = false;
 
     /// <summary>
-    /// These counters start at 9 but are overwritten from GameSettings.GetPieceCount() in
-    /// SwitchTurn and RestartGame.
+    /// Pieces a side still has, on the board or in hand: 9, less one for each capture.
     /// </summary>
     public int playerPieceCount = 9;
     public int aiPieceCount = 9;
@@ -74,7 +73,7 @@ namespace Daadi
     private bool isPlayerAnimationTriggered = false;
     private bool isAIAnimationTriggered = false;
     public bool noValidMove = false;
-    [SerializeField] private BaseGameEndCtrl gameEndCtrl;
+    [SerializeField] private GameEndCtrl gameEndCtrl;
 
     void Awake()
     {
@@ -83,6 +82,7 @@ namespace Daadi
     public void StartPlayerTurn()
     {
         playerTurnStartTime = Time.time;  
+        ResetCountdownTime();
     }
 
      /// <summary>
@@ -128,6 +128,8 @@ namespace Daadi
         // index the dictionary directly.
         InitializeBoardPoints();
         InitializeAdjacentPoints();
+        foreach (var point in boardPoints) RegisterPiece(point.GetComponent<PieceController>());
+        StartCoroutine(keepUpdatingScore());
 
         switch (selectedOpponent)
         {
@@ -179,14 +181,14 @@ namespace Daadi
 
                     if (isRemovingOpponentPiece)
                     {
-                        if (clickedObject.CompareTag("pieceAi"))
+                        if (clickedObject.CompareTag("pieceAi") && !IsProtected(clickedObject))
                         {
                             // BonusScore is evaluated before ResetCountdownTime, so the bonus
                             // reflects the time left at the moment of capture.
                             if(BonusScore(countdownTime) > 0) playerScore += BonusScore(countdownTime);
                             playerScore += GameSettings.GetRemovePieceScore();
                             UpdateScoreText(PlayerScoreBasedOnTime, BonusScore(countdownTime));
-                            UpdateScoreText(PlayerScoreDisplay, 0);
+                            UpdateScoreText(PlayerScoreDisplay, playerScore);
 
                             ResetCountdownTime();
                             PieceController piece = clickedObject.GetComponent<PieceController>();
@@ -208,7 +210,7 @@ namespace Daadi
                                         : GamePhase.Moving;
                                     
                                     clickedObject.GetComponent<SpriteRenderer>().sprite = null;
-                                    clickedObject.SetActive(false);
+                                    SetPointState(clickedObject, PointState.Empty);
                                     // The turn switch runs inside the delayed step, so the AI
                                     // cannot act before the removal finishes.
                                     SwitchTurn();
@@ -231,7 +233,7 @@ namespace Daadi
                             clickedObject.GetComponent<ButtonVisualState>().isControlledByMoving = true;
                             StartCoroutine(PointTurnTime(clickedObject));
                             gameEndCtrl?.gameData.piecesMoved.Add(clickedObject.name);
-                            if (gameEndCtrl != null) gameEndCtrl.gameData.piecePosition[clickedObject.name] = (-1.5f, 1.5f);
+                            if (gameEndCtrl != null) gameEndCtrl.gameData.piecePosition[clickedObject.name] = (clickedObject.transform.position.x, clickedObject.transform.position.y);
                         }
                         else if (currentPhase == GamePhase.Moving)
                         {
@@ -240,7 +242,7 @@ namespace Daadi
                                 if (piece.isSelected)
                                 {
                                     Vector2 pieceMousePosition =
-                                        clickedObject.GetComponent<ButtonVisualState>().position;
+                                        piece.GetComponent<ButtonVisualState>().position;
                                     // The point state is looked up before the null check, and an
                                     // unknown object throws at that lookup.
                                     if (pointStates[clickedObject] == PointState.Empty && clickedObject != null)
@@ -264,7 +266,7 @@ namespace Daadi
                                 if (piece.isSelected)
                                 {
                                     Vector2 pieceMousePosition =
-                                        clickedObject.GetComponent<ButtonVisualState>().position;
+                                        piece.GetComponent<ButtonVisualState>().position;
                                     piece.ChangeWrongPointAfterClick(pieceMousePosition,
                                         clickedObject.GetComponent<ButtonVisualState>().position);
                                 }
@@ -284,13 +286,11 @@ namespace Daadi
 
   public void SwitchTurn()
 {
-        // A null point checks every line, so any mill the current side already holds starts a
-        // removal, not only a new one.
-        if (CheckForMill(null, currentPlayer))
+        // Only a mill through the point just played starts a removal; the point is used once.
+        GameObject point = lastPoint;
+        lastPoint = null;
+        if (point != null && CheckForMill(point, currentPlayer))
         {
-            if( currentPlayer == PlayerType.Ai) playerPieceCount = GameSettings.GetPieceCount() - playerPiecesPlaced;
-            // Both assignments subtract playerPiecesPlaced, including the one for the AI's count.
-            if( currentPlayer == PlayerType.Player) aiPieceCount = GameSettings.GetPieceCount() - playerPiecesPlaced;
             isRemovingOpponentPiece = true;
             
             // Trigger "changecard" animation based on current player
@@ -303,21 +303,18 @@ namespace Daadi
             {
                 AIAnim.SetTrigger("ChangeCard");
                 isAIAnimationTriggered = true; 
-                StartCoroutine(aiToRemovePiece());
             }
+            if (currentPlayer == PlayerType.Ai && aiController != null) StartCoroutine(aiToRemovePiece());
             // Returning keeps the same side to move while a piece is removed; the removal path
             // calls SwitchTurn again.
             return;
         }
-        // Both conditions test playerPiecesPlaced, so only the player's placement count gates the
-        // Moving phase.
+        isRemovingOpponentPiece = false;
+        // Both sides must have placed all their pieces before the Moving phase.
         if (playerPiecesPlaced >= GameSettings.GetPieceCount() &&
-            playerPiecesPlaced >= GameSettings.GetPieceCount())
+            aiPiecesPlaced >= GameSettings.GetPieceCount())
         {
             currentPhase = GamePhase.Moving;
-            
-            if( currentPlayer == PlayerType.Ai) playerPieceCount = GameSettings.GetPieceCount() - playerPiecesPlaced;
-            if( currentPlayer == PlayerType.Player) aiPieceCount = GameSettings.GetPieceCount() - playerPiecesPlaced;
 
             // Clearing these lets the ChangeCard animation fire again on the next mill.
             isPlayerAnimationTriggered = false;
@@ -334,15 +331,12 @@ namespace Daadi
 
         if (playerPiecesPlaced >= GameSettings.GetPieceCount())
         {
-            if( currentPlayer == PlayerType.Ai) playerPieceCount = GameSettings.GetPieceCount() - playerPiecesPlaced;
-            if( currentPlayer == PlayerType.Player) aiPieceCount = GameSettings.GetPieceCount() - playerPiecesPlaced;
-            
             if (playerPiecesPlaced >= GameSettings.GetPieceCount() &&
-                playerPiecesPlaced >= GameSettings.GetPieceCount())
+                aiPiecesPlaced >= GameSettings.GetPieceCount())
             {
-                // The game ends when either derived count reaches 0. The winner shown is the side
-                // now to move, after the switch.
-                if (playerPieceCount == 0 || aiPieceCount == 0)
+                // The game ends when a side is down to two pieces. That side is the one now to
+                // move, after the switch.
+                if (playerPieceCount < 3 || aiPieceCount < 3)
                 {
                     OnGameEnd();
                 }
@@ -354,7 +348,7 @@ namespace Daadi
         // SwitchTurn again.
         if (playerPiecesPlaced < GameSettings.GetPieceCount()) NoAdjacentPoint();
         else if( playerPiecesPlaced >= GameSettings.GetPieceCount() &&
-                 playerPiecesPlaced >= GameSettings.GetPieceCount()) CheckNoAdjacentPoints();
+                 aiPiecesPlaced >= GameSettings.GetPieceCount()) CheckNoAdjacentPoints();
 
         if (selectedOpponent == OpponentType.AI && currentPlayer == PlayerType.Ai)
         {
@@ -371,48 +365,35 @@ namespace Daadi
 
 private void ExecuteAITurn()
 {
+    // The AI picks the piece to take by its own scoring, and switches the turn once it is gone.
     if (isRemovingOpponentPiece)
     {
-        List<GameObject> millPoints = GetAllMillPoints();
-        List<GameObject> playerPiecesNotInMill = new List<GameObject>();
+        aiController.AIRemovingPlayerGem();
+        return;
+    }
 
-        foreach (var kvp in pointStates)
-        {
-            // Player pieces inside a mill are protected; only when every player piece is in a mill
-            // can any be taken.
-            if (kvp.Value == PointState.Player && !millPoints.Contains(kvp.Key) && !kvp.Key.GetComponent<PieceController>().isRemoved)
-            {
-                playerPiecesNotInMill.Add(kvp.Key);
-            }
-        }
-        GameObject pointToRemove;
-        if (playerPiecesNotInMill.Count > 0)
-        {
-            pointToRemove = playerPiecesNotInMill[Random.Range(0, playerPiecesNotInMill.Count)];
-        }
-        else
-        {
-            List<GameObject> playerPieces = new List<GameObject>();
-            foreach (var kvp in pointStates)
-            {
-                if (kvp.Value == PointState.Player)
-                {
-                    playerPieces.Add(kvp.Key);
-                }
-            }
-            
-            // If no point is in the Player state, this list is empty and Random.Range(0, 0) gives
-            // 0, which throws on the index.
-            pointToRemove = playerPieces[Random.Range(0, playerPieces.Count)];
-        }
-        
-        // Color takes components from 0 to 1, so 255 clamps to full white and full opacity.
-        pointToRemove.GetComponent<SpriteRenderer>().color = new Color(255,255,255,255);
+    switch (currentPhase)
+    {
+        case GamePhase.Placing:
+            aiController.PlacePiece();
+            break;
+        case GamePhase.Moving:
+            aiController.MovePiece();
+            break;
+    }
+}
+
+/// <summary>
+/// Greys the player's piece, then clears its point and counts it off.
+/// </summary>
+public void RemoveGemFromPlayer(GameObject pointToRemove)
+{
+        pointToRemove.GetComponent<SpriteRenderer>().color = new Color32(255,255,255,255);
         pointToRemove.AddComponent<Tweener>().Step( () =>
         {
             if(pointToRemove.name != gameEndCtrl.gameData.lastMovedPiece)
-                pointToRemove.GetComponent<SpriteRenderer>().color = new Color(255,255,255,100);
-            else pointToRemove.GetComponent<SpriteRenderer>().color = new Color(255,255,255,255);
+                pointToRemove.GetComponent<SpriteRenderer>().color = new Color32(255,255,255,100);
+            else pointToRemove.GetComponent<SpriteRenderer>().color = new Color32(255,255,255,255);
 
         }, 0.2f);
    
@@ -425,39 +406,13 @@ private void ExecuteAITurn()
             else pointToRemove.GetComponent<SpriteRenderer>().sprite = null;
             
             pointToRemove.GetComponent<PieceController>().isRemoved = true;
-            // Lowering the placed count lets the player place again after a capture during
-            // placing.
-            playerPiecesPlaced -= 1;
             
             pointToRemove.transform.localScale = new Vector3(1f, 1f, 1f);
             DecrementPieceCount(PlayerType.Player);
             SetPointState(pointToRemove, PointState.Empty);
-            
-            // Counting states after clearing the point lets a board with no pieces end the game
-            // before the phase is reset.
-            if (playerPieceRemaining() == 0 || aiPieceRemaining() == 0)
-            {
-                OnGameEnd();
-                return;
-            }
             isRemovingOpponentPiece = false;
             currentPhase = playerPiecesPlaced >= GameSettings.GetPieceCount() ? GamePhase.Moving : GamePhase.Placing;
         }, 0.2f);
-    }
-    
-  
-    // Runs right after the removal is scheduled. Because that removal finishes 0.2 seconds later,
-    // the AI may place or move before it completes.
-    switch (currentPhase)
-    {
-        case GamePhase.Placing:
-            aiController.PlacePiece();
-            break;
-        case GamePhase.Moving:
-            aiController.MovePiece();
-            break;
-    }
-      
 }
 
     public void SetOpponentType(OpponentType type)
@@ -479,8 +434,8 @@ private void ExecuteAITurn()
     
 
     /// <summary>
-    /// Counts player-held points on the board, unlike playerPieceCount, which is derived from
-    /// placements.
+    /// Counts player-held points on the board, unlike playerPieceCount, which also counts the
+    /// pieces still in hand.
     /// </summary>
     public int playerPieceRemaining()
     {
@@ -588,6 +543,7 @@ private void ExecuteAITurn()
         foreach (var point in boardPoints)
         {
             pointStates.Add(point, PointState.Empty);
+            ShowPoint(point, PointState.Empty);
         }
     }
 
@@ -596,6 +552,7 @@ private void ExecuteAITurn()
         if (pointStates.ContainsKey(point))
         {
             pointStates[point] = state;
+            ShowPoint(point, state);
         }
         else
         {
@@ -621,11 +578,11 @@ private void ExecuteAITurn()
     }
      
     /// <summary>
-    /// The winner is taken as currentPlayer, so callers must leave the winning side as current
-    /// before calling.
+    /// Callers find the side to move beaten (too few pieces or no move), so the other side wins.
     /// </summary>
     void OnGameEnd()
 {
+    if (isGameOver) return;
     isGameOver = true;
     gameOverPopup.SetActive(true);
     countdownText.gameObject.SetActive(false);
@@ -637,7 +594,7 @@ private void ExecuteAITurn()
     TextMeshProUGUI gameOverText = gameOverPopup.GetComponentInChildren<TextMeshProUGUI>();
     gameOverText.transform.localScale = Vector3.zero;
     gameOverText.transform.DOScale(Vector3.one, 0.7f).SetEase(Ease.OutBounce);
-    string winner = currentPlayer == PlayerType.Player ? "Player" : "AI";
+    string winner = currentPlayer == PlayerType.Player ? "AI" : "Player";
     gameOverText.text = (winner == "Player") ? "You Won!!" : "You Lost!!";
 
      if(winner == "Player") gameEndCtrl?.HandleWin();
@@ -677,31 +634,31 @@ public void CheckNoAdjacentPoints()
 
     if(selectedOpponent==OpponentType.Human)
     {
-        // A side left with one piece loses on its own turn, but the winner is reported as that
-        // same side.
-        if (currentPlayer == PlayerType.Player && playerPieceRemaining() == 1) OnGameEnd();
-        if (currentPlayer == PlayerType.Ai && aiPieceRemaining() == 1) OnGameEnd();
+        // A side left with two pieces loses on its own turn.
+        if (currentPlayer == PlayerType.Player && playerPieceRemaining() < 3) OnGameEnd();
+        if (currentPlayer == PlayerType.Ai && aiPieceRemaining() < 3) OnGameEnd();
     }
 
     if(selectedOpponent==OpponentType.AI)
     {
         if (currentPlayer == PlayerType.Player)
         {
-            if (playerPieceRemaining() == 1) OnGameEnd();
-            if (!playerHasMoves)
+            if (playerPieceRemaining() < 3) OnGameEnd();
+            // With three pieces left a side flies, so it always has a move.
+            if (!playerHasMoves && playerPieceRemaining() > 3)
             {
                 if (playerPieceRemaining() > 0 && playerPiecesPlaced >= GameSettings.GetPieceCount() &&
-                    playerPiecesPlaced >= GameSettings.GetPieceCount()) OnGameEnd();
+                    aiPiecesPlaced >= GameSettings.GetPieceCount()) OnGameEnd();
                 else SwitchTurn();
             }
         }
         else if (currentPlayer == PlayerType.Ai)
         {
-            if (aiPieceRemaining() == 1) OnGameEnd();
-            if (!aiHasMoves)
+            if (aiPieceRemaining() < 3) OnGameEnd();
+            if (!aiHasMoves && aiPieceRemaining() > 3)
             {
                 if (aiPieceRemaining() > 0 && playerPiecesPlaced >= GameSettings.GetPieceCount() &&
-                    playerPiecesPlaced >= GameSettings.GetPieceCount()) OnGameEnd();
+                    aiPiecesPlaced >= GameSettings.GetPieceCount()) OnGameEnd();
                 else SwitchTurn();
             }
         }
@@ -724,10 +681,19 @@ public void RestartGame()
     isGameOver = false;
     if (gameOverPopup != null)
         gameOverPopup.SetActive(false);
+    countdownText.gameObject.SetActive(true);
+    isPlayerAnimationTriggered = false;
+    isAIAnimationTriggered = false;
+    lastPoint = null;
+    StopAllCoroutines();
+    if (aiController != null) aiController.StopAllCoroutines();
+    ResetScores();
+    StartCoroutine(keepUpdatingScore());
+    UIController.Instance.lightEffect(true);
 
     // Point states are cleared in place so the dictionary keys from Start stay valid.
     foreach (var point in boardPoints)
-        pointStates[point] = PointState.Empty;
+        SetPointState(point, PointState.Empty);
 
     ResetPiecesState();
 
@@ -791,31 +757,30 @@ IEnumerator keepUpdatingScore()
 {
     while (true)
     {
-        UpdateScoreText(AiScoreBasedOnTime, playerScore);
-        UpdateScoreText(PlayerScoreDisplay, humanScore);
+        UpdateScoreText(AiScoreBasedOnTime, humanScore);
+        UpdateScoreText(PlayerScoreDisplay, playerScore);
         yield return null;
     }
 }
 
     public void IncrementPlayerScore()
 {
-    // Raises playerScore but redraws the display with humanScore.
     playerScore += 1;
-    UpdateScoreText(PlayerScoreDisplay, humanScore);
+    UpdateScoreText(PlayerScoreDisplay, playerScore);
 }
 
 public void IncrementAIScore()
 {
     humanScore += 1;
-    UpdateScoreText(AiScoreBasedOnTime, playerScore);
+    UpdateScoreText(AiScoreBasedOnTime, humanScore);
 }
     
     public void ResetScores()
     {
         playerScore = 0;
         humanScore = 0;
-        UpdateScoreText(AiScoreBasedOnTime, playerScore);
-        UpdateScoreText(PlayerScoreDisplay, humanScore);
+        UpdateScoreText(AiScoreBasedOnTime, humanScore);
+        UpdateScoreText(PlayerScoreDisplay, playerScore);
     }
 
 
@@ -848,18 +813,18 @@ public void IncrementAIScore()
         if(currentPlayer == PlayerType.Player)
         {
             playerScore += 1;
-            UpdateScoreText(AiScoreBasedOnTime, playerScore);
+            UpdateScoreText(PlayerScoreDisplay, playerScore);
         }
         else
         {
             humanScore += 1;
-            UpdateScoreText(PlayerScoreDisplay, humanScore);
+            UpdateScoreText(AiScoreBasedOnTime, humanScore);
         }
     }
 
     public void UpdateAiScore()
     {
-        playerScore += 1;
+        humanScore += 1;
     }
 
 void UpdateCountdownText()

@@ -24,7 +24,7 @@ namespace Launcher.PlatformCommunication
 
             // SpaceNinja
 
-            // Daadi
+            { "Daadi", () => new Daadi.GameService() },
 
             // ColorTap
 
