@@ -344,25 +344,25 @@ public partial class PieceController : MonoBehaviour
         if(targetPoint.GetComponent<BoardPointController>().PieceType == GameManager.playerSelection)
             return true;
 
-        if (controller.NorthPoint != null && controller.NorthPoint == previousPoint)
+        if (controller.NorthPoint == previousPoint)
         {
             controller.NorthAvailable = true;
             return true;
         }
 
-        if (controller.SouthPoint != null && controller.SouthPoint == previousPoint)
+        if (controller.SouthPoint == previousPoint)
         {
             controller.SouthAvailable = true;
             return true;
         }
 
-        if (controller.EastPoint != null && controller.EastPoint == previousPoint)
+        if (controller.EastPoint == previousPoint)
         {
             controller.EastAvailable = true;
             return true;
         }
 
-        if (controller.WestPoint != null && controller.WestPoint == previousPoint)
+        if (controller.WestPoint == previousPoint)
         {
             controller.WestAvailable = true;
             return true;
