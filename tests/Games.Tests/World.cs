@@ -17,6 +17,7 @@ public abstract class World
         PersistentData.gameInfo = null;
         PersistentData.tournamentInfo = null;
         PersistentData.boardInfo = null;
+        PersistentData.logsInfo = null;
         Scenes.Start();
     }
 

@@ -24,7 +24,7 @@ namespace Launcher.PlatformCommunication
 
             { "SpaceNinja", () => new Spaceninja.GameService() },
 
-            // Daadi
+            { "Daadi", () => new Daadi.GameService() },
 
             { "ColorTap", () => new Games.ColorTap.GameService() },
 
