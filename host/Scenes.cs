@@ -41,6 +41,7 @@ public static partial class Scenes
     {
         var communication = Engine.Place<CommunicationCtrl>("CommunicationCtrl");
         communication.gameObject.AddComponent<KeepGOAlive>();
+        BuildLivesStore(communication.livesPurchaseHandler);
         Engine.Place<LauncherCtrl>("LauncherCtrl");
     }
 

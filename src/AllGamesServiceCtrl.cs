@@ -23,7 +23,7 @@ public class AllGamesServiceCtrl : MonoBehaviour
         switch (msgEventId)
         {
             case MsgEventIds.GameLivesFeature:
-                return new GameLivesController();         
+                return new AllGames.LivesFeature.LivesFeatureService();         
         }
         return null;
     }

@@ -10,6 +10,7 @@ public class CheatDetectionCallBackHandler : MonoBehaviour
 
     public GameObject CheatDetectionScreen;
     public Text ErrorMsg;
+    public float closeDelay = 3f;
 
     private void Awake()
     {
@@ -61,8 +62,11 @@ public class CheatDetectionCallBackHandler : MonoBehaviour
         Application.Quit();
     }
 
+    /// <summary>
+    /// The game closes once the player has had time to read the message.
+    /// </summary>
     void handleOperation()
     {
-
+        Invoke(nameof(OnHomeBtnClick), closeDelay);
     }
 }

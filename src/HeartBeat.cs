@@ -6,6 +6,13 @@ public class HeartBeat : MonoBehaviour
 {
     public bool HeartbeatStopped = false;
 
+    /// <summary>
+    /// Seconds between two reports of the current state, on unscaled time.
+    /// </summary>
+    public float heartbeatInterval = 5f;
+
+    private int currentState;
+
     private static HeartBeat instance;
 
     public static HeartBeat Instance
@@ -37,7 +44,16 @@ public class HeartBeat : MonoBehaviour
 
     IEnumerator HeartbeatCoroutine()
     {
-        yield return null;
+        while (!HeartbeatStopped)
+        {
+            yield return new WaitForSecondsRealtime(heartbeatInterval);
+            SendState();
+        }
+    }
+
+    void SendState()
+    {
+        UnityInteropLayer.SendMsgToPlatformBase<HeartbeatEventType>.SendMsg("unityToPlatformHeartbeatMsg", HeartbeatEventType.heartbeat, currentState);
     }
 
     /// <summary>
@@ -58,5 +74,12 @@ public class HeartBeat : MonoBehaviour
         //10-googleplay login failed
         //12: tutorialshow
         //13: tutorialend
+        currentState = state;
+        SendState();
     }
+}
+
+public enum HeartbeatEventType
+{
+    heartbeat
 }

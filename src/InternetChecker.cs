@@ -19,7 +19,10 @@ public class InternetChecker : MonoBehaviour
     void CheckInternet()
     {
         if (PermissionManager.IsNetworkReachable())
+        {
             Time.timeScale = 1;
+            NoInternetScreen.SetActive(false);
+        }
         else
         {
             // Pausing keeps gameplay frozen while the no-internet screen is up; the home button

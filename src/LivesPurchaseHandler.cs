@@ -62,7 +62,7 @@ public class LivesPurchaseHandler : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-
+        InitButtons();
     }
 
     /// <summary>
@@ -81,30 +81,35 @@ public class LivesPurchaseHandler : MonoBehaviour
         playBtnComponent = (LoaderButtonHandler)playBtn.GetComponent(typeof(LoaderButtonHandler));
         playBtnComponent.Assign(() =>
         {
-            // Also passes false, so Play runs the add-money path rather than OnPlayBtnClicked.
-            HandleButtonAction(false);
-        }, "Add Money");
+            OnPlayBtnClicked();
+        }, "Play");
 
         purchaseBtnComponent = (LoaderButtonHandler)purchaseBtn.GetComponent(typeof(LoaderButtonHandler));
         purchaseBtnComponent.Assign(() =>
         {
-
-        }, "Add Money");
+            HandleButtonAction(true);
+        }, "Purchase");
 
         homeBtnComponent = (LoaderButtonHandler)homeBtn.GetComponent(typeof(LoaderButtonHandler));
         homeBtnComponent.Assign(() =>
         {
-
-        }, "Add Money");
+            OnHomeBtnClicked();
+        }, "Home");
     }
 
     /// <summary>
-    /// Hides every action button so each Display method below can show only the ones its state
-    /// needs.
+    /// Opens the canvas with its panels, buttons and loaders hidden, so each Display method below
+    /// can show only the ones its state needs.
     /// </summary>
     public void DisplayFreshCanvas()
     {        
+        livesPurchaseHandlerCanvas.gameObject.SetActive(true);
+        packsPanelHandler.gameObject.SetActive(false);
+        onPurchaseHandler.gameObject.SetActive(false);
+        noLivesAvailableHandler.gameObject.SetActive(false);
         TurnOffAllButtons();
+        foreach (Button button in new[] { addMoneyBtn, playBtn, purchaseBtn, homeBtn })
+            button.GetComponent<LoaderButtonHandler>().btnLoader.SetActive(false);
     }
 
     void TurnOffAllButtons()
@@ -120,18 +125,21 @@ public class LivesPurchaseHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows Add Money and Play; Purchase and Home stay hidden after DisplayFreshCanvas.
+    /// Shows the packs with Purchase, Add Money and Play; Home stays hidden after DisplayFreshCanvas.
     /// </summary>
     public void DisplayLivesPacks(LivesPacksInfo livesPackInfo)
     {
+        packsPanelHandler.gameObject.SetActive(true);
         packsPanelHandler.DisplayUI(livesPackInfo, HandleButtonAction);
                 
+        purchaseBtn.gameObject.SetActive(true);
         addMoneyBtn.gameObject.SetActive(true);
         playBtn.gameObject.SetActive(true);
     }
 
     public void DisplayPurchaseSuccess(float walletbalance, string packDescription)
     {
+        onPurchaseHandler.gameObject.SetActive(true);
         onPurchaseHandler.DisplaySuccessUI(walletbalance, packDescription);
         homeBtn.gameObject.SetActive(true);
         playBtn.gameObject.SetActive(true);
@@ -142,6 +150,7 @@ public class LivesPurchaseHandler : MonoBehaviour
     /// </summary>
     public void DisplayPurchaseFailed(float walletbalance, string packDescription, string displayMsg)
     {
+        onPurchaseHandler.gameObject.SetActive(true);
         onPurchaseHandler.DisplayFailureUI(walletbalance, packDescription, displayMsg);
         homeBtn.gameObject.SetActive(true);
     }
@@ -156,6 +165,7 @@ public class LivesPurchaseHandler : MonoBehaviour
     public void OnAddMoneyBtnClicked()
     {
         Debug.Log(" add money btn handler ");
+        SendMsgCtrl.Addmoney(packsPanelHandler.GetSelectedPackId());
     }
     public void OnPurchaseBtnClicked()
     {

@@ -16,11 +16,12 @@ public class LoaderButtonHandler : MonoBehaviour
     public GameObject btnLoader;
 
     /// <summary>
-    /// btnText is accepted but not used, so the label shown never changes.
+    /// Labels the button; a click shows the loader, then runs the action.
     /// </summary>
     public void Assign(Action action, string btnText)
     {
+        this.btnText.text = btnText;
         // Wrapped in a new delegate, so RemoveListener(action) would not remove it.
-        button.onClick.AddListener(delegate { action(); });
+        button.onClick.AddListener(delegate { btnLoader.SetActive(true); action(); });
     }
 }

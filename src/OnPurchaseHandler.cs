@@ -26,11 +26,11 @@ public class OnPurchaseHandler : MonoBehaviour
 
     }
     /// <summary>
-    /// The displayMsg passed in is overwritten, so callers cannot set the failure text.
+    /// The platform's failure text leads; without one the fixed apology is shown.
     /// </summary>
     public void DisplayFailureUI(float walletBalance, string packDescription, string displayMsg)
     {
-        displayMsg = "Sorry !, Your Purchase Failed !!  \n\nYour Lives Balance Is : " + walletBalance.ToString() + "  " + packDescription;
+        displayMsg = (string.IsNullOrEmpty(displayMsg) ? "Sorry !, Your Purchase Failed !!" : displayMsg) + "  \n\nYour Lives Balance Is : " + walletBalance.ToString() + "  " + packDescription;
 
         DisplayPurchaseComponents(displayMsg, packDescription, Color.red, walletBalance.ToString());
     }

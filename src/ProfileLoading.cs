@@ -54,11 +54,12 @@ public class ProfileLoading : MonoBehaviour
         uwr.downloadHandler = new DownloadHandlerTexture();
         yield return uwr.SendWebRequest();
         Debug.Log("www.error " + uwr.error);
-        // On a failed download the current sprite is left as it is.
+        // A failed download shows the default picture.
         if (uwr.result != UnityWebRequest.Result.Success)
         {
             // Show results as text
             Debug.Log(uwr.error);
+            picImage.sprite = defaultPlayerPic;
         }
         else
         {

@@ -27,12 +27,12 @@ public class QuitScreenCtrl : MonoBehaviour
             {
                 Quitscreen.SetActive(true);
                 // Starts at zero scale and tilted. It grows in two steps (0.2s, then 0.22s) and
-                // then rotates upright in 0.22s.
+                // then rotates upright in 0.22s, on unscaled time since the game is paused below.
                 Quitscreen.transform.localScale = Vector3.zero;
                 Quitscreen.GetComponent<RectTransform>().eulerAngles = new Vector3(0, 0, -45.07f);
-                Quitscreen.transform.DOScale(new Vector3(0.9169464f, 0.7714123f, 1), 0.2f).OnComplete(() =>
-                    Quitscreen.transform.DOScale(Vector2.one, 0.22f).OnComplete(() =>
-                   Quitscreen.GetComponent<RectTransform>().DORotate(Vector3.zero, 0.22f)
+                Quitscreen.transform.DOScale(new Vector3(0.9169464f, 0.7714123f, 1), 0.2f).SetUpdate(true).OnComplete(() =>
+                    Quitscreen.transform.DOScale(Vector3.one, 0.22f).SetUpdate(true).OnComplete(() =>
+                   Quitscreen.GetComponent<RectTransform>().DORotate(Vector3.zero, 0.22f).SetUpdate(true)
                         ));
                 // Gameplay stays frozen until the No button restores the time scale.
                 Time.timeScale = 0;

@@ -15,22 +15,19 @@ public class RadioButtonDataHandler : MonoBehaviour
     {
         this.livesPackInfo = livesPackInfo;
         radioGroup = GetComponent<ToggleGroup>();
-        int packIndex = 0;
-        // One button is cloned per pack, and its id is the pack's position in packs, so the first
-        // pack is id 0.
+        // One button is cloned per pack, with the pack's id.
         foreach (var packInfo in livesPackInfo.packs)
         {
             RadioButtonData packData = Instantiate<RadioButtonData>(packRadioBtn,this.transform);
-            packData.Init(packIndex, $"{packInfo.amount} Lives for {packInfo.price}", radioGroup, OnToggleValueChanged);
+            packData.Init(packInfo.id, $"{packInfo.amount} Lives for {packInfo.price}", radioGroup, OnToggleValueChanged);
             // Keeps the cloned buttons in pack order under this transform.
             packData.transform.SetAsLastSibling();
-            packIndex++;
+            radioButtons.Add(packData);
         }       
     }
 
     /// <summary>
-    /// Checks radioButtons in order and returns the first one that is on, or -1; packsCount above
-    /// radioButtons.Count throws when indexing.
+    /// Checks radioButtons in order and returns the first one that is on, or -1.
     /// </summary>
     public int GetSelectedOption(int packsCount)
     {

@@ -18,7 +18,7 @@ public class SpalshHandler : MonoBehaviour
 
 	IEnumerator Loading()
 	{
-		yield return new WaitForSeconds(0f);
+		yield return new WaitForSeconds(targettime);
 		Application.LoadLevelAsync("MenuScene");
 
 	}
@@ -27,7 +27,7 @@ public class SpalshHandler : MonoBehaviour
 	void Update()
 	{
 		faketimer += Time.deltaTime;
-		// Rises 0.01 per frame, not per second: full after 100 frames, about 1.7 s at 60 fps.
-		loadingbar.fillAmount += 0.01f ;
+		// Full when the wait for the menu ends.
+		loadingbar.fillAmount = faketimer / targettime;
 	}
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using AllGames.LivesFeature;
+using Custom.Utils;
 
 public class TestingButtonsCallback : MonoBehaviour
 {
@@ -21,13 +22,13 @@ public class TestingButtonsCallback : MonoBehaviour
     /// </summary>
     public void CheckLivesAvailable()
     {
-        DEBUG.LOG("");
+        LogUtils.Log("");
         AllGamesServiceCtrl.instance.GetGameService(eventData)?.OnReceiveMsgEvent(MsgKeys.IsLifeAvailable);
     }
 
     public void DisplayLivesPacks()
     {
-        DEBUG.LOG("");
+        LogUtils.Log("");
         AllGamesServiceCtrl.instance.GetGameService(eventData)?.OnReceiveMsgEvent(MsgKeys.LifePackPurchase, new PayloadData());
     }
 
@@ -38,7 +39,7 @@ public class TestingButtonsCallback : MonoBehaviour
     {
         PayloadData failedData = new PayloadData();
         failedData.data = PayloadResult.SUCCESS;
-        DEBUG.LOG("");
+        LogUtils.Log("");
         AllGamesServiceCtrl.instance.GetGameService(eventData)?.OnReceiveMsgEvent(MsgKeys.LifePackPurchaseCallBack, failedData);
     }
 
@@ -46,13 +47,13 @@ public class TestingButtonsCallback : MonoBehaviour
     {
         PayloadData failedData = new PayloadData(); 
         failedData.data = PayloadResult.FAILED;
-        DEBUG.LOG("");
+        LogUtils.Log("");
         AllGamesServiceCtrl.instance.GetGameService(eventData)?.OnReceiveMsgEvent(MsgKeys.LifePackPurchaseCallBack, failedData);
     }
 
     public void NoLivesAndNotAvailableToBuy()
     {
-        DEBUG.LOG("");
+        LogUtils.Log("");
         AllGamesServiceCtrl.instance.GetGameService(eventData)?.OnReceiveMsgEvent(MsgKeys.NoLives);
     }
 }

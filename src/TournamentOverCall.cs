@@ -2,6 +2,7 @@ using Launcher;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using TMPro;
 using UnityEngine;
@@ -25,23 +26,20 @@ public class TournamentOverCall : MonoBehaviour
             if (PersistentData.tournamentInfo != null)
             {
                 var timeString = PersistentData.tournamentInfo.endDateTime.ToString();
-                // Group 1 is the text before the first '+' or '-'. The tournament's own hours are
-                // then added as a timespan.
-                Regex reg = new Regex("([^+-]+)(.*)");
-                Match result = reg.Match(timeString);
-                DateTime endTime = System.DateTime.Parse(result.Groups[1].Value) + TimeSpan.Parse(PersistentData.tournamentInfo.timezone.hours + ":00");
+                // The end time is UTC unless it names its own offset.
+                DateTime endTime = System.DateTime.Parse(timeString, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
 
 
-                unixTimestamp = (int)(endTime.ToUniversalTime().Subtract(new System.DateTime(1970, 1, 1))).TotalSeconds;
+                unixTimestamp = (int)(endTime.Subtract(new System.DateTime(1970, 1, 1))).TotalSeconds;
                 // A positive restartTimer preference reuses the stored finalTime as the delay.
-                // Otherwise the delay is end time plus timeRemaining minus now. Example: end
-                // 1,000,000, timeRemaining 300, now 999,800 gives 500 seconds.
+                // Otherwise the delay is end time minus now. Example: end 1,000,000, now 999,800
+                // gives 200 seconds.
                 if (PlayerPrefs.GetInt("restartTimer") > 0)
                     finalEndTime = PlayerPrefs.GetInt("finalTime");
                 else
-                    finalEndTime = PersistentData.tournamentInfo.timeRemaining + unixTimestamp;
+                    finalEndTime = unixTimestamp;
 
-                unixTimestamp = (int)System.DateTime.Now.Subtract(new System.DateTime(1970, 1, 1)).TotalSeconds;
+                unixTimestamp = (int)System.DateTime.UtcNow.Subtract(new System.DateTime(1970, 1, 1)).TotalSeconds;
                 if (PlayerPrefs.GetInt("restartTimer") == 0)
                     finalEndTime -= unixTimestamp;
 
@@ -60,9 +58,10 @@ public class TournamentOverCall : MonoBehaviour
     IEnumerator ShowTournamentOver()
     {
         yield return new WaitForSeconds(finalEndTime);
-        DateTime endTime = System.DateTime.Parse(PersistentData.tournamentInfo.endDateTime);
+        DateTime endTime = System.DateTime.Parse(PersistentData.tournamentInfo.endDateTime, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
         var timeString = endTime.ToUniversalTime().ToString();
-        Regex reg = new Regex("([^+-]+)(.*)");
+        // Group 1 is the time without a trailing UTC offset; the tournament's own hours are then added.
+        Regex reg = new Regex(@"(.*?)([+-]\d\d:?\d\d|Z)?$");
         Match result = reg.Match(timeString);
         DateTime endDate = System.DateTime.Parse(result.Groups[1].Value) + TimeSpan.Parse(PersistentData.tournamentInfo.timezone.hours + ":00");
 

@@ -3,3 +3,4 @@ namespace Launcher.Android { }
 namespace Launcher.LauncherRequest { }
 namespace Launcher.Utils { }
 namespace Launcher.Services { }
+namespace Launcher.Config { }

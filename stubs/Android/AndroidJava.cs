@@ -102,6 +102,8 @@ namespace UnityEngine
                 case "com.unity3d.player.UnityPlayer.UnitySendMessage":
                     AndroidPlatform.UnitySendMessage((string)args[0], (string)args[1], (string)args[2]);
                     return default;
+                // The root check answers as a device that is not rooted.
+                case "com.android.vending.license.ApplicationLicenseVerifier.isRooted": return (T)(object)false;
             }
             throw new InvalidOperationException("The platform stand-in has no method " + className + "." + method);
         }

@@ -26,6 +26,18 @@ namespace AllGames.LivesFeature
         /// </summary>
         public IReceivedMsgCtrl ReceivedMsgCtrl { get { return receivedMsgCtrl ?? (receivedMsgCtrl = new ReceivedMsgCtrl()); } }
         #endregion
+
+        /// <summary>
+        /// The test buttons play the platform's lives messages, their payload as the message's data.
+        /// </summary>
+        public void OnReceiveMsgEvent(MsgKeys key, PayloadData data = null)
+        {
+            PlatformToUnityEventType eventType = key == MsgKeys.LifePackPurchase ? PlatformToUnityEventType.LivesPacks
+                : key == MsgKeys.NoLives ? PlatformToUnityEventType.NoLivesAndNotAvailableToBuy
+                : key == MsgKeys.IsLifeAvailable ? PlatformToUnityEventType.LivesAvailable
+                : data.data == PayloadResult.SUCCESS ? PlatformToUnityEventType.PurchaseSuccess : PlatformToUnityEventType.PurchaseFail;
+            ReceivedMsgCtrl.HandleReceviedMsg((int)eventType, JsonUtility.ToJson(data ?? new PayloadData()));
+        }
     }
 
     /// <summary>

@@ -16,9 +16,31 @@ namespace AllGames.LivesFeature
         /// </summary>
         public void HandleReceviedMsg(int eventType, string eventData)
         {
-            // Event type and data are ignored; every platform message is forwarded as the fixed
-            // "GameStart" string.
-            CommunicationCtrl.instance.ReceiveData("GameStart");
+            LivesPurchaseHandler livesPurchaseHandler = CommunicationCtrl.instance.livesPurchaseHandler;
+            livesPurchaseHandler.DisplayFreshCanvas();
+            switch ((PlatformToUnityEventType)eventType)
+            {
+                case PlatformToUnityEventType.LivesAvailable:
+                    livesPurchaseHandler.OnExitLivesRelatedPopupClicked();
+                    break;
+                case PlatformToUnityEventType.LivesPacks:
+                    LivesPacksInfo livesPacksInfo = JsonUtility.FromJson<LivesPacksInfo>(eventData);
+                    AllGames.WalletHandler.walletAmount = livesPacksInfo.walletBalance;
+                    livesPurchaseHandler.DisplayLivesPacks(livesPacksInfo);
+                    break;
+                case PlatformToUnityEventType.PurchaseSuccess:
+                    PurchaseSuccess purchaseSuccess = JsonUtility.FromJson<PurchaseSuccess>(eventData);
+                    AllGames.WalletHandler.walletAmount = purchaseSuccess.walletBalance;
+                    livesPurchaseHandler.DisplayPurchaseSuccess(purchaseSuccess.walletBalance, purchaseSuccess.packDescription);
+                    break;
+                case PlatformToUnityEventType.PurchaseFail:
+                    PurchaseFailure purchaseFailure = JsonUtility.FromJson<PurchaseFailure>(eventData);
+                    livesPurchaseHandler.DisplayPurchaseFailed(purchaseFailure.walletBalance, purchaseFailure.packDescription, purchaseFailure.displayMsg);
+                    break;
+                case PlatformToUnityEventType.NoLivesAndNotAvailableToBuy:
+                    livesPurchaseHandler.DisplayNoLives(JsonUtility.FromJson<DisplayMsgInfo>(eventData).displayMsg);
+                    break;
+            }
         }
 
         /// <summary>

@@ -20,25 +20,31 @@ namespace AllGames.LivesFeature
                 AllGames.LivesFeature.LivesFeatureUI.instance.HideCoinsAndLivesOfGame();
                 AllGames.LivesFeature.LivesFeatureUI.instance.IsLivesClick = false;
             }
-            AllGames.LivesFeature.LivesPurchaseRequest checkLivesAvailability = new AllGames.LivesFeature.LivesPurchaseRequest();
+            AllGames.LivesFeature.LivesPurchaseRequest checkLivesAvailability = WithLaunchedGame(new AllGames.LivesFeature.LivesPurchaseRequest());
             SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.AreLivesAvailable, checkLivesAvailability);
         }
 
-        /// <summary>
-        /// Only packId is set here; the other GameInfo fields are not filled before sending.
-        /// </summary>
         public static void PurchasePack(int packId)
         {
-            PurchasePack purchasePack = new PurchasePack();
+            PurchasePack purchasePack = WithLaunchedGame(new PurchasePack());
             purchasePack.packId = packId;
             SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.PurchasePack, purchasePack);
         }
         
         public static void Addmoney(int packId)
         {
-            AddMoney addMoney = new AddMoney();
+            AddMoney addMoney = WithLaunchedGame(new AddMoney());
             addMoney.packId = packId;
             SendMsg("unityToPlatformDataMsg", UnityToPlatformEventType.AddMoney, addMoney);
+        }
+
+        /// <summary>
+        /// Requests carry the launched game's id.
+        /// </summary>
+        private static T WithLaunchedGame<T>(T gameInfo) where T : GameInfo
+        {
+            int.TryParse(PersistentData.gameInfo?.idInfo?.gameId, out gameInfo.gameId);
+            return gameInfo;
         }
 
     }

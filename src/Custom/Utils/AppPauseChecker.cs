@@ -16,12 +16,22 @@ namespace Custom.Utils
 
         private void OnApplicationFocus(bool hasFocus)
         {
-            
+            SetPaused(!hasFocus);
         }
         
     	private void OnApplicationPause(bool isPaused)
         {
-            
+            SetPaused(isPaused);
+        }
+
+        /// <summary>
+        /// Listeners hear only changes of the pause state.
+        /// </summary>
+        private void SetPaused(bool paused)
+        {
+            if (paused == isPaused) return;
+            isPaused = paused;
+            AppPauseStateEvent.Invoke(paused);
         }
     }
 }
