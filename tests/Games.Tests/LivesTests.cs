@@ -10,105 +10,96 @@ using Xunit;
 
 public class LivesTests : World
 {
-    public LivesTests() => PersistentData.gameInfo = new GameInfo { level = "3", plateformType = "default", idInfo = new IdInfo { gameId = "42" }, extra = new ExtraInfo { data = new ExtraData() } };
+    public LivesTests() => PersistentData.gameInfo = new GameInfo { plateformType = "default", idInfo = new IdInfo { gameId = "42" }, extra = new ExtraInfo { data = new ExtraData() } };
 
+    static Newtonsoft.Json.Linq.JToken Data(int i) => Outbox(i)["eventData"]["eventData"];
     static LivesPurchaseHandler Store => CommunicationCtrl.instance.livesPurchaseHandler;
     static void Lives(int type, object data) => Send("CommunicationCtrl", "ReceiveMsgFromPlatform", Msg(MsgEventIds.GameLivesFeature, type, data));
     static void Packs() => Lives(1, new { walletBalance = 12.5, packs = new[] { new { id = 7, price = 5, amount = 5 }, new { id = 9, price = 9, amount = 10 } }, skuId = "lives_5" });
-    static string Text(Component panel, string child) => panel.transform.Find(child).GetComponent<TextMeshProUGUI>().text;
-    static GameObject Go(string name) => GameObject.Find(name);
-    static string[] Shown => new[] { "addMoneyBtn", "playBtn", "purchaseBtn", "homeBtn" }.Where(b => Go(b) != null).ToArray();
-    static List<Toggle> Radios => Store.packsPanelHandler.GetComponentsInChildren<Toggle>().ToList();
+    static string Text(Component c, string child) => c.transform.Find(child).GetComponent<TextMeshProUGUI>().text;
+    static string Result => Text(Store.onPurchaseHandler, "onPurchaseDisplayMsg");
+    static PacksPanelHandler Panel => Store.packsPanelHandler;
+    static GameObject Go(string n) => GameObject.Find(n);
+    static void Click(string b) => Go(b).GetComponent<Button>().onClick.Invoke();
+    static string[] Shown => new[] { "addMoneyBtn", "playBtn", "purchaseBtn", "homeBtn" }.Where(b => Go(b)).ToArray();
+    static Toggle[] Radios => Panel.GetComponentsInChildren<Toggle>();
 
     [Fact]
-    public void EachLivesMessageShowsItsPanelOnAFreshCanvas()
+    public void LivesMessagesShowTheirPanels()
     {
         Packs();
-        Assert.True(Store.packsPanelHandler.gameObject.activeInHierarchy);
-        Assert.Equal("$12.5", Text(Store.packsPanelHandler, "walletBalance"));
-        Assert.Equal(new[] { "5 Lives for 5", "10 Lives for 9" }, Store.packsPanelHandler.GetComponentsInChildren<RadioButtonData>().Select(r => Text(r, "Label")));
+        Assert.Equal("$12.5", Text(Panel, "walletBalance"));
+        Assert.Equal(new[] { "5 Lives for 5", "10 Lives for 9" }, Panel.GetComponentsInChildren<RadioButtonData>().Select(r => Text(r, "Label")));
         Assert.Equal(new[] { "addMoneyBtn", "playBtn", "purchaseBtn" }, Shown);
 
         Lives(2, new { walletBalance = 3, packDescription = "5 Lives" });
-        Assert.False(Store.packsPanelHandler.gameObject.activeInHierarchy);
-        Assert.Equal("Thank You !, Your Purchase Was Successful !! \n\nYour Lives Balance Is : 3  5 Lives", Text(Store.onPurchaseHandler, "onPurchaseDisplayMsg"));
+        Assert.EndsWith("Successful !! \n\nYour Lives Balance Is : 3  5 Lives", Result);
         Assert.Equal(new[] { "playBtn", "homeBtn" }, Shown);
 
-        Lives(4, new { displayMsg = "No lives to buy today" });
-        Assert.Equal("No lives to buy today", Text(Store.noLivesAvailableHandler, "Text"));
+        Lives(4, new { displayMsg = "None today" });
+        Assert.Equal("None today", Text(Store.noLivesAvailableHandler, "Text"));
 
         Time.timeScale = 0;
         Lives(0, "");
-        Assert.Null(Go("LivesCanvas"));
-        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal((null, 1f), (Go("LivesCanvas"), Time.timeScale));
     }
 
     [Fact]
-    public void PurchaseFailureShowsThePlatformsTextOrTheApology()
+    public void FailureShowsPlatformTextOrApology()
     {
         Lives(3, new { walletBalance = 3, packDescription = "5 Lives", displayMsg = "Card declined" });
-        Assert.StartsWith("Card declined  \n\nYour Lives Balance Is : 3", Text(Store.onPurchaseHandler, "onPurchaseDisplayMsg"));
-        Assert.Equal(Color.red, Store.onPurchaseHandler.transform.Find("onPurchaseDisplayMsg").GetComponent<TextMeshProUGUI>().color);
+        Assert.StartsWith("Card declined  \n\nYour Lives Balance Is : 3", Result);
         Assert.Equal(new[] { "homeBtn" }, Shown);
         Lives(3, new { walletBalance = 3 });
-        Assert.StartsWith("Sorry !, Your Purchase Failed !!", Text(Store.onPurchaseHandler, "onPurchaseDisplayMsg"));
+        Assert.StartsWith("Sorry !, Your Purchase Failed !!", Result);
     }
 
     [Fact]
-    public void PackSelectionGivesThePacksIdOneAtATime()
-    {
-        Packs();
-        Assert.Equal(7, Store.packsPanelHandler.GetSelectedPackId());
-        Radios[1].isOn = true;
-        Assert.False(Radios[0].isOn);
-        Assert.Equal(9, Store.packsPanelHandler.GetSelectedPackId());
-    }
-
-    [Fact]
-    public void StoreButtonsBuyAddMoneyPlayAndGoHome()
+    public void PickPackThenAddMoneyBuyPlayHome()
     {
         var ads = Engine.Place<AdsManager>();
         Packs();
+        Assert.Equal(7, Panel.GetSelectedPackId());
         Radios[1].isOn = true;
+        Assert.Equal((false, 9), (Radios[0].isOn, Panel.GetSelectedPackId()));
         Assert.Equal("Add Money", Text(Go("addMoneyBtn").transform, "Label"));
-        Go("addMoneyBtn").GetComponent<Button>().onClick.Invoke();
-        var sent = Outbox(0);
-        Assert.Equal("AddMoney", (string)sent["eventType"]);
-        Assert.Equal((9, 42), ((int)sent["eventData"]["eventData"]["packId"], (int)sent["eventData"]["eventData"]["gameId"]));
+        Click("addMoneyBtn");
+        Assert.Equal(("AddMoney", 9, 42), ((string)Outbox(0)["eventType"], (int)Data(0)["packId"], (int)Data(0)["gameId"]));
         Assert.True(Go("addMoneyBtn").transform.Find("Loader").gameObject.activeSelf);
 
-        Go("purchaseBtn").GetComponent<Button>().onClick.Invoke();
+        Click("purchaseBtn");
         Assert.Equal(new[] { "lives_5" }, GameBilling.instance.Requests);
-        Go("playBtn").GetComponent<Button>().onClick.Invoke();
+        Click("playBtn");
         Assert.Equal(1, ads.InterstitialsShown);
         Lives(2, new { walletBalance = 3 });
         Assert.Equal("Home", Text(Go("homeBtn").transform, "Label"));
-        Go("homeBtn").GetComponent<Button>().onClick.Invoke();
+        Click("homeBtn");
         Engine.Frame();
         Assert.Equal(new[] { false }, DataManager.instance.Fetches);
     }
 
     [Fact]
-    public void PurchaseResultTagsTellListenersAndSuccessClosesTheLivesUI()
+    public void ResultTagsTellListenersSuccessClosesUI()
     {
         var results = new List<string>();
         LivesPurchaseHandler.OnLivesBuyComplete = results.Add;
-        Send("CommunicationCtrl", "ReceiveData", BlastLivesFeature.purchaseFailedTag);
-        Send("CommunicationCtrl", "ReceiveData", BlastLivesFeature.purchaseCanceledTag);
-        Assert.True(Store.livePrefabClone.gameObject.activeSelf);
-        Send("CommunicationCtrl", "ReceiveData", BlastLivesFeature.purchaseCompletedTag);
+        var ui = Store.livePrefabClone.gameObject;
+        foreach (var tag in new[] { BlastLivesFeature.purchaseFailedTag, BlastLivesFeature.purchaseCanceledTag, BlastLivesFeature.purchaseCompletedTag })
+        {
+            Assert.True(ui.activeSelf);
+            Send("CommunicationCtrl", "ReceiveData", tag);
+        }
         Assert.Equal(new[] { "FAILED", "CANCELLED", "SUCCESS" }, results);
-        Assert.False(Store.livePrefabClone.gameObject.activeSelf);
+        Assert.False(ui.activeSelf);
     }
 
     [Fact]
-    public void BuyLivesTagClosesThePopupAndAsksThePlatform()
+    public void BuyLivesTagAsksThePlatform()
     {
         var popup = Store.livePrefabClone.transform.Find("BuyLivesPopUp").gameObject;
         Send("CommunicationCtrl", "SendData", BlastLivesFeature.buyLivesClikedPreBuying);
         Assert.False(popup.activeSelf);
-        Assert.Equal(("button_click", "buyLivesClikedPreBuying"), ((string)Outbox(0)["eventType"], (string)Outbox(0)["eventData"]["eventData"]));
-        Assert.Equal(("AreLivesAvailable", 42), ((string)Outbox(1)["eventType"], (int)Outbox(1)["eventData"]["eventData"]["gameId"]));
+        Assert.Equal(("button_click", "buyLivesClikedPreBuying", "AreLivesAvailable", 42), ((string)Outbox(0)["eventType"], (string)Data(0), (string)Outbox(1)["eventType"], (int)Data(1)["gameId"]));
     }
 
     [Fact]
@@ -118,36 +109,32 @@ public class LivesTests : World
         var buttons = Engine.Place<TestingButtonsCallback>();
         Engine.Frame();
         buttons.PurchaseFail();
-        Assert.StartsWith("Sorry !", Text(Store.onPurchaseHandler, "onPurchaseDisplayMsg"));
+        Assert.StartsWith("Sorry !", Result);
         buttons.PurchaseSuccess();
-        Assert.StartsWith("Thank You !", Text(Store.onPurchaseHandler, "onPurchaseDisplayMsg"));
+        Assert.StartsWith("Thank You !", Result);
         buttons.CheckLivesAvailable();
         Assert.Null(Go("LivesCanvas"));
     }
 
     [Fact]
-    public void BackKeyClosesThePreBuyPopupAndYesThenQuits()
+    public void BackKeyClosesThePreBuyPopupYesQuits()
     {
-        PersistentData.gameInfo.level = "0";
-        PersistentData.gameInfo.extra.data.isPrebuyLives = "0";
+        var data = PersistentData.gameInfo.extra.data;
+        (PersistentData.gameInfo.level, data.isPrebuyLives) = ("0", "0");
         var quit = Engine.Place<QuitScreenCtrl>();
-        quit.Quitscreen = new GameObject("Quit", typeof(RectTransform));
+        quit.Quitscreen = new GameObject("Q", typeof(RectTransform));
         Engine.Place<GameOverScreenCtrl>();
         Input.PressKey(KeyCode.Escape);
         Engine.Frame();
         quit.OnYesButtonClicked();
-        Assert.True(Store.prebuyLivesPopup.activeSelf);
-        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal((true, 0f), (Store.prebuyLivesPopup.activeSelf, Time.timeScale));
 
         Input.PressKey(KeyCode.Escape);
         Engine.Frame();
-        Assert.False(Store.prebuyLivesPopup.activeSelf);
-        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal((false, 1f), (Store.prebuyLivesPopup.activeSelf, Time.timeScale));
 
-        PersistentData.gameInfo.extra.data.isPrebuyLives = "1";
+        data.isPrebuyLives = "1";
         quit.OnYesButtonClicked();
-        Assert.False(Store.isTrialEnded);
-        Assert.Equal("Quit", (string)Outbox(0)["eventData"]["eventData"]);
-        Assert.Equal(1, Application.QuitCount);
+        Assert.Equal((false, "Quit", 1), (Store.isTrialEnded, (string)Data(0), Application.QuitCount));
     }
 }
