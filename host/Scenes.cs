@@ -18,7 +18,7 @@ public static partial class Scenes
 
         Engine.RegisterScene("Cysariopali", Empty);
 
-        Engine.RegisterScene("Tambola", Empty);
+        Engine.RegisterScene("Tambola", BuildTambola);
 
         Engine.RegisterScene("FruitMandi", Empty);
 

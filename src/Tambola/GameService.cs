@@ -28,7 +28,10 @@ namespace Tambola
             get
             {
                 if (logController == null)
+                {
                     logController = new LogController();
+                    logController.Init(PersistentData.logsInfo);
+                }
                 return logController;
             }
         }

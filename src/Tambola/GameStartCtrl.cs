@@ -6,9 +6,11 @@ namespace Tambola
 {
     public class GameStartCtrl : Games.BaseGameStartCtrl
     {
+        private GameService gameService = new GameService();
+
         private void Start()
         {
-            base.Start();
+            OnGameLaunched("TambolaTutorial");
         }
 
         /// <summary>
@@ -17,23 +19,24 @@ namespace Tambola
         /// </summary>
         public override void TutorialStartWriteLog(int totalSteps)
         {
-            gameService.BaseLogsCtrl.WriteLog(GameLogType.TutorialGameLogEvents, "TutorialGameLogEvent tutorialstart", tutorialCurrentScreen: "start", tutorialScreenLength: "" + totalSteps);
+            gameService.LogsCtrl.WriteLog(GameLogType.TutorialGameLogEvents, "TutorialGameLogEvent tutorialstart", tutorialCurrentScreen: "start", tutorialScreenLength: "" + totalSteps);
         }
         public override void TutorialStepWriteLog(int currentStepNum, int totalSteps)
         {
-            gameService.BaseLogsCtrl.WriteLog(GameLogType.TutorialGameLogEvents, "tutorial step " + currentStepNum, tutorialCurrentScreen: "step" + currentStepNum, tutorialScreenLength: "" + totalSteps);
+            gameService.LogsCtrl.WriteLog(GameLogType.TutorialGameLogEvents, "tutorial step " + currentStepNum, tutorialCurrentScreen: "step" + currentStepNum, tutorialScreenLength: "" + totalSteps);
         }
 
         public override void TutorialEndWriteLog()
         {
-            gameService.BaseLogsCtrl.WriteLog(GameLogType.TutorialGameLogEvents, "Tutorial video end ", tutorialCurrentScreen: "end", tutorialScreenLength: "finish");
+            gameService.LogsCtrl.WriteLog(GameLogType.TutorialGameLogEvents, "Tutorial video end ", tutorialCurrentScreen: "end", tutorialScreenLength: "finish");
         }
         /// <summary>
-        /// The status argument is ignored. This toggles the sound button from its current state.
+        /// The sound button toggles, so it is pressed only when the sound is not already as asked.
         /// </summary>
         public override void PlayBGSound(bool status)
         {
-            UIManager.Ins.Btn_SoundOn_Off();
+            if (PersistentData.isSoundOn != status)
+                UIManager.Ins.Btn_SoundOn_Off();
         }
     }
 

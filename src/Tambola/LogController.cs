@@ -34,10 +34,6 @@ namespace Tambola
 
             logDate = DateTime.Now.ToString();
 
-
-            // gameState is always cleared here, so the value a caller passes is never recorded.
-            gameState = "";
-
             // In batching mode the row is appended to the buffer, separated by LOGOUTER. A send
             // starts only when none is in progress. Otherwise each entry goes straight to the CSV
             // file.
@@ -59,7 +55,7 @@ namespace Tambola
 
                 WriteCSV(logType, soundStatus, tutorialCurrentScreen, tutorialScreenLength, gameState, functioncalled,
                              gameEnd, APICall, clicked,
-                             dabbedNumber, ClaimStatus);
+                             dabbedNumber, ClaimStatus, logString, stackTrace);
             }
 
         }
@@ -71,7 +67,7 @@ namespace Tambola
         public void WriteCSV(string logType, string soundStatus = "", string tutorialCurrentScreen = "", string tutorialScreenLength = "",
             string gameState = "", string functioncalled = "",
             string gameEnd = "", string APICall = "", string clicked = "",
-            string dabbedNumber = "", string ClaimStatus = "")
+            string dabbedNumber = "", string ClaimStatus = "", string logString = "", string stackTrace = "")
         {
             if (csvPath.Length == 0)
             {
@@ -80,34 +76,22 @@ namespace Tambola
             }
 
             StringBuilder data = new StringBuilder();
-            // The column order must match the header built below. Each GetCSVFormat call adds a
-            // run of fields.
-            data.Append(GetCSVFormat(gameId, logType, "", "", PlatformModel.Ins.VendorId, "", ""));
-            data.Append(GetCSVFormat(GameSettingCtrl.maxOrMuzz, ""));
-            data.Append(GetCSVFormat(gameState, ""));
-            data.Append(GetCSVFormat(soundStatus, gameEnd));
+            // The column order must match the header built below (68 columns). Each GetCSVFormat
+            // call adds a run of fields.
+            data.Append(GetCSVFormat(gameId, GameName.Tambola, logType, DateTime.Now, "", APICall, "", "", "", "", "", "", "", "", "", "", "", "", PlatformModel.Ins.VendorId));
+            data.Append(GetCSVFormat(GameSettingCtrl.maxOrMuzz, GameSettingCtrl.diamondOrAuto, gameState, soundStatus, "", ""));
+            data.Append(GetCSVFormat(tutorialCurrentScreen, tutorialScreenLength, functioncalled, PlatformModel.Ins.gameEntryPoint.ToString(), gameEnd));
             data.Append(GetCSVFormat("", "", "", "", "", ""));
 
-            data.Append(GetCSVFormat(dabbedNumber, ClaimStatus));
-            data.Append(GetCSVFormat(tutorialCurrentScreen, tutorialScreenLength));
-            data.Append(GetCSVFormat(functioncalled, PlatformModel.Ins.gameEntryPoint.ToString()));
-            data.Append(GetCSVFormat("", ""));
-            data.Append(GetCSVFormat("", ""));
-            data.Append(GetCSVFormat("", ""));
-
-            data.Append(GetCSVFormat("", ""));
-            data.Append(GetCSVFormat("", PlatformModel.Ins.IsUserInGame.ToString()));
-            data.Append(GetCSVFormat(PlatformModel.Ins.isOnline.ToString(), ""));
-            data.Append(GetCSVFormat("", ""));
-            data.Append(GetCSVFormat("", "", "", "", "", ""));
-            data.Append(GetCSVFormat((int)Application.internetReachability, ""));
-            data.Append(GetCSVFormat(PlatformModel.Ins.transaction.txnId, PlatformModel.Ins.transaction.refId));
+            data.Append(GetCSVFormat(dabbedNumber, ClaimStatus, PlatformModel.Ins.IsUserInGame.ToString(), PlatformModel.Ins.isOnline.ToString()));
+            data.Append(GetCSVFormat("", "", "", "", "", "", "", "", "", "", "", ""));
+            data.Append(GetCSVFormat(logString, stackTrace, (int)Application.internetReachability, "", PlatformModel.Ins.transaction.txnId, PlatformModel.Ins.transaction.refId));
+            data.Append(GetCSVFormat("", "", "", "", "", "", "", "", "", ""));
 
             data.Append("\n");
 
-            // The header is put in front of only the first row written while this flag is unset.
-            // The existing file contents are not checked.
-            if (!csvSomethingWrittenFrist)
+            // The header is put in front of the first row of a new file.
+            if (!File.Exists(csvPath))
             {
                 csvSomethingWrittenFrist = true;
 

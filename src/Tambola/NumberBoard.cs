@@ -116,16 +116,17 @@ namespace Tambola
         }
 
         /// <summary>
-        /// Raises fillAmount by 0.02 every 0.01 s until it reaches the target. It never lowers it,
-        /// so a target of 0 leaves the fill unchanged.
+        /// Moves fillAmount by 0.02 every 0.01 s until it reaches the target, up when opening and
+        /// down when closing.
         /// </summary>
         private IEnumerator RollDownImage(float targetFillAmount)
         {
+            targetFillAmount = Mathf.Min(targetFillAmount, 1f);
             if (parentImage != null)
             {
-                while (parentImage.fillAmount < targetFillAmount)
+                while (parentImage.fillAmount != targetFillAmount)
                 {
-                    parentImage.fillAmount += 0.02f;
+                    parentImage.fillAmount = Mathf.MoveTowards(parentImage.fillAmount, targetFillAmount, 0.02f);
                     yield return new WaitForSeconds(0.01f);
                 }
             }
@@ -144,9 +145,9 @@ namespace Tambola
 
                 if (childImage != null)
                 {
-                    while (childImage.fillAmount < targetFillAmount)
+                    while (childImage.fillAmount != targetFillAmount)
                     {
-                        childImage.fillAmount += 0.02f;
+                        childImage.fillAmount = Mathf.MoveTowards(childImage.fillAmount, targetFillAmount, 0.02f);
                         yield return new WaitForSeconds(0.01f);
                     }
                 }
@@ -204,11 +205,11 @@ namespace Tambola
 
         /// <summary>
         /// Finishes in a single frame. Each pass subtracts InverseLerp(1, 0.1, 0.1) = 1 from
-        /// TimeScale, so the first call goes from 1 to 0 in one step and applies the target.
-        /// Because TimeScale stays at 0, later calls skip the loop.
+        /// TimeScale, so each call goes from 1 to 0 in one step and applies the target.
         /// </summary>
         private IEnumerator ScaleGameObject(Vector3 targetScale, Vector3 TargetPosition)
         {
+            TimeScale = 1f;
             // Get the initial scale and position of the object
             Vector3 startScale = spawnerObject.transform.localScale;
             Vector3 startPosition = spawnerObject.transform.localPosition;

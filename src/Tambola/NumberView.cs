@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -15,7 +16,7 @@ namespace Tambola
         private int _RowIndex;
         private int _ColumnIndex;
         private bool _initialized;
-        private Text _text;
+        private TMP_Text _text;
         private Button _button;
         private List<GameObject> markedNumber;
         public Color initialColor;
@@ -29,11 +30,21 @@ namespace Tambola
             ins = this;
         }
 
+        /// <summary>
+        /// The cell's place on the ticket, set when the ticket is dealt.
+        /// </summary>
+        public void Init(int row, int column)
+        {
+            _RowIndex = row;
+            _ColumnIndex = column;
+            _initialized = true;
+        }
+
         private void Start()
         {
             
             // Searches inactive children too.
-            _text = GetComponentInChildren<Text>(true);
+            _text = GetComponentInChildren<TMP_Text>(true);
             if (_text == null)
             {
                 HandleException(new NullReferenceException("Text component not found in GetText Method "), "GetText");
@@ -56,7 +67,7 @@ namespace Tambola
         }
         /// <summary>
         /// Tap handler. It records the tap in PlayerPrefs, then either plays the number's audio
-        /// (choice 5) or toggles colours. Any exception, such as int.Parse on non-numeric text, is
+        /// (choice 5) or toggles colours, and then the ticket re-reads its dabs. Any exception, such as int.Parse on non-numeric text, is
         /// logged and swallowed.
         /// </summary>
         private void Buttonfun()
@@ -65,8 +76,6 @@ namespace Tambola
             {
                 if (_text != null)
                 {
-                    if (LevelTickets.ins != null) LevelTickets.ins.CheckAllNumbers();
-
                     CheckingPrefs();
                     if (UtimateRoboSIR.Instance != null) UtimateRoboSIR.Instance.PlayKeys();
 
@@ -79,12 +88,13 @@ namespace Tambola
                     }
                     else
                     {
-                        // A white image stays white; any other image takes the pressed colour. The
-                        // text toggles between white and activeTextColor.
-                        GetComponent<Image>().color = GetComponent<Image>().color == Color.white ? Color.white : GetComponent<Button>().colors.pressedColor;
+                        // The image toggles between white and the pressed colour, the text between
+                        // white and activeTextColor.
+                        GetComponent<Image>().color = GetComponent<Image>().color == Color.white ? GetComponent<Button>().colors.pressedColor : Color.white;
                         _text.color = _text.color == Color.white ? activeTextColor : Color.white;
 
                     }
+                    if (LevelTickets.ins != null) LevelTickets.ins.CheckAllNumbers();
                 }
             }
             catch (Exception e)
@@ -95,7 +105,7 @@ namespace Tambola
         }
         /// <summary>
         /// The key is "&lt;row index + 1&gt;row&lt;band&gt;numtap". The band is the tens bucket
-        /// plus one: 0–9 gives 1, 10–19 gives 2, up to 80–89 giving 9, and exactly 90 gives 10. For
+        /// plus one: 0–9 gives 1, 10–19 gives 2, up to 80–90 giving 9 (90 is in the last column). For
         /// example, 47 on row index 1 sets "2row5numtap". Only row indices 0–2 and numbers up to 90
         /// set a key.
         /// </summary>
@@ -259,13 +269,13 @@ namespace Tambola
                 switch (_RowIndex)
                 {
                     case 0:
-                        PlayerPrefs.SetInt("1row10numtap", 1);
+                        PlayerPrefs.SetInt("1row9numtap", 1);
                         break;
                     case 1:
-                        PlayerPrefs.SetInt("2row10numtap", 1);
+                        PlayerPrefs.SetInt("2row9numtap", 1);
                         break;
                     case 2:
-                        PlayerPrefs.SetInt("3row10numtap", 1);
+                        PlayerPrefs.SetInt("3row9numtap", 1);
                         break;
                     default:
                         break;

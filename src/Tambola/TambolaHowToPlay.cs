@@ -126,6 +126,9 @@ namespace Tambola
 
         void Update()
         {
+            // Swipes page the how-to-play only while it is shown.
+            if (!HowToPlayScreen.activeInHierarchy)
+                return;
             #region swipeOption
 #if UNITY_EDITOR
             swipeEditor();

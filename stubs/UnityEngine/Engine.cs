@@ -37,6 +37,8 @@ namespace UnityEngine
         /// <summary>Destroys everything and clears every stand-in's state: a fresh world.</summary>
         public static void Reset()
         {
+            // Objects still referenced (a static instance) read as destroyed, as after a scene change.
+            foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
             objects.Clear();
             pendingDestroy.Clear();
             sceneBuilders.Clear();

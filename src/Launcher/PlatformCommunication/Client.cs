@@ -18,7 +18,7 @@ namespace Launcher.PlatformCommunication
         {
             // Cysariopali
 
-            // Tambola
+            { "Tambola", () => new Tambola.GameService() },
 
             // FruitMandi
 

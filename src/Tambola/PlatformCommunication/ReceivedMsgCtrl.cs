@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Launcher.PlatformCommunication;
 using UnityEngine;
 
 namespace Tambola.PlatformCommunication
@@ -13,6 +14,26 @@ namespace Tambola.PlatformCommunication
 		/// </summary>
 		public void HandleReceviedMsg(int dataType, string data)
 		{
+			TambolaTicketView view = TambolaTicketView.ins;
+			switch ((PlatfromToUnityEventTypes)dataType)
+			{
+				case PlatfromToUnityEventTypes.StartGame:
+					HandleGameStartData(JsonUtility.FromJson<GameStartData>(data));
+					break;
+				case PlatfromToUnityEventTypes.NoLives:
+					if (view == null) break;
+					view.previousMessage = DisplayMsgs.noLives;
+					view.StartCoroutine(view.CallGameOver());
+					break;
+			}
+		}
+
+		/// <summary>
+		/// The platform starts the round: the lobby's wait ends.
+		/// </summary>
+		public void HandleGameStartData(GameStartData gameStartData)
+		{
+			if (TambolaTicketView.ins != null) TambolaTicketView.ins.timeRemaining = 0;
 		}
 	}
 }
