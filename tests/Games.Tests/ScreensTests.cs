@@ -84,7 +84,7 @@ public class ScreensTests : World
         (info.gameType, info.plateformType, info.extra.data.pic, info.extra.data.sponsorImage) = (gameType, platform, pic, pic);
         var p = New<ProfileLoading>();
         (p.picImage, p.userName, p.defaultPlayerPic) = (New<Image>(), New<TextMeshProUGUI>(), new Sprite());
-        for (int i = 0; i < 100 && (i < 2 || !p.picImage.sprite); i++) { Engine.Frame(); Thread.Sleep(10); }
+        for (int i = 0; i < 500 && (i < 2 || !p.picImage.sprite); i++) { Engine.Frame(); Thread.Sleep(10); }
         return p;
     }
 

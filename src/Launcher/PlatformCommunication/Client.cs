@@ -18,7 +18,7 @@ namespace Launcher.PlatformCommunication
         {
             { "Cysariopali", () => new Games.Cysariopali.GameService() },
 
-            // Tambola
+            { "Tambola", () => new Tambola.GameService() },
 
             { "FruitMandi", () => new FruitMandi.GameService() },
 
