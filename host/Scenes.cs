@@ -30,7 +30,7 @@ public static partial class Scenes
 
         Engine.RegisterScene("FlappyBird", Empty);
 
-        Engine.RegisterScene("BharatRun", Empty);
+        Engine.RegisterScene("BharatRun", BuildBharatRun);
     }
 
     /// <summary>A scene whose game is not in the build yet: it loads with nothing in it.</summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class JsonLoader : MonoBehaviour
@@ -44,8 +45,22 @@ public class JsonLoader : MonoBehaviour
     public List<string>[] buildingTypes; // Will store types of buildings for each city
     public List<string>[] buildingValues; //   Will store values of buildings for each city
 
+    /// <summary>
+    /// Reads the cities of jsonFile: each one's name, its building types and all their values.
+    /// </summary>
     void Start()
     {
-        
+        cityInfo = JsonUtility.FromJson<CityInfo>(jsonFile.text);
+        int count = cityInfo.cityInfo.Count;
+        cityNames = new string[count];
+        buildingTypes = new List<string>[count];
+        buildingValues = new List<string>[count];
+        for (int i = 0; i < count; i++)
+        {
+            CityData city = cityInfo.cityInfo[i].city;
+            cityNames[i] = city.name;
+            buildingTypes[i] = city.buildInfo.ConvertAll(info => info.type);
+            buildingValues[i] = city.buildInfo.SelectMany(info => info.values).ToList();
+        }
     }
 }

@@ -6,20 +6,18 @@ public class PlaySparksSkis : MonoBehaviour
     public ParticleSystem parRight;
 
     /// <summary>
-    /// Sparks start by activating their GameObjects; an object that is already active is left as it
-    /// is.
+    /// Sparks start by activating the side's GameObject; an object that is already active is left
+    /// as it is.
     /// </summary>
     public void PlayParticle(bool leftSide)
     {
         if (leftSide)
         {
             parLeft.gameObject.SetActive(true);
-            parRight.gameObject.SetActive(true);
         }
         
         else
         {
-            parLeft.gameObject.SetActive(true);
             parRight.gameObject.SetActive(true);
         }
     }

@@ -29,4 +29,6 @@ public class SceneNames
 
 	// Token: 0x04000680 RID: 1664
 	public const string FlappyBird = "FlappyBird";
+
+	public const string BharatRun = "BharatRun";
 }

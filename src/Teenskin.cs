@@ -8,6 +8,7 @@ public class Teenskin : MonoBehaviour
 	public bool israndom=false;// Use this for initialization
 	void Start ()
 	{
+		skin.mainTexture = skintexture[israndom ? Random.Range(0, skintexture.Length) : index];
 	}
 	
 	// Update is called once per frame

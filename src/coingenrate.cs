@@ -7,6 +7,7 @@ public class CoinGenrate : MonoBehaviour
 	/// </summary>
 	private void OnEnable()
 	{
+		Coin.SetActive(true);
 	}
 
 	public GameObject Coin;

@@ -8,6 +8,6 @@ public class skyboxrotation : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Grows 1.2 per second of game time, e.g. 12 after 10 s.
-		RenderSettings.skybox.SetFloat("_rotation", Time.time * 1.2f);
+		RenderSettings.skybox.SetFloat("_Rotation", Time.time * 1.2f);
 	}
 }

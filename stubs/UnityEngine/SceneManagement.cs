@@ -33,6 +33,7 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName) => Engine.RequestLoad(sceneName, null);
         public static void LoadScene(string sceneName, LoadSceneMode mode) => Engine.RequestLoad(sceneName, null);
         public static void LoadScene(int index) => Debug.LogError("Scenes are loaded by name here; index " + index + " is not in the build settings");
+        public static AsyncOperation LoadSceneAsync(int index) { LoadScene(index); return null; }
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {

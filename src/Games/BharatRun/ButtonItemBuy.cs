@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Games.BharatRun
 {
@@ -11,6 +12,17 @@ namespace Games.BharatRun
 	public class ButtonItemBuy : MonoBehaviour
 	{
 		public string codeItem;
+
+		/// <summary>
+		/// The power-up images the main menu swaps to the buy sprite when none is left.
+		/// </summary>
+		public Image itemimage;
+
+		public Sprite bulletimage;
+
+		public Image itemmagnetimage;
+
+		public Sprite magnetimage;
 
 		/// <summary>
 		/// Matches are exact and case-sensitive. Each match writes both fields and returns. An

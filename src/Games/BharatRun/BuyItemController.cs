@@ -9,13 +9,16 @@ namespace Games.BharatRun
 	{
 		private void Start()
 		{
+			LoadDataNow();
 		}
 
 		/// <summary>
-		/// Public, so it can be called again outside Start.
+		/// Public, so it can be called again outside Start. Shows how many of the item are owned
+		/// (codeItem as Mainmenu.price: 0 speed, 1 magnet).
 		/// </summary>
 		public void LoadDataNow()
 		{
+			textTotal.text = PlayerPrefs.GetInt(codeItem == 0 ? "TotalJump" : "TotalMagnet").ToString();
 		}
 
 		public int codeItem;

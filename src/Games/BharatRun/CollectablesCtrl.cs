@@ -11,19 +11,32 @@ namespace Games.BharatRun
 
 		private void Awake()
 		{
+			instance = this;
 		}
 
+		/// <summary>
+		/// The special collectable (magnet) may be placed again SPL_COLLECTABLE_TIME seconds on.
+		/// </summary>
 		public void StartTimerToEnableSplCollectable()
 		{
+			canPlaceSplCollectable = false;
+			Invoke(nameof(EnableSplCollectable), Constants.SPL_COLLECTABLE_TIME);
 		}
 
+		/// <summary>
+		/// True once per timer: the caller places it, and the timer starts again.
+		/// </summary>
 		public bool CanPlaceSplCollectable()
 		{
-			return default(bool);
+			if (!canPlaceSplCollectable)
+				return false;
+			StartTimerToEnableSplCollectable();
+			return true;
 		}
 
 		private void EnableSplCollectable()
 		{
+			canPlaceSplCollectable = true;
 		}
 
 		public GameObject magnet;

@@ -20,7 +20,7 @@ namespace Games.BharatRun
 
             // Logged before console output is switched off, since Debug logging is suppressed
             // afterwards.
-            DebugX.Logger.LogErrorUsingFile("VideoDataManager.Start",
+            DebugX.Logger.LogErrorUsingFile("DebugController.Start",
                 "Unity console disabled");
             Debug.unityLogger.logEnabled = false;
         }

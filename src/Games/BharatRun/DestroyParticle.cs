@@ -11,7 +11,14 @@ namespace Games.BharatRun {
         public List<AudioClip> listSound;
         public float timeMore;
 
+        /// <summary>
+        /// Plays its sound (one of listSound at random when there are some) and is gone
+        /// timeMore seconds after the sound ends.
+        /// </summary>
         private void Start() {
+            AudioClip clip = listSound.Count > 0 ? listSound[Random.Range(0, listSound.Count)] : sound;
+            GetComponent<AudioSource>().PlayOneShot(clip);
+            Destroy(gameObject, clip.length + timeMore);
         }
     }
 }

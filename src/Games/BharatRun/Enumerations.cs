@@ -9,7 +9,11 @@ namespace Games.BharatRun
         menu, start, play, pause, flyScene, over, bonusEffect, stop
     }
 
-    public enum e_BuildingType
+    /// <summary>
+    /// One value a building model; the building types (sizes) that CityData maps are
+    /// e_BuildingType.
+    /// </summary>
+    public enum e_BuildingId
     {
         /// <summary>
         /// Values are contiguous from 0 to 58, so they can serve directly as indices.

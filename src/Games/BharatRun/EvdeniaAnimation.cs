@@ -7,8 +7,17 @@ namespace Games.BharatRun
     /// </summary>
     public class EvdeniaAnimation : MonoBehaviour
     {
+        /// <summary>
+        /// Intro state, as GirlAnimation's: canvas and camera off, characters visible and running.
+        /// </summary>
         private void Start()
         {
+            IsReady = true;
+            canvas.SetActive(false);
+            cm.enabled = false;
+            chars.SetActive(true);
+            teen.enabled = true;
+            canplay.SetBool("run", true);
         }
 
         public Animator anim;

@@ -7,6 +7,12 @@ public class GameEndCtrl : BaseGameEndCtrl
 {
 	public LevelsCtrl levelsCtrl;
 
+	protected override void Start()
+	{
+		gameKey = GameKeys.BharatRun;
+		base.Start();
+	}
+
 	public override void GameOver(int currentScore, string scoreFormat = "", string bestScoreFormat = "")
 	{
 		Debug.Log("End");
@@ -20,5 +26,9 @@ public class GameEndCtrl : BaseGameEndCtrl
 		int num2 = 30;
 		PlayerPrefs.SetInt("degree", num + num2);
 		levelsCtrl.sceneInfo.totalSceneDistance = currentScore;
+		levelsCtrl.StopSwitchLevels();
+		GameService gameService = new GameService();
+		gameService.LogsCtrl.WriteLog(GameLogType.GameState, gameState: LogsConstants.Gamestate.GameOver, currScore: currentScore.ToString(), APICall: LogsConstants.API.GameEnd);
+		gameService.SendMsgCtrl.SendGameEnd(currentScore);
 	}
 }

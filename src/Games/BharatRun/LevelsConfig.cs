@@ -38,6 +38,7 @@ namespace Games.BharatRun
     {
         /// <summary>
         /// A sequence of ObstacleType strings, with "Empty" marking a slot that has no obstacle.
+        /// In the config each one is Base64; ConfigData decodes them.
         /// </summary>
         public List<string> pattern;
     }

@@ -8,29 +8,53 @@ namespace Games.BharatRun
 {
 	public class LevelsCtrl : MonoBehaviour
 	{
+		/// <summary>
+		/// Starts at LEVEL_TO_START and moves on after each level's duration; the last level stays.
+		/// </summary>
 		public void BeginLevelLoading(List<LevelInfo> levelsInfo)
 		{
+			levelsLinkedList = new LinkedList<LevelInfo>(levelsInfo);
+			currentNode = FindNodeAtIndex(levelsLinkedList, LEVEL_TO_START);
+			SetLevel(currentNode);
+			switchLevelsCoroutine = StartCoroutine(SwitchLevels());
 		}
 
 		private IEnumerator SwitchLevels()
 		{
-			return null;
+			while (true)
+			{
+				yield return new WaitForSeconds(currentNode.Value.duration);
+				if (currentNode.Next != null)
+				{
+					currentNode = currentNode.Next;
+					SetLevel(currentNode);
+				}
+			}
 		}
 
 		/// <summary>
-		/// LinkedList has no indexer, so reaching a level means walking nodes from one end.
+		/// LinkedList has no indexer, so reaching a level means walking nodes from one end. A list
+		/// shorter than that ends on its last node.
 		/// </summary>
 		private LinkedListNode<LevelInfo> FindNodeAtIndex(LinkedList<LevelInfo> list, int level)
 		{
-			return null;
+			LinkedListNode<LevelInfo> node = list.First;
+			for (int i = 0; i < level && node.Next != null; i++)
+				node = node.Next;
+			return node;
 		}
 
 		private void SetLevel(LinkedListNode<LevelInfo> currentLevelNode)
 		{
+			currentLevel = currentLevelNode.Value.level;
+			new GameService().LogsCtrl.WriteLog(GameLogType.Level, level: currentLevel.ToString());
+			OnLevelChanged.Invoke(currentLevelNode.Value);
 		}
 
 		public void StopSwitchLevels()
 		{
+			if (switchLevelsCoroutine != null)
+				StopCoroutine(switchLevelsCoroutine);
 		}
 
 		/// <summary>
@@ -38,7 +62,10 @@ namespace Games.BharatRun
 		/// </summary>
 		static LevelsCtrl()
 		{
+			OnLevelChanged = new UnityEvent<LevelInfo>();
 		}
+
+		public SceneInfo sceneInfo;
 
 		private LinkedList<LevelInfo> levelsLinkedList;
 

@@ -10,9 +10,16 @@ namespace Games.BharatRun {
         public List<GameObject> listSkisUse;
 
         private void Awake() {
+            listHeroUse.ForEach(hero => hero.SetActive(false));
+            listSkisUse.ForEach(skis => skis.SetActive(false));
         }
 
+        /// <summary>
+        /// Shows the hero chosen in the menu (Mainmenu.capindex) and its skis.
+        /// </summary>
         private void Start() {
+            listHeroUse[Mainmenu.capindex].SetActive(true);
+            listSkisUse[Mainmenu.capindex].SetActive(true);
         }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using Custom.Utils;
 using UnityEngine;
 using Launcher;
 using Launcher.PlatformCommunication;
@@ -8,16 +10,27 @@ namespace Games.BharatRun
 {
     public class LogController : BaseLogController
     {
+        /// <summary>
+        /// Logs the scene (city) a run plays in; Init points it at this controller.
+        /// </summary>
+        public static Action<string> logScene;
+
+        protected override string CSVHeaderLine => "dateTime,logType,logString,stackTrace,gameState,soundStatus,tutorialCurrentScreen,tutorialScreenLength,prevScore,currScore,gameEnd,APICall,level,scoreType";
+
         public override void Init(LogsInfo logsData, string fileName = "temp")
         {
+            base.Init(logsData, fileName);
+            logScene = scene => WriteLog(GameLogType.SceneCheck, scene);
         }
 
         /// <summary>
-        /// Only logType is required. scoreType defaults to a single space here, but to an empty
-        /// string in WriteCSV.
+        /// Only logType is required; every other column defaults to an empty string.
         /// </summary>
-        public void WriteLog(string logType, string logString = "", string stackTrace = "", string gameState = "", string soundStatus = "", string tutorialCurrentScreen = "", string tutorialScreenLength = "", string prevScore = "", string currScore = "", string gameEnd = "", string APICall = "", string level = "", string scoreType = " ")
+        public void WriteLog(string logType, string logString = "", string stackTrace = "", string gameState = "", string soundStatus = "", string tutorialCurrentScreen = "", string tutorialScreenLength = "", string prevScore = "", string currScore = "", string gameEnd = "", string APICall = "", string level = "", string scoreType = "")
         {
+            string row = FileWriterUtil.GetCsvLine(logType, logString, stackTrace, gameState, soundStatus, tutorialCurrentScreen, tutorialScreenLength, prevScore, currScore, gameEnd, APICall, level, scoreType);
+            WriteToFile(GetDateTime() + " > " + row);
+            WriteToFileCSV("," + row);
         }
 
         /// <summary>
@@ -25,6 +38,7 @@ namespace Games.BharatRun
         /// </summary>
         public void WriteCSV(string logType, string soundStatus = "", string gameState = "", string tutorialCurrentScreen = "", string tutorialScreenLength = "", string prevScore = "", string currScore = "", string gameEnd = "", string APICall = "", string level = "", string scoreType = "")
         {
+            WriteToFileCSV("," + FileWriterUtil.GetCsvLine(logType, "", "", gameState, soundStatus, tutorialCurrentScreen, tutorialScreenLength, prevScore, currScore, gameEnd, APICall, level, scoreType));
         }
 
         /// <summary>
@@ -32,6 +46,8 @@ namespace Games.BharatRun
         /// </summary>
         protected override void AutoCatchWriteLog(LogType logType, string logString, string stackTrace)
         {
+            if (logType == LogType.Error || logType == LogType.Exception)
+                WriteLog(GameLogType.GameError, logString, stackTrace);
         }
     }
 }

@@ -82,7 +82,7 @@ public class Mainmenu : MonoBehaviour
 
 	private int jumpCount;
 
-	public ButtonBuyItem iteambuy;
+	public ButtonItemBuy iteambuy;
 
 	public int coins;
 
@@ -95,7 +95,7 @@ public class Mainmenu : MonoBehaviour
 	{
 		girl = FindObjectOfType<GirlAnimation>();
 		boy = FindObjectOfType<EvdeniaAnimation>();
-		iteambuy = FindObjectOfType<ButtonBuyItem>();
+		iteambuy = FindObjectOfType<ButtonItemBuy>();
 		playbutton.onClick.AddListener(Action_PlayClick);
 		// A missing "Sound" key reads as 0, which shows the "on" state; any non-zero value shows
 		// "off".
@@ -247,22 +247,24 @@ public class Mainmenu : MonoBehaviour
 			switch (index)
 			{
 			case 0:
-				speedpowerprice = 350;
-				speedpowertxt.text = "Speed Power :350";
-				speedpower++;
-				PlayerPrefs.SetInt("TotalSpeedPower", speedpower);
+				speedpowerprice = price[index];
+				speedpowertxt.text = "Speed Power :" + price[index];
+				speedpower = ++jumpCount;
+				PlayerPrefs.SetInt("TotalJump", speedpower);
+				powerobjec.GetComponentInChildren<Text>().text = jumpCount.ToString();
 				break;
 			case 1:
-				magnetpowerprice = 350;
-				magnetpowertxt.text = "Magnet Power :350";
-				magnetpower++;
-				PlayerPrefs.SetInt("TotalMagnetPower", magnetpower);
+				magnetpowerprice = price[index];
+				magnetpowertxt.text = "Magnet Power :" + price[index];
+				magnetpower = ++magnetCount;
+				PlayerPrefs.SetInt("TotalMagnet", magnetpower);
+				magnetobject.GetComponentInChildren<Text>().text = magnetCount.ToString();
 				break;
 			}
 			totalCoin -= price[index];
 			PlayerPrefs.SetInt("TotalCoins", totalCoin);
 			buyindex++;
-			coins = PlayerPrefs.GetInt("Coins");
+			coins = PlayerPrefs.GetInt("TotalCoins");
 		}
 		else
 		{
@@ -270,12 +272,18 @@ public class Mainmenu : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Plays the current scene again from its start, unpaused.
+	/// </summary>
 	public void Click_Restart()
 	{
+		Time.timeScale = 1f;
+		SceneManager.LoadScene(SceneManager.GetActiveScene().name);
 	}
 
 	public void Click_Playagein()
 	{
+		Action_PlayClick();
 	}
 
 	public void Click_Home()
@@ -291,9 +299,14 @@ public class Mainmenu : MonoBehaviour
 
 	public void TotaoCoinsSave()
 	{
+		PlayerPrefs.SetInt("TotalCoins", coins);
 	}
 
+	/// <summary>
+	/// A dress costs price[2] coins, bought as the power-ups are.
+	/// </summary>
 	public void CoinsPurchesDress()
 	{
+		Action_ItemSelection(2);
 	}
 }

@@ -18,18 +18,59 @@ namespace Games.BharatRun
 	//----------------------------------------------------
 	public class RunnerGameController : NetworkRpcfile
 	{
+		public new void Awake()
+		{
+			pIns = this;
+			base.Awake();
+		}
+
+		/// <summary>
+		/// The start screen's button: the how-to-play pages, or the run at once when there are none.
+		/// </summary>
 		public void StartGame()
 		{
-  
+			StartScr.SetActive(false);
+			counterValue = 0;
+			if (HowToPlayScreenImages.Length == 0)
+			{
+				StartCoroutine(StartWithoutTutorial());
+				return;
+			}
+			HowToPlayScreen.SetActive(true);
+			HowToPlayScreen.GetComponent<Image>().sprite = HowToPlayScreenImages[0];
 		}
 
+		/// <summary>
+		/// The next how-to-play page; after the last one the run starts.
+		/// </summary>
 		public void TutorNextButtonClicked()
 		{
-
+			counterValue++;
+			if (counterValue < HowToPlayScreenImages.Length)
+			{
+				HowToPlayScreen.GetComponent<Image>().sprite = HowToPlayScreenImages[counterValue];
+				return;
+			}
+			HowToPlayScreen.SetActive(false);
+			StartRunnerRoutine();
 		}
 
+		/// <summary>
+		/// Loads the street and the runner, then scores the metres run each second (the street
+		/// comes at the obstacle sets' dir, in metres a second) until game over stops the invokes.
+		/// </summary>
 		public void StartRunnerRoutine()
 		{
+			StartScr.SetActive(false);
+			isGameOver = false;
+			LoadController.instance.CallStart();
+			InvokeRepeating(nameof(AddRunScore), 1f, 1f);
+		}
+
+		private void AddRunScore()
+		{
+			int metres = Mathf.RoundToInt(FindObjectOfType<Obstacles.PlaceholdersSetCtrl>().dir.magnitude);
+			ScoreCtrl.instance.AddScore(metres * Constants.SCORE_PER_METER, "Distance");
 		}
 
 		/// <summary>
@@ -47,7 +88,7 @@ namespace Games.BharatRun
 		//----------------------------------------------------
 		public void RestartGame()
 		{
-
+			CommonGameEndCtrl.RestartGame(GameKeys.BharatRun);
 		}
 
 		/// <summary>
@@ -56,20 +97,30 @@ namespace Games.BharatRun
 		/// </summary>
 		public void UpdateScore(int score)
 		{
+			newScore = score;
+			PlayerScoreTxt.text = score.ToString();
 			UpdateGameOverScore();
 		}
 
 		public void UpdateGameOverScore()
 		{
-
+			GameOverScreenScoreTxt.text = newScore.ToString();
 		}
 
-
-
+		/// <summary>
+		/// Counts the text up from 0 to timerEnd in about 30 steps, one each waitTime.
+		/// </summary>
 		private IEnumerator countdownTimer(int timerEnd, TextMeshProUGUI textTMP, float waitTime = .0000001f)
 		{
-		
-			yield return null;
+			incrementalValue = Mathf.Max(1, timerEnd / 30);
+			int shown = 0;
+			textTMP.text = "0";
+			while (shown < timerEnd)
+			{
+				shown = Mathf.Min(shown + incrementalValue, timerEnd);
+				yield return new WaitForSeconds(waitTime);
+				textTMP.text = shown.ToString();
+			}
 		}
 
 		//----------------------------------------------------
@@ -77,8 +128,11 @@ namespace Games.BharatRun
 		//----------------------------------------------------
 		public void LifeEndGameOver()
 		{
-		
-
+			isGameOver = true;
+			stopInvoke();
+			GameplayScreen.SetActive(false);
+			StartCoroutine(countdownTimer(newScore, GameOverScreenScoreTxt));
+			FindObjectOfType<GameEndCtrl>().GameOver(newScore);
 		}
 		public static RunnerGameController pIns;
 		//----------------------------------------------------

@@ -5,16 +5,36 @@ namespace Games.BharatRun
 {
 	public class SpawnCollectableCtrl : MonoBehaviour
 	{
+		/// <summary>
+		/// Clears what an earlier use left, then puts coins out with collectSpawnProb percent.
+		/// </summary>
 		public void CheckAndInitCollectables(bool canPlaceSplCollectable, int collectSpawnProb)
 		{
+			ResetCollectables();
+			if (Random.Range(0, 100) < collectSpawnProb)
+				SpawnORActivateCollectables(canPlaceSplCollectable);
 		}
 
 		private void ResetCollectables()
 		{
+			foreach (GameObject collectable in collectables)
+				collectable.SetActive(false);
+			if (placedSplCollectable)
+				Destroy(placedSplCollectable);
 		}
 
+		/// <summary>
+		/// Coins are made on the first use and switched on again later; the special collectable
+		/// takes the first spawn point when it may be placed.
+		/// </summary>
 		public void SpawnORActivateCollectables(bool canPlaceSplCollectable)
 		{
+			if (collectables.Count == 0)
+				SpawnCollectables();
+			else
+				ActivateCollectables();
+			if (canPlaceSplCollectable)
+				placedSplCollectable = PlaceCollectables(splCollectable, spawnPos[0]);
 		}
 
 		/// <summary>
@@ -23,15 +43,21 @@ namespace Games.BharatRun
 		/// </summary>
 		private GameObject PlaceCollectables(GameObject collectableType, Transform transform)
 		{
-			return null;
+			GameObject collectable = Instantiate(collectableType, transform.position, Quaternion.identity, transform);
+			collectable.SetActive(true);
+			return collectable;
 		}
 
 		private void SpawnCollectables()
 		{
+			foreach (Transform pos in spawnPos)
+				collectables.Add(PlaceCollectables(collectableObj, pos));
 		}
 
 		private void ActivateCollectables()
 		{
+			foreach (GameObject collectable in collectables)
+				collectable.SetActive(true);
 		}
 
 		/// <summary>
@@ -52,5 +78,7 @@ namespace Games.BharatRun
 
 		[SerializeField]
 		private GameObject splCollectable;
+
+		private GameObject placedSplCollectable;
 	}
 }

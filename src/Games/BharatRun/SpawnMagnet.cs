@@ -10,6 +10,10 @@ namespace Games.BharatRun
 		/// </summary>
 		public void OnEnable()
 		{
+			if (!go)
+				go = Instantiate(CollectablesCtrl.instance.magnet, transform);
+			go.transform.position = magnetPos[Random.Range(0, magnetPos.Count)].position;
+			go.SetActive(true);
 		}
 
 		private void OnDrawGizmos()

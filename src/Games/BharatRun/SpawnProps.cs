@@ -10,7 +10,17 @@ namespace Games.BharatRun
 		/// </summary>
 		public void Call_Start()
 		{
+			if (Is_Spawned)
+				return;
+			Is_Spawned = true;
+			foreach (GameObject prop in cityData.city.listProps)
+				Instantiate(prop, transform);
 		}
+
+		/// <summary>
+		/// The city whose roadside props are put out.
+		/// </summary>
+		public CityData cityData;
 
 		private void OnDrawGizmos()
 		{

@@ -8,15 +8,18 @@ namespace Games.BharatRun
 	{
 		private void Start()
 		{
+			SetJsonData(levelDataJson);
 		}
 
 		public void SetJsonData(TextAsset textAsset)
 		{
+			staticTextAsset = textAsset;
+			ConfigData.SetLevelsConfig(textAsset.text);
 		}
 
 		public static string GetConfigData()
 		{
-			return null;
+			return staticTextAsset.text;
 		}
 
 		public TextAsset levelDataJson;

@@ -30,7 +30,7 @@ namespace Launcher.PlatformCommunication
 
             // FlappyBird
 
-            // BharatRun
+            { "BharatRun", () => new Games.BharatRun.GameService() },
         };
 
         public static IGame GameClient(IGame defaultGame, CommunicationCtrl communicationCtrl)

@@ -9,5 +9,13 @@ public class CheckBuildingSpawn : MonoBehaviour
 {
     [SerializeField]
     private BuildingsSpwanner buildingsSpwanner;
-    private void OnTriggerExit(Collider other) { }
+    /// <summary>
+    /// The building that left (passed the runner) goes back to the pool, and a new one is chained
+    /// on.
+    /// </summary>
+    private void OnTriggerExit(Collider other)
+    {
+        PoolManager.instance.ReturnToPool(other.gameObject);
+        buildingsSpwanner.PlaceRandomBuilding();
+    }
 }

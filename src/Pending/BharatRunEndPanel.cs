@@ -1,9 +1,0 @@
-// Placeholder for the BharatRun end panel (src/Games/BharatRun/GameEndCtrl.cs), which NetworkRpcfile
-// names. Games.csproj builds it only while that file is not built; delete both once it is.
-namespace Games.BharatRun
-{
-    public class GameEndCtrl : UnityEngine.MonoBehaviour
-    {
-        public virtual void GameOver(int currentScore, string scoreFormat = "", string bestScoreFormat = "") { }
-    }
-}
