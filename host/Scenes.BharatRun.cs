@@ -52,7 +52,8 @@ public static partial class Scenes
         var sounds = Engine.Place<GamePlayController>("GamePlayController");
         sounds.audioSource = sounds.gameObject.AddComponent<AudioSource>();
         sounds.coinSound = new AudioClip { name = "coin" };
-        Engine.Place<RotateSkyBox>("SkyBox").myMatSky = RenderSettings.skybox;
+        var sky = Engine.Place<RotateSkyBox>("SkyBox");
+        (sky.myMatSky, sky.speed) = (RenderSettings.skybox, 2);
 
         var city = ScriptableObject.CreateInstance<CityData>();
         city.city = new CityData.City

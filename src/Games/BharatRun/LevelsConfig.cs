@@ -7,7 +7,8 @@ namespace Games.BharatRun
     public class LevelsConfig
     {
         /// <summary>
-        /// Every laneMode named in a level's laneModes needs a matching LaneConfig entry here.
+        /// Every laneMode named in a level's laneModes needs a matching LaneConfig entry here; one
+        /// without (No Obstacles) leaves its lane empty.
         /// </summary>
         public List<LaneConfig> lanesConfig;
         public List<LevelInfo> levels;

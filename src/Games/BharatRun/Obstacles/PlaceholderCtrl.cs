@@ -23,7 +23,8 @@ namespace Games.BharatRun.Obstacles
         }
 
         /// <summary>
-        /// The pattern's entries share the slot's length in turn; "Empty" keeps its share free.
+        /// The pattern's entries share the slot's length in turn; "Empty" keeps its share free. The
+        /// special collectable, when allowed, goes on the first obstacle that carries collectables.
         /// </summary>
         private List<GameObject> SpwanObstaclesAsPerPattern(List<string> obstaclesPattern, bool canPlaceSplCollectable, int collectableSpawnProb)
         {
@@ -39,7 +40,10 @@ namespace Games.BharatRun.Obstacles
                 PlaceObstacleInPlaceholder(obstaclesPattern.Count, obstacle);
                 SpawnCollectableCtrl collectables = obstacle.GetComponent<SpawnCollectableCtrl>();
                 if (collectables)
+                {
                     collectables.CheckAndInitCollectables(canPlaceSplCollectable, collectableSpawnProb);
+                    canPlaceSplCollectable = false;
+                }
                 obstacles.Add(obstacle.gameObject);
             }
             return obstacles;
