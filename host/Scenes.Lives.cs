@@ -11,35 +11,35 @@ public static partial class Scenes
 {
     static void BuildLivesStore(LivesPurchaseHandler store)
     {
-        var canvas = Wire(store, "livesPurchaseHandlerCanvas", Child<Canvas>("LivesCanvas", null));
-        var packs = store.packsPanelHandler = Child<PacksPanelHandler>("PacksPanel", canvas.transform);
-        foreach (string f in new[] { "walletBalance", "insufficientBalanceText", "outOfLivesText" }) Wire(packs, f, Child<TextMeshProUGUI>(f, packs.transform));
-        var radios = Wire(packs, "radioButtonsDataHandler", Child<RadioButtonDataHandler>("Packs", packs.transform));
+        var canvas = Wire(store, "livesPurchaseHandlerCanvas", LivesChild<Canvas>("LivesCanvas", null));
+        var packs = store.packsPanelHandler = LivesChild<PacksPanelHandler>("PacksPanel", canvas.transform);
+        foreach (string f in new[] { "walletBalance", "insufficientBalanceText", "outOfLivesText" }) Wire(packs, f, LivesChild<TextMeshProUGUI>(f, packs.transform));
+        var radios = Wire(packs, "radioButtonsDataHandler", LivesChild<RadioButtonDataHandler>("Packs", packs.transform));
         radios.gameObject.AddComponent<ToggleGroup>();
         Wire(radios, "radioButtons", new System.Collections.Generic.List<RadioButtonData>());
-        var radio = Wire(radios, "packRadioBtn", Child<RadioButtonData>("PackRadioButton", null));
-        Wire(radio, "radioBtnText", Child<TextMeshProUGUI>("Label", radio.transform));
+        var radio = Wire(radios, "packRadioBtn", LivesChild<RadioButtonData>("PackRadioButton", null));
+        Wire(radio, "radioBtnText", LivesChild<TextMeshProUGUI>("Label", radio.transform));
         Wire(radio, "radioBtn", radio.gameObject.AddComponent<Toggle>());
-        store.onPurchaseHandler = Child<OnPurchaseHandler>("PurchaseResultPanel", canvas.transform);
-        foreach (string f in new[] { "purchasePanelPackDescription", "onPurchaseDisplayMsg", "walletBalance" }) Wire(store.onPurchaseHandler, f, Child<TextMeshProUGUI>(f, store.onPurchaseHandler.transform));
-        store.noLivesAvailableHandler = Child<NoPacksAvailableHandler>("NoLivesPanel", canvas.transform);
-        Wire(store.noLivesAvailableHandler, "noLivesAvailableText", Child<TextMeshProUGUI>("Text", store.noLivesAvailableHandler.transform));
+        store.onPurchaseHandler = LivesChild<OnPurchaseHandler>("PurchaseResultPanel", canvas.transform);
+        foreach (string f in new[] { "purchasePanelPackDescription", "onPurchaseDisplayMsg", "walletBalance" }) Wire(store.onPurchaseHandler, f, LivesChild<TextMeshProUGUI>(f, store.onPurchaseHandler.transform));
+        store.noLivesAvailableHandler = LivesChild<NoPacksAvailableHandler>("NoLivesPanel", canvas.transform);
+        Wire(store.noLivesAvailableHandler, "noLivesAvailableText", LivesChild<TextMeshProUGUI>("Text", store.noLivesAvailableHandler.transform));
         foreach (string f in new[] { "addMoneyBtn", "playBtn", "purchaseBtn", "homeBtn" })
         {
-            var button = Wire(store, f, Child<Button>(f, canvas.transform));
+            var button = Wire(store, f, LivesChild<Button>(f, canvas.transform));
             var loader = button.gameObject.AddComponent<LoaderButtonHandler>();
             Wire(loader, "button", button);
-            Wire(loader, "btnText", Child<TextMeshProUGUI>("Label", button.transform));
-            loader.btnLoader = Child<Transform>("Loader", button.transform).gameObject;
+            Wire(loader, "btnText", LivesChild<TextMeshProUGUI>("Label", button.transform));
+            loader.btnLoader = LivesChild<Transform>("Loader", button.transform).gameObject;
         }
         store.prebuyLivesPopup = new GameObject("PreBuyLivesPopup");
-        store.livePrefabClone = Child<LivesFeatureUI>("LivesUI", null);
-        Wire(store.livePrefabClone, "buyLivesPopUp", Child<Transform>("BuyLivesPopUp", store.livePrefabClone.transform).gameObject);
-        Wire(store.livePrefabClone, "coinsAndLives", Child<Transform>("CoinsAndLives", store.livePrefabClone.transform).gameObject);
+        store.livePrefabClone = LivesChild<LivesFeatureUI>("LivesUI", null);
+        Wire(store.livePrefabClone, "buyLivesPopUp", LivesChild<Transform>("BuyLivesPopUp", store.livePrefabClone.transform).gameObject);
+        Wire(store.livePrefabClone, "coinsAndLives", LivesChild<Transform>("CoinsAndLives", store.livePrefabClone.transform).gameObject);
         canvas.gameObject.SetActive(false);
     }
 
-    static T Child<T>(string name, Transform parent) where T : Component
+    static T LivesChild<T>(string name, Transform parent) where T : Component
     {
         var go = new GameObject(name);
         go.transform.SetParent(parent);

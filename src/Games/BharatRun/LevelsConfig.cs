@@ -7,7 +7,8 @@ namespace Games.BharatRun
     public class LevelsConfig
     {
         /// <summary>
-        /// Every laneMode named in a level's laneModes needs a matching LaneConfig entry here.
+        /// Every laneMode named in a level's laneModes needs a matching LaneConfig entry here; one
+        /// without (No Obstacles) leaves its lane empty.
         /// </summary>
         public List<LaneConfig> lanesConfig;
         public List<LevelInfo> levels;
@@ -38,6 +39,7 @@ namespace Games.BharatRun
     {
         /// <summary>
         /// A sequence of ObstacleType strings, with "Empty" marking a slot that has no obstacle.
+        /// In the config each one is Base64; ConfigData decodes them.
         /// </summary>
         public List<string> pattern;
     }
