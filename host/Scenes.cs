@@ -28,7 +28,7 @@ public static partial class Scenes
 
         Engine.RegisterScene("ColorTap", Empty);
 
-        Engine.RegisterScene("FlappyBird", Empty);
+        Engine.RegisterScene("FlappyBird", BuildFlappyBird);
 
         Engine.RegisterScene("BharatRun", Empty);
     }

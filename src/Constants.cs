@@ -35,4 +35,19 @@ public static class Constants
 
 	// Token: 0x04000635 RID: 1589
 	public const int DEFAULT_PACKID = -1;
+
+	/// <summary>
+	/// One-shot sound effects, played on one shared source.
+	/// </summary>
+	public static class SoundFX
+	{
+		private static AudioSource source;
+
+		public static void PlayClip(AudioClip clip)
+		{
+			if (source == null)
+				source = new GameObject("SoundFX").AddComponent<AudioSource>();
+			source.PlayOneShot(clip);
+		}
+	}
 }

@@ -16,7 +16,7 @@ namespace Games.FlappyBird
         }
 
         /// <summary>
-        /// Not created by the static constructor, so it stays null unless assigned elsewhere.
+        /// Raised with the new level's values each time the difficulty is set.
         /// </summary>
         public static UnityEngine.Events.UnityEvent<DifficultyParams> OnChangeInDifficulty;
 
@@ -25,10 +25,19 @@ namespace Games.FlappyBird
         /// </summary>
         public static void SetDifficultyLevel(DifficultyLevel newDifficulty)
         {
+            CurrentLevelInfo = newDifficulty == DifficultyLevel.Easy ? DifficultyLevelsInfo.easy
+                : newDifficulty == DifficultyLevel.Medium ? DifficultyLevelsInfo.medium
+                : newDifficulty == DifficultyLevel.Hard ? DifficultyLevelsInfo.Hard : DifficultyLevelsInfo.VeryHard;
+            OnChangeInDifficulty.Invoke(CurrentLevelInfo);
         }
 
+        /// <summary>
+        /// The game starts on Easy.
+        /// </summary>
         static DifficultyCtrl()
         {
+            OnChangeInDifficulty = new UnityEngine.Events.UnityEvent<DifficultyParams>();
+            CurrentLevelInfo = DifficultyLevelsInfo.easy;
         }
     }
 }

@@ -20,6 +20,17 @@ namespace Games.FlappyBird
 
         private float groundImageSpeed;
 
+        public DifficultyParams(float obstacleSpeed, float spawnIntervalInSec, float playerGravityScale,
+                                float bgImageSpeed, float bgGroundImageSpeed, float groundImageSpeed)
+        {
+            ObstacleSpeed = obstacleSpeed;
+            SpawnIntervalInSec = spawnIntervalInSec;
+            playerGravityScaleInc = playerGravityScale;
+            bgImageSpeedInc = bgImageSpeed;
+            bgGroundImageSpeedinc = bgGroundImageSpeed;
+            groundImageSpeedInc = groundImageSpeed;
+        }
+
         public float ObstacleSpeed { get { return obstacleSpeed; } private set { obstacleSpeed = value; } }
 
         public float SpawnIntervalInSec { get { return spawnIntervalInSec; } private set { spawnIntervalInSec = value; } }

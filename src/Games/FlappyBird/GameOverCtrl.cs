@@ -1,6 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using DG.Tweening;
+using Games.Cysariopali;
 using Launcher.PlatformCommunication;
 using UnityEngine;
 
@@ -20,6 +22,12 @@ namespace Games.FlappyBird
         [SerializeField] private SpriteRenderer sprStar;
         [SerializeField] private List<Sprite> stars;
 
+        protected override void Start()
+        {
+            gameKey = GameKeys.FlappyBird;
+            base.Start();
+        }
+
         /// <summary>
         /// The score and star tables differ by continueCount; only a value of 1 takes the first
         /// branch.
@@ -31,10 +39,7 @@ namespace Games.FlappyBird
                 gameOverSound = GameManager.instance.gameOverSound;
 
             Constants.SoundFX.PlayClip(gameOverSound);
-            // Stored values are reset to their defaults and saved before the score is read from
-            // GameManager.
-            MFloat.SetDefaultValues();
-			MFloat.SaveValues();
+            // The stored values are read before the score is compared with them.
 			MFloat.LoadValues();
 
             int finalScore, maxScore;
@@ -48,7 +53,7 @@ namespace Games.FlappyBird
                 Debug.Log("Values: " + GameManager.instance.highScore);
                 sprStar.transform.parent.parent.gameObject.SetActive(true);
 				// The high score tweens to the new score after half a second; maxScore below is
-				// read before that, so it holds the old high score.
+				// the better of the two.
 				if (GameManager.instance.theScore > GameManager.instance.highScore)
 				{
 					DOTween.To(
@@ -67,7 +72,7 @@ namespace Games.FlappyBird
 				}
 
 				finalScore = GameManager.instance.theScore * GameManager.instance.continueCount;
-				maxScore = GameManager.instance.highScore * GameManager.instance.continueCount;
+				maxScore = Mathf.Max(GameManager.instance.highScore * GameManager.instance.continueCount, finalScore);
 				GameManager.FinalScore = finalScore;
 
                 // Star rating in steps: below 100 gives 1, then 1.4, 1.8, 2.2, 2.6, and 3 from 500
@@ -112,11 +117,11 @@ namespace Games.FlappyBird
                 // In this branch continueCount scales both scores; for example, a score of 120
                 // with a count of 2 gives 240.
                 finalScore = GameManager.instance.theScore * GameManager.instance.continueCount;
-                maxScore = GameManager.instance.highScore * GameManager.instance.continueCount;
+                maxScore = Mathf.Max(GameManager.instance.highScore * GameManager.instance.continueCount, finalScore);
                 GameManager.FinalScore = finalScore;
 
-                // Larger rewards: 5 below 50, rising up to 44 from 2000 upward, so stars needs at
-                // least 45 sprites.
+                // Larger rewards: 5 below 50, rising up to 44 from 2000 upward; the star shows the
+                // last sprite of stars.
                 if (finalScore < 50) finalStarCount = 5.0f;
                 else if (finalScore < 100) finalStarCount = 6.0f;
                 else if (finalScore < 200) finalStarCount = 8.0f;
@@ -145,12 +150,12 @@ namespace Games.FlappyBird
                         finalStarCount,
                         0.5f);
                         
-                    // The shrink to zero waits half a second, while the grow back below starts at
-                    // once, so both tweens run on the same axis together.
+                    // The star flips: it shrinks to zero after half a second, takes its sprite, then
+                    // grows back.
                     sprStar.transform.DOScaleX(0f, 0.5f)
-                        .OnStart(() => GameManager.instance.scoreText.gameObject.SetActive(false)).SetDelay(0.5f);
-
-                    sprStar.sprite = stars[Mathf.RoundToInt(finalStarCount)];
+                        .OnStart(() => GameManager.instance.scoreText.gameObject.SetActive(false)).SetDelay(0.5f).OnComplete(() =>
+                    {
+                    sprStar.sprite = stars[Mathf.Min(Mathf.RoundToInt(finalStarCount), stars.Count - 1)];
                     sprStar.transform.DOScaleX(1f, 0.5f).OnComplete(() =>
                     {
                         // By now theScore holds the scaled total, so the high score is compared
@@ -172,32 +177,33 @@ namespace Games.FlappyBird
                             ).SetDelay(0.5f);
                         }
                     });
+                    });
 
                     sprStar.transform.DOLocalMoveX(55f, 0.3f).SetDelay(2.5f).OnComplete(AddCoinEffect);
                     transform.DOScale(Vector3.one, 0.2f).OnComplete(ActivateCanvas);
                 });
             }
 
-            // Sent at once, without waiting for the animations; maxScore is the high score before
+            // Sent at once, without waiting for the animations; maxScore is the best score with
             // this run.
             var reason =
                    "{\"Score\":" + finalScore +
                    ",\"Max Score\":" + maxScore +
-                   ",\"Stars\":" + finalStarCount +
+                   ",\"Stars\":" + finalStarCount.ToString(CultureInfo.InvariantCulture) +
                    ",\"gameEndReason\":" + "\"" + "player dead" + "\"" + "}"; ;
 
-            // On the reply, success or not, the game is frozen by setting the time scale to zero.
+            // The game is frozen (time scale zero) once the reward is paid, in AddCoinEffect.
             GameService.CreateAPIRequest(eAPIGroupType.RoundRobin, eAPIType.UPLOAD_SCORE, reason, (bool _success) =>
             {
                 Debug.Log("Score certified");
-                Time.timeScale = 0;
 
             });
+            GameService.Instance.SendMsgCtrl.EndGame(finalScore);
             
             var assetReason =
                 "{\"PointsEarned\":" + finalScore +
                 ",\"MaxPoint\":" + maxScore +
-                ",\"Stars\":" + finalStarCount +
+                ",\"Stars\":" + finalStarCount.ToString(CultureInfo.InvariantCulture) +
                 ",\"GameEndReason\":" + "\"" + "player dead" + "\"" + "}";
             
             Debug.Log("assetReason: " + assetReason);
@@ -221,6 +227,14 @@ namespace Games.FlappyBird
         }
 
         /// <summary>
+        /// The end panel, with the final score and the best.
+        /// </summary>
+        private void ActivateCanvas()
+        {
+            base.GameOver(GameManager.FinalScore);
+        }
+
+        /// <summary>
         /// Runs when the star slide ends: shows a floating reward and adds stars to the saved
         /// balance.
         /// </summary>
@@ -231,8 +245,8 @@ namespace Games.FlappyBird
             {
                 tempStars.transform.position = sprStar.transform.position;
                 // The point value must be set before activation, because StarPrize reads it in
-                // Start.
-                StarPrize.point = Mathf.RoundToInt(GameManager.FinalStarRating);
+                // Start. StarPrize is out of the build until its GameManager is FlappyBird's.
+                // StarPrize.point = Mathf.RoundToInt(GameManager.FinalStarRating);
                 tempStars.SetActive(true);
             }
 
@@ -242,9 +256,11 @@ namespace Games.FlappyBird
                 var increasedStars = MFloat.AvailableStars.Value + Mathf.RoundToInt(GameManager.FinalStarRating);
                 MFloat.AvailableStars.Value = Mathf.Clamp(increasedStars, 0, 999);
             }
+            MFloat.SaveValues();
             
             PlayerProfile.OpenOrCloseMenu(true);
             Constants.SoundFX.PlayClip(GameManager.instance.starObtain);
+            Time.timeScale = 0;
             StartCoroutine(ENTER_NEW_RECORD());
         }
 
@@ -289,6 +305,8 @@ namespace Games.FlappyBird
 
                 StartCoroutine(PlayDieAnimation());
             }
+            else
+                GameManager.instance.PlayerDead();
         }
 
         // Play die animation

@@ -4,6 +4,13 @@ using UnityEngine;
 namespace Games.FlappyBird
 {
     /// <summary>
+    /// How the tutorial's log names the start and the end.
+    /// </summary>
+    public enum StartPhase { Tutorial, AtStart }
+
+    public enum EndPhase { Abort, Completed }
+
+    /// <summary>
     /// Sets difficulty and the tutorial panel, and reports tutorial and sound events.
     /// </summary>
     public class GameStartCtrl : BaseGameStartCtrl
@@ -16,6 +23,7 @@ namespace Games.FlappyBird
             logCtrl = GameService.Instance.LogsCtrl;
 
             difficultManager.SetDifficulty();
+            OnGameLaunched(GameKeys.FlappyBird);
             // Only new users see the tutorial panel.
             GameManager.instance.tutorialPanel.SetActive(IsNewUser);
         }
@@ -24,6 +32,8 @@ namespace Games.FlappyBird
         {
             //This will be called after we received game start and user data ready from platform, you can do the initialize of game scene by read user data.
             Debug.Log("OnSetPlayerDataReady");
+            base.StartGame();
+            GameManager.instance.ResumeGame();
         }
 
         public override void TutorialStartWriteLog(int totalSteps)
@@ -45,8 +55,9 @@ namespace Games.FlappyBird
 
         public override void TutorialStepWriteLog(int currentStepNum, int totalSteps)
         {
-            // The step is passed as the log string and the total as the stack trace argument.
-            logCtrl.WriteLog(GameLogType.SceneCheck, currentStepNum.ToString(), totalSteps.ToString());
+            // The step and the total go to the tutorial columns; each slide shown counts as a text.
+            GameManager.instance.tutorialTextCounter = currentStepNum;
+            logCtrl.WriteLog(GameLogType.SceneCheck, tutorialCurrentScreen: currentStepNum.ToString(), tutorialTotalSteps: totalSteps.ToString());
             GameService.CreateAPIRequest(eAPIGroupType.for_newuser, eAPIType.FB_TUTORIAL_S_S,
                 "{\"TutorialSlideno\":" + currentStepNum + ",\"TotalTutorialSlides\":" + totalSteps + "}", (bool _success) =>
                 {
@@ -83,7 +94,7 @@ namespace Games.FlappyBird
         public override void PlayBGSound(bool status)
         {
             // Only logs the status; no sound is played or stopped here.
-            logCtrl.WriteLog(GameLogType.SoundStatus, status ? "true" : "false");
+            logCtrl.WriteLog(GameLogType.SoundStatus, soundStatus: status ? "true" : "false");
         }
     }
 }

@@ -18,21 +18,26 @@ namespace Games.FlappyBird
     public class LogController : BaseLogController
     {
         /// <summary>
-        /// The body is empty, so the logsData and fileName arguments have no effect here.
+        /// The CSV columns are WriteCSV's parameters in their order, after the date and time.
         /// </summary>
+        protected override string CSVHeaderLine => "dateTime,logType,soundStatus,tutorialCurrentScreen,tutorialTotalStepCount,gameState,prevScore,currentScore,gameEnd,APICall,SoundsType";
+
         public override void Init(Launcher.PlatformCommunication.LogsInfo logsData, string fileName = "temp")
         {
+            base.Init(logsData, fileName);
         }
 
         /// <summary>
         /// Every field defaults to an empty string, so callers pass only the columns that matter;
-        /// the body is empty, so nothing is written.
+        /// the text log gets the log string and stack trace, the CSV row the other columns.
         /// </summary>
         public void WriteLog(string logType, string gameState = "", string soundStatus = "",
                              string tutorialCurrentScreen = "", string tutorialTotalSteps = "",
                              string prevScore = "", string currentScore = "", string APICall = "",
                              string logString = "", string stackTrace = "")
         {
+            base.WriteLog(logType, logString, stackTrace);
+            WriteCSV(logType, soundStatus, tutorialCurrentScreen, tutorialTotalSteps, gameState, prevScore, currentScore, APICall: APICall);
         }
 
         /// <summary>
@@ -44,13 +49,17 @@ namespace Games.FlappyBird
                              string currentScore = "", string gameEnd = "", string APICall = "",
                              string SoundsType = "")
         {
+            WriteToFileCSV("," + Custom.Utils.FileWriterUtil.GetCsvLine(logType, soundStatus, tutorialCurrentScreen, tutorialTotalStepCount,
+                gameState, prevScore, currentScore, gameEnd, APICall, SoundsType));
         }
 
         /// <summary>
-        /// This override is empty, so it records nothing.
+        /// Engine errors and exceptions go to the log as game errors.
         /// </summary>
         protected override void AutoCatchWriteLog(UnityEngine.LogType logType, string logString, string stackTrace)
         {
+            if (logType == UnityEngine.LogType.Error || logType == UnityEngine.LogType.Exception)
+                WriteLog(GameLogType.GameError, logString: logString, stackTrace: stackTrace);
         }
     }
 }

@@ -13,10 +13,16 @@ namespace Games.FlappyBird
 
         private void Awake()
         {
+            meshRenderer = GetComponent<MeshRenderer>();
         }
 
+        /// <summary>
+        /// Scrolls the texture while the run goes.
+        /// </summary>
         private void Update()
         {
+            if (!GameManager.instance.gamePaused)
+                meshRenderer.material.mainTextureOffset += Vector2.right * Speed * Time.deltaTime;
         }
     }
 }

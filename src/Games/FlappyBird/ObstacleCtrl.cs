@@ -28,51 +28,64 @@ namespace Games.FlappyBird
         /// </summary>
         public bool isUsed;
 
+        /// <summary>
+        /// The pair goes back to the pool a unit past the camera's left edge.
+        /// </summary>
         private void Start()
         {
+            poolingManager = FindObjectOfType<PoolingManager>();
+            leftEdge = Camera.main.ScreenToWorldPoint(Vector3.zero).x - 1f;
         }
 
         private void OnEnable()
         {
+            getRandomSprites();
         }
 
         private void getRandomSprites()
         {
+            topImage.sprite = topSprite[Random.Range(0, topSprite.Count)];
+            bottomImage.sprite = bottomSprite[Random.Range(0, bottomSprite.Count)];
         }
 
+        /// <summary>
+        /// Moves left while the run goes.
+        /// </summary>
         private void Update()
         {
+            if (GameManager.instance.gamePaused)
+                return;
+            transform.position += Vector3.left * speed * Time.deltaTime;
+            if (transform.position.x < leftEdge)
+                poolingManager.Release(this);
         }
 
         private float GetDistanceFromTop(Vector2 point)
         {
-            return 0f;
+            return Mathf.Abs(topTip.position.y - point.y);
         }
 
         private float GetDistanceFromBottom(Vector2 point)
         {
-            return 0f;
+            return Mathf.Abs(point.y - bottomTip.position.y);
         }
 
         private float GetDistanceFromTip(Vector2 point)
         {
-            return 0f;
+            return Mathf.Min(GetDistanceFromTop(point), GetDistanceFromBottom(point));
         }
 
         /// <summary>
-        /// Returns 0 for every point, so callers get a constant value.
+        /// The distance to the nearer tip as a part of the gap: 0 at a tip, 0.5 in the middle.
         /// </summary>
         public float GetDistancePercentageFromTip(Vector2 point)
         {
-            return 0f;
+            return GetDistanceFromTip(point) / GetDistanceBetweenTips();
         }
 
-        /// <summary>
-        /// Returns 0, so any ratio that divides by this would divide by zero.
-        /// </summary>
         private float GetDistanceBetweenTips()
         {
-            return 0f;
+            return topTip.position.y - bottomTip.position.y;
         }
     }
 }

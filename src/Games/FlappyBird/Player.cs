@@ -34,30 +34,64 @@ namespace Games.FlappyBird
         public GameService gameService;
 
         /// <summary>
-        /// Overrides the singleton base Awake.
+        /// Overrides the singleton base Awake, which sets Instance. The bird hangs in the air until
+        /// its first flap.
         /// </summary>
         public override void Awake()
         {
+            base.Awake();
+            rb = GetComponent<Rigidbody2D>();
+            SpriteRenderer = GetComponent<SpriteRenderer>();
+            gravityScale = rb.gravityScale;
+            rb.gravityScale = 0;
         }
 
+        /// <summary>
+        /// The wings beat all the time.
+        /// </summary>
         private void Start()
         {
+            SoundBtnStatus = PersistentData.isSoundOn;
+            InvokeRepeating(nameof(AnimatonSprites), 0.1f, 0.1f);
         }
 
+        /// <summary>
+        /// While the run goes, a tap, a click or Space flaps; the bird tilts with its speed.
+        /// </summary>
         private void Update()
         {
+            if (GameManager.instance.gamePaused)
+                return;
+            spacePressed = Input.GetKeyDown(KeyCode.Space) || Input.GetMouseButtonDown(0)
+                || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began);
+            if (spacePressed)
+                Jump();
+            RotatePlayer(rb.velocity.y * 5f);
         }
 
+        /// <summary>
+        /// Gravity (the level's share of it) pulls from the first flap on.
+        /// </summary>
         private void Jump()
         {
+            rb.gravityScale = gravityScale * DifficultyCtrl.CurrentLevelInfo.playerGravityScaleInc;
+            rb.velocity = Vector2.up * Force;
+            if (SoundBtnStatus)
+                Constants.SoundFX.PlayClip(jumpClip);
         }
 
+        /// <summary>
+        /// Nose up by at most 30 degrees, down by at most 90.
+        /// </summary>
         private void RotatePlayer(float angle)
         {
+            rb.rotation = Mathf.Clamp(angle, -90f, 30f);
         }
 
         internal void AnimatonSprites()
         {
+            SpriteIndex = (SpriteIndex + 1) % Sprites.Length;
+            SpriteRenderer.sprite = Sprites[SpriteIndex];
         }
 
         /// <summary>
@@ -65,6 +99,7 @@ namespace Games.FlappyBird
         /// </summary>
         public void SoundBtnClickStatus(bool status)
         {
+            SoundBtnStatus = status;
         }
     }
 }

@@ -15,16 +15,20 @@ namespace Games.FlappyBird
         /// </summary>
         private Vector2 collisionPoint;
 
+        /// <summary>
+        /// Records where the bird entered the gap and marks it with the dot.
+        /// </summary>
         private void OnTriggerEnter2D(Collider2D other)
         {
+            collisionPoint = other.transform.position;
+            currentDotGo.transform.position = collisionPoint;
+            currentDotGo.SetActive(true);
+            Constants.SoundFX.PlayClip(ScoreSound);
         }
 
-        /// <summary>
-        /// Returns the zero vector, not a recorded point.
-        /// </summary>
         public Vector2 GetPassingPoint()
         {
-            return default(Vector2);
+            return collisionPoint;
         }
     }
 }

@@ -19,46 +19,66 @@ namespace Games.FlappyBird
 
         private void Awake()
         {
+            instance = this;
         }
 
         public void StartScoreCalculation()
         {
+            UpdateScores();
+            StartCoroutine(IncrementScorePerSecond());
         }
 
         public void StopScoreCalculation()
         {
+            StopAllCoroutines();
+            UpdateScores();
         }
 
         /// <summary>
-        /// The isObstacleScore flag separates obstacle points from time points.
+        /// The isObstacleScore flag separates obstacle points from time points in the log; the
+        /// label counts up to the new score.
         /// </summary>
         public void UpdateScore(int scoreToAdd, bool isObstacleScore)
         {
+            prevScore = score;
+            score += scoreToAdd;
+            GameService.Instance.LogsCtrl.WriteCSV(GameLogType.ScoreUpdate, prevScore: prevScore.ToString(), currentScore: score.ToString(),
+                gameState: isObstacleScore ? ScoreType.ObstacleCrossedScore : ScoreType.PerSecondScore);
+            StartCoroutine(KeepUpdatingScore());
         }
 
         /// <summary>
-        /// Returns null, so StartCoroutine on it gets no enumerator to run.
+        /// One point each second.
         /// </summary>
         private IEnumerator IncrementScorePerSecond()
         {
-            return null;
+            while (true)
+            {
+                yield return new WaitForSeconds(1f);
+                UpdateScore(1, false);
+            }
         }
 
+        /// <summary>
+        /// Counts the label up one point a frame until it shows the score.
+        /// </summary>
         public IEnumerator KeepUpdatingScore()
         {
-            return null;
+            while (int.Parse(scoreText.text) < score)
+            {
+                scoreText.text = (int.Parse(scoreText.text) + 1).ToString();
+                yield return null;
+            }
         }
 
         public void UpdateScores()
         {
+            scoreText.text = score.ToString();
         }
 
-        /// <summary>
-        /// Always returns 0.
-        /// </summary>
         public int GetScore()
         {
-            return 0;
+            return score;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace Launcher.PlatformCommunication
 
             // ColorTap
 
-            // FlappyBird
+            { "FlappyBird", () => new Games.FlappyBird.GameService() },
 
             // BharatRun
         };

@@ -5,7 +5,8 @@ namespace Games.FlappyBird.PlatformCommunication
 {
     public enum UnityToPlatformEventTypes
     {
-        StartGame
+        StartGame,
+        EndGame
     }
 
     /// <summary>
