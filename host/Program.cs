@@ -23,6 +23,8 @@ public static class Program
 
         Scenes.Start();
         AndroidPlatform.OnMessage = m => Console.WriteLine("platform <- " + m);
+        KeyParameter.AndBaseUrl = GameServer.Start();
+        GameServer.OnRequest = r => Console.WriteLine("game server <- " + r);
         AndroidPlatform.OnToast = t => Console.WriteLine("toast: " + t);
         Debug.Echo = (type, text) => { if (type != LogType.Log) Console.WriteLine(type + ": " + text); };
         string scene = SceneManager.GetActiveScene().name;

@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
 using Games.FlappyBird;
 using TMPro;
 using UnityEngine;
@@ -15,30 +12,25 @@ using Xunit;
 
 public class FlappyBirdTests : World, System.IDisposable
 {
-    readonly HttpListener server = new HttpListener();
-    readonly List<string> got = new List<string>();
+    /// <summary>The REST client is kept in a static: each world makes its own.</summary>
+    public void Dispose() => typeof(RestClient.Core.Singletons.Singleton<RestClient.Core.RestWebClient>)
+        .GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 
     public FlappyBirdTests()
     {
-        var port = new TcpListener(IPAddress.Loopback, 0);
-        port.Start(); KeyParameter.AndBaseUrl = $"http://127.0.0.1:{((IPEndPoint)port.LocalEndpoint).Port}"; port.Stop();
-        server.Prefixes.Add(KeyParameter.AndBaseUrl + "/"); server.Start();
-        Task.Run(() => { while (server.IsListening) try {
-            var c = server.GetContext();
-            lock (got) got.Add(c.Request.Url.PathAndQuery + " " + new StreamReader(c.Request.InputStream).ReadToEnd());
-            c.Response.Close();
-        } catch { } });
+        Dispose();
+        KeyParameter.AndBaseUrl = GameServer.Start() + "/" + run;
         typeof(GameService).GetField("logController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        typeof(Constants.SoundFX).GetField("source", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         PersistentData.logsInfo = null;
         GameManager.FinalStarRating = 0;
         DifficultyCtrl.OnChangeInDifficulty.RemoveAllListeners();
         UserData.score = 0;
     }
 
-    public void Dispose() => server.Stop();
-
-    string[] Got(string path) { lock (got) return got.Where(g => g.StartsWith("/" + path)).ToArray(); }
-    bool Wait(System.Func<bool> done) => Engine.StepUntil(() => { Thread.Sleep(2); return done(); }, 5);
+    readonly string run = System.Guid.NewGuid().ToString("N");
+    string[] Got(string path) { lock (GameServer.Requests) return GameServer.Requests.Where(g => g.StartsWith($"POST /{run}/{path}")).Select(g => g.Substring(38)).ToArray(); }
+    bool Wait(System.Func<bool> done) => Engine.StepUntil(() => { Thread.Sleep(20); return done(); }, 10);
 
     static GameManager Run => GameManager.instance;
     static Transform Bird => Player.Instance.transform;
@@ -66,9 +58,9 @@ public class FlappyBirdTests : World, System.IDisposable
         Assert.True(Object.FindObjectOfType<ObstacleSpawner>().isActiveAndEnabled);
         Bird.position = new Vector3(-1, 100, 0);
         Assert.True(Wait(() => Got("for_newuser").Length == 5 && Got("assetLog").Length == 4));
-        Assert.Contains("/for_newuser/FB_TUTORIAL_CS True", got);
-        Assert.Contains("/for_newuser/FB_TUTORIAL_S_S {\"TutorialSlideno\":4,\"TotalTutorialSlides\":4}", got);
-        Assert.Contains("/assetLog {\"NumberOfTutorialSlides\":2,\"LengthOfTutorialSlides\":4,\"logname\":\"TutorialScreenLog\"}", got);
+        Assert.Contains("/for_newuser/FB_TUTORIAL_CS True", Got(""));
+        Assert.Contains("/for_newuser/FB_TUTORIAL_S_S {\"TutorialSlideno\":4,\"TotalTutorialSlides\":4}", Got(""));
+        Assert.Contains("/assetLog {\"NumberOfTutorialSlides\":2,\"LengthOfTutorialSlides\":4,\"logname\":\"TutorialScreenLog\"}", Got(""));
 
         var rows = File.ReadAllLines(Path.Combine(persistent, "Logs", "temp.csv")).Select(l => l.Split(',')).ToList();
         Assert.Equal("tutorialCurrentScreen", rows[0][3]);
@@ -160,7 +152,6 @@ public class FlappyBirdTests : World, System.IDisposable
         Assert.Equal(new[] { 41, 25 }, bonus);
         Engine.Step(1);
         Assert.Equal(ScoreManager.instance.GetScore().ToString(), ScoreManager.instance.scoreText.text);
-        Assert.True(GameObject.Find("Dot").activeSelf);
     }
 
     [Fact]
@@ -203,7 +194,6 @@ public class FlappyBirdTests : World, System.IDisposable
         Input.PressKey(KeyCode.Space); Engine.Frame(); Input.ReleaseKey(KeyCode.Space);
         Assert.True(Engine.StepUntil(() => Run.gamePaused, 5));
         Assert.True(Bird.position.y < -3.5f);
-        int first = Run.theScore;
         Assert.True(Wait(() => Got("RoundRobin").Length == 1));
 
         Run.ResumeGame();

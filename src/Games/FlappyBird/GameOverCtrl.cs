@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using DG.Tweening;
-using Games.Cysariopali;
 using Launcher.PlatformCommunication;
 using UnityEngine;
 
@@ -240,13 +239,13 @@ namespace Games.FlappyBird
         /// </summary>
         private void AddCoinEffect()
         {
-            var tempStars = StarPoolManager.instance.GetPooledStar();
+            var tempStars = Cysariopali.StarPoolManager.instance.GetPooledStar();
             if (tempStars != null)
             {
                 tempStars.transform.position = sprStar.transform.position;
                 // The point value must be set before activation, because StarPrize reads it in
                 // Start. StarPrize is out of the build until its GameManager is FlappyBird's.
-                // StarPrize.point = Mathf.RoundToInt(GameManager.FinalStarRating);
+                // Cysariopali.StarPrize.point = Mathf.RoundToInt(GameManager.FinalStarRating);
                 tempStars.SetActive(true);
             }
 

@@ -22,11 +22,12 @@ namespace Games.FlappyBird.PlatformCommunication
         }
 
         /// <summary>
-        /// The player's data that the run reports: the score the platform holds for the player.
+        /// The player's data that the run reports: the score the platform holds for the player
+        /// (0 when the platform sent no start data).
         /// </summary>
         public void HandleGameStartData(GameStartData gameStartData)
         {
-            UserData.score = gameStartData.score;
+            UserData.score = gameStartData?.score ?? 0;
         }
     }
 }
