@@ -12,6 +12,7 @@ using static FruitMandiParts;
 using static BharatRunParts;
 using BPool = Games.BharatRun.Buildings.PoolManager;
 using OPool = Games.BharatRun.Obstacles.PoolManager;
+using static SceneParts;
 
 public static partial class Scenes
 {
@@ -47,8 +48,8 @@ public static partial class Scenes
         runner.GameOverScreenScoreTxt = Ui<TextMeshProUGUI>("GameOverScore");
 
         var collectables = Engine.Place<CollectablesCtrl>("CollectablesCtrl");
-        collectables.magnet = Blank(prefabs, "Magnet");
-        collectables.coin = Blank(prefabs, "Coin");
+        collectables.magnet = Child(prefabs.transform, "Magnet");
+        collectables.coin = Child(prefabs.transform, "Coin");
         var sounds = Engine.Place<GamePlayController>("GamePlayController");
         sounds.audioSource = sounds.gameObject.AddComponent<AudioSource>();
         sounds.coinSound = new AudioClip { name = "coin" };
@@ -66,7 +67,7 @@ public static partial class Scenes
             },
             monuments = new List<GameObject> { Building(prefabs, "Monument", 20, true) },
             obstacleMappings = new List<CityData.ObstacleMapping>(),
-            listProps = new List<GameObject> { Blank(prefabs, "Lamp") },
+            listProps = new List<GameObject> { Child(prefabs.transform, "Lamp") },
         };
         foreach (string type in new[] { ObstacleType.BARRIER, ObstacleType.AUTO, ObstacleType.CAR, ObstacleType.BUS, ObstacleType.RAMPBUS1X, ObstacleType.RAMPBUS2X })
             city.city.obstacleMappings.Add(new CityData.ObstacleMapping { obstacleType = type, obstacles = new List<GameObject> { Obstacle(prefabs, type, collectables.coin, collectables.magnet) } });
@@ -94,11 +95,11 @@ public static partial class Scenes
         load.myScoreText = score.Text_Score;
         load.playObj = Off("Player");
         var heroes = load.playObj.AddComponent<ListCharacterUse>();
-        heroes.listHeroUse = new List<GameObject> { Child(load.playObj, "Girl"), Child(load.playObj, "Boy") };
-        heroes.listSkisUse = new List<GameObject> { Child(load.playObj, "GirlSkis"), Child(load.playObj, "BoySkis") };
+        heroes.listHeroUse = new List<GameObject> { Child(load.playObj.transform, "Girl"), Child(load.playObj.transform, "Boy") };
+        heroes.listSkisUse = new List<GameObject> { Child(load.playObj.transform, "GirlSkis"), Child(load.playObj.transform, "BoySkis") };
         for (int i = 0; i < 3; i++)
         {
-            var set = Child(load.poolOthers, "ObstacleSet" + i).AddComponent<PlaceholdersSetCtrl>();
+            var set = Child(load.poolOthers.transform, "ObstacleSet" + i).AddComponent<PlaceholdersSetCtrl>();
             set.transform.position = new Vector3(0, 0, 60 * (i + 1));
             set.dir = new Vector3(0, 0, -10);
             set.laneModes = new List<string> { LaneModes.NO_OBSTALCES, LaneModes.NO_OBSTALCES, LaneModes.NO_OBSTALCES };
@@ -106,7 +107,7 @@ public static partial class Scenes
             set.placeholderCtrls = new List<PlaceholderCtrl>();
             for (int lane = 0; lane < 3; lane++)
             {
-                var placeholder = Child(set.gameObject, "Lane" + lane).AddComponent<PlaceholderCtrl>();
+                var placeholder = Child(set.gameObject.transform, "Lane" + lane).AddComponent<PlaceholderCtrl>();
                 placeholder.transform.localPosition = new Vector3(3 * (lane - 1), 0, 0);
                 set.placeholderCtrls.Add(placeholder);
             }
@@ -124,40 +125,33 @@ internal static class BharatRunParts
         return go;
     }
 
-    internal static GameObject Child(GameObject parent, string name)
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform);
-        return go;
-    }
-
     /// <summary>A building of the given length along the street, with its start and end anchors.</summary>
     internal static GameObject Building(GameObject holder, string name, float length, bool monument = false)
     {
-        GameObject go = Blank(holder, name);
+        GameObject go = Child(holder.transform, name);
         go.AddComponent<Collider>();
         var building = go.AddComponent<BuildingCtrl>();
-        (building.startPos, building.endPos) = (Child(go, "Start").transform, Child(go, "End").transform);
+        (building.startPos, building.endPos) = (Child(go.transform, "Start").transform, Child(go.transform, "End").transform);
         building.startPos.localPosition = new Vector3(0, 0, -length / 2);
         building.endPos.localPosition = new Vector3(0, 0, length / 2);
         building.dir = new Vector3(0, 0, -10);
         (building.isMonument, building.yVal) = (monument, monument ? 1 : 0);
-        building.monumentObj = Child(go, "MonumentModel");
+        building.monumentObj = Child(go.transform, "MonumentModel");
         return go;
     }
 
     /// <summary>An obstacle with two coin spawn points over it.</summary>
     internal static GameObject Obstacle(GameObject holder, string type, GameObject coin, GameObject magnet)
     {
-        GameObject go = Blank(holder, type);
+        GameObject go = Child(holder.transform, type);
         go.AddComponent<ObstacleCtrl>();
         var spawn = go.AddComponent<SpawnCollectableCtrl>();
         Set(spawn, "collectableObj", coin);
         Set(spawn, "splCollectable", magnet);
         Set(spawn, "collectables", new List<GameObject>());
-        Transform high = Child(go, "CoinPos1").transform;
+        Transform high = Child(go.transform, "CoinPos1").transform;
         high.localPosition = Vector3.up * 2;
-        Set(spawn, "spawnPos", new List<Transform> { Child(go, "CoinPos0").transform, high });
+        Set(spawn, "spawnPos", new List<Transform> { Child(go.transform, "CoinPos0").transform, high });
         return go;
     }
 }

@@ -7,24 +7,11 @@ using Games.ColorTap;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using static SceneParts;
 
 public static partial class Scenes
 {
-    /// <summary>Sets a serialized field as the saved scene holds it.</summary>
-    static void SetField(object target, string name, object value)
-    {
-        for (var t = target.GetType(); t != null; t = t.BaseType)
-            if (t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f) { f.SetValue(target, value); return; }
-    }
-
-    static T New<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
-
-    static GameObject Hidden(string name)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        return go;
-    }
+    static T Ui<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
 
     static void BuildColorTap()
     {
@@ -34,46 +21,46 @@ public static partial class Scenes
         var tutorial = Engine.Place<Games.TutorialCtrl>("Tutorial");
         tutorial.gameObject.SetActive(false);
         tutorial.tutorialScreens = Enumerable.Range(0, 3).Select(i => { var s = Sprite.Create(null, default, default); s.name = "ColorTapTutorial_" + i; return s; }).ToArray();
-        SetField(start, "gamePlayUIParentGO", Hidden("GamePlayUI"));
+        Set(start, "gamePlayUIParentGO", Go("GamePlayUI", false));
 
         var sound = Engine.Place<SoundManager>("SoundManager");
         foreach (string source in new[] { "BgSource", "timerSource", "rightSource", "worngSource" })
         {
             var audio = sound.gameObject.AddComponent<AudioSource>();
             audio.clip = new AudioClip { name = source };
-            SetField(sound, source, audio);
+            Set(sound, source, audio);
         }
 
-        SetField(Engine.Place<ScoreCtrl>(), "scoreTxt", New<TextMeshProUGUI>("Score"));
-        SetField(Engine.Place<PlayerLivesCtrl>(), "livesLeft", New<TextMeshProUGUI>("Lives"));
-        SetField(Engine.Place<DebugInfo>(), "questionsValue", New<TextMeshProUGUI>("DebugValue"));
+        Set(Engine.Place<ScoreCtrl>(), "scoreTxt", Ui<TextMeshProUGUI>("Score"));
+        Set(Engine.Place<PlayerLivesCtrl>(), "livesLeft", Ui<TextMeshProUGUI>("Lives"));
+        Set(Engine.Place<DebugInfo>(), "questionsValue", Ui<TextMeshProUGUI>("DebugValue"));
         var end = Engine.Place<GameOverCtrl>("GameOverCtrl");
-        SetField(end, "scoreTxt", New<TextMeshProUGUI>("EndScore"));
-        SetField(end, "bestScoreTxt", New<TextMeshProUGUI>("EndBest"));
-        SetField(end, "gameEndUI", Hidden("GameEndUI"));
-        SetField(end, "retryBtn", New<Button>("Retry"));
-        SetField(end, "homeBtn", New<Button>("Home"));
+        Set(end, "scoreTxt", Ui<TextMeshProUGUI>("EndScore"));
+        Set(end, "bestScoreTxt", Ui<TextMeshProUGUI>("EndBest"));
+        Set(end, "gameEndUI", Go("GameEndUI", false));
+        Set(end, "retryBtn", Ui<Button>("Retry"));
+        Set(end, "homeBtn", Ui<Button>("Home"));
 
         var question = Engine.Place<QuestionCtrl>("Question");
         var colors = ScriptableObject.CreateInstance<ColorsData>();
         JsonUtility.FromJsonOverwrite(Resources.Load<TextAsset>("ColorTap/ColorsData").text, colors);
         var sprites = colors.colors.Select(c => { var s = Sprite.Create(null, default, default); s.name = c.displayName.ToString().ToLower(); return s; }).ToList();
         colors.colors.ForEach(c => c.sprites = sprites);
-        SetField(question, "allColorsData", colors);
+        Set(question, "allColorsData", colors);
 
         var display = question.GetComponent<QuestionDisplayCtrl>();
-        SetField(display, "colorName", New<TextMeshProUGUI>("Title"));
-        SetField(display, "progressBarCtrl", Engine.Place<ProgressBarCtrl>("ProgressBar"));
+        Set(display, "colorName", Ui<TextMeshProUGUI>("Title"));
+        Set(display, "progressBarCtrl", Engine.Place<ProgressBarCtrl>("ProgressBar"));
         var tiles = new List<QuestionDisplayCtrl.OptionsUiElement>();
         for (int i = 0; i < 7; i++)
         {
             object tile = new QuestionDisplayCtrl.OptionsUiElement();
-            var button = New<Image>("Option" + i).gameObject.AddComponent<Button>();
-            SetField(tile, "button", button);
-            SetField(tile, "highlighter", new GameObject("Highlight" + i));
-            SetField(tile, "text", New<Text>("OptionText" + i));
+            var button = Ui<Image>("Option" + i).gameObject.AddComponent<Button>();
+            Set(tile, "button", button);
+            Set(tile, "highlighter", new GameObject("Highlight" + i));
+            Set(tile, "text", Ui<Text>("OptionText" + i));
             tiles.Add((QuestionDisplayCtrl.OptionsUiElement)tile);
         }
-        SetField(display, "optionsUiElements", tiles);
+        Set(display, "optionsUiElements", tiles);
     }
 }

@@ -6,6 +6,7 @@ using Games;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using static SceneParts;
 
 public static partial class Scenes
 {
@@ -21,18 +22,16 @@ public static partial class Scenes
         new Vector2(-3, -3), new Vector2(0, -3), new Vector2(3, -3),
     };
 
-    static T DaadiOwn<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
-
     static void BuildDaadi()
     {
-        var cam = DaadiOwn<Camera>("Main Camera");
+        var cam = Ui<Camera>("Main Camera");
         cam.tag = "MainCamera";
         cam.transform.position = new Vector3(0, 0, -10);
 
         var messages = Engine.Place<MessageManager>("MessageManager");
-        messages.messages.Add(new MessageManager.MessageData { key = "InvalidAction", variations = new List<string> { "Invalid move!" }, textFieldTmp = DaadiOwn<TextMeshProUGUI>("MessageText") });
+        messages.messages.Add(new MessageManager.MessageData { key = "InvalidAction", variations = new List<string> { "Invalid move!" }, textFieldTmp = Ui<TextMeshProUGUI>("MessageText") });
         Engine.Place<UIController>("UIController").LightEffect = new GameObject("LightEffect");
-        Engine.Place<SoundManager>("SoundManager").audioSource = DaadiOwn<AudioSource>("SfxSource");
+        Engine.Place<SoundManager>("SoundManager").audioSource = Ui<AudioSource>("SfxSource");
         Engine.Place<RewardManager>("RewardManager");
         Engine.Place<Games.GameManager>("GameManager");
 
@@ -45,16 +44,16 @@ public static partial class Scenes
         board.selectedOpponent = MorrisGameManager.OpponentType.AI;
         board.aiDifficultyLevel = 2;
         board.MaxBonusScore = 10;
-        board.AiScoreBasedOnTime = DaadiOwn<TextMeshProUGUI>("AiScore");
-        board.PlayerScoreBasedOnTime = DaadiOwn<TextMeshProUGUI>("PlayerBonus");
-        board.PlayerScoreDisplay = DaadiOwn<TextMeshProUGUI>("PlayerScore");
-        board.countdownText = DaadiOwn<TextMeshProUGUI>("Countdown");
-        board.rotationImageForTime = DaadiOwn<Image>("TimerFill");
+        board.AiScoreBasedOnTime = Ui<TextMeshProUGUI>("AiScore");
+        board.PlayerScoreBasedOnTime = Ui<TextMeshProUGUI>("PlayerBonus");
+        board.PlayerScoreDisplay = Ui<TextMeshProUGUI>("PlayerScore");
+        board.countdownText = Ui<TextMeshProUGUI>("Countdown");
+        board.rotationImageForTime = Ui<Image>("TimerFill");
         board.rotationImageForTime.transform.SetParent(new GameObject("TimerIcon").transform);
-        board.PlayerAnim = DaadiOwn<Animator>("PlayerCard");
-        board.AIAnim = DaadiOwn<Animator>("AICard");
+        board.PlayerAnim = Ui<Animator>("PlayerCard");
+        board.AIAnim = Ui<Animator>("AICard");
         board.gameOverPopup = new GameObject("GameOverPopup");
-        DaadiOwn<TextMeshProUGUI>("GameOverText").transform.SetParent(board.gameOverPopup.transform);
+        Ui<TextMeshProUGUI>("GameOverText").transform.SetParent(board.gameOverPopup.transform);
         board.gameOverPopup.SetActive(false);
 
         board.boardPoints = DaadiPoints.Select((p, i) =>

@@ -7,6 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using BF = System.Reflection.BindingFlags;
 using static FruitMandiParts;
+using static SceneParts;
 
 public static partial class Scenes
 {
@@ -53,9 +54,9 @@ public static partial class Scenes
         blade.ComboSprite = new[] { Art("combo_2"), Art("combo_3"), Art("combo_4") };
         blade.ScoreDrecement = Ui<Text>("ScoreDecrement").gameObject;
         blade.ScoreDrecement.transform.SetParent(prefabs.transform);
-        blade.bladeTrailPrefab = Blank(prefabs, "BladeTrail");
-        blade.blast = Blank(prefabs, "Blast");
-        blade.splash = Blank(prefabs, "Splash");
+        blade.bladeTrailPrefab = Child(prefabs.transform, "BladeTrail");
+        blade.blast = Child(prefabs.transform, "Blast");
+        blade.splash = Child(prefabs.transform, "Splash");
 
         var start = Engine.Place<FruitMandi.GameStartCtrl>("GameStartCtrl");
         start.gameObject.AddComponent<AudioSource>().clip = new AudioClip { name = "bg" };
@@ -79,23 +80,9 @@ internal static class FruitMandiParts
 {
     internal static T Ui<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
 
-    internal static Sprite Art(string name)
-    {
-        Sprite sprite = Sprite.Create(null, default, default);
-        sprite.name = name;
-        return sprite;
-    }
-
-    internal static GameObject Blank(GameObject holder, string name)
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(holder.transform);
-        return go;
-    }
-
     internal static GameObject Thrown(GameObject holder, string name, string tag)
     {
-        GameObject go = Blank(holder, name);
+        GameObject go = Child(holder.transform, name);
         go.tag = tag;
         go.AddComponent<Rigidbody2D>();
         go.AddComponent<CircleCollider2D>().isTrigger = true;
@@ -107,18 +94,12 @@ internal static class FruitMandiParts
         GameObject go = Thrown(holder, name, tag);
         var fruit = go.AddComponent<FruitCtrl>();
         fruit.MyScore = score;
-        fruit.cut1 = Blank(holder, name + "Half1");
-        fruit.cut2 = Blank(holder, name + "Half2");
+        fruit.cut1 = Child(holder.transform, name + "Half1");
+        fruit.cut2 = Child(holder.transform, name + "Half2");
         fruit.cut1.AddComponent<Rigidbody2D>();
         fruit.cut2.AddComponent<Rigidbody2D>();
-        fruit.effectSmash = Blank(holder, name + "Smash");
+        fruit.effectSmash = Child(holder.transform, name + "Smash");
         return go;
     }
 
-    /// <summary>A serialized field that the scene sets (private in its class).</summary>
-    internal static void Set(object target, string field, object value)
-    {
-        for (var t = target.GetType(); t != null; t = t.BaseType)
-            if (t.GetField(field, BF.Instance | BF.Public | BF.NonPublic | BF.DeclaredOnly) is var f && f != null) { f.SetValue(target, value); return; }
-    }
 }

@@ -6,49 +6,39 @@ using AllGames.LivesFeature;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using static SceneParts;
 
 public static partial class Scenes
 {
     static void BuildLivesStore(LivesPurchaseHandler store)
     {
-        var canvas = Wire(store, "livesPurchaseHandlerCanvas", LivesChild<Canvas>("LivesCanvas", null));
-        var packs = store.packsPanelHandler = LivesChild<PacksPanelHandler>("PacksPanel", canvas.transform);
-        foreach (string f in new[] { "walletBalance", "insufficientBalanceText", "outOfLivesText" }) Wire(packs, f, LivesChild<TextMeshProUGUI>(f, packs.transform));
-        var radios = Wire(packs, "radioButtonsDataHandler", LivesChild<RadioButtonDataHandler>("Packs", packs.transform));
+        var canvas = Set(store, "livesPurchaseHandlerCanvas", Ui<Canvas>("LivesCanvas", true, null));
+        var packs = store.packsPanelHandler = Ui<PacksPanelHandler>("PacksPanel", true, canvas.transform);
+        foreach (string f in new[] { "walletBalance", "insufficientBalanceText", "outOfLivesText" }) Set(packs, f, Ui<TextMeshProUGUI>(f, true, packs.transform));
+        var radios = Set(packs, "radioButtonsDataHandler", Ui<RadioButtonDataHandler>("Packs", true, packs.transform));
         radios.gameObject.AddComponent<ToggleGroup>();
-        Wire(radios, "radioButtons", new System.Collections.Generic.List<RadioButtonData>());
-        var radio = Wire(radios, "packRadioBtn", LivesChild<RadioButtonData>("PackRadioButton", null));
-        Wire(radio, "radioBtnText", LivesChild<TextMeshProUGUI>("Label", radio.transform));
-        Wire(radio, "radioBtn", radio.gameObject.AddComponent<Toggle>());
-        store.onPurchaseHandler = LivesChild<OnPurchaseHandler>("PurchaseResultPanel", canvas.transform);
-        foreach (string f in new[] { "purchasePanelPackDescription", "onPurchaseDisplayMsg", "walletBalance" }) Wire(store.onPurchaseHandler, f, LivesChild<TextMeshProUGUI>(f, store.onPurchaseHandler.transform));
-        store.noLivesAvailableHandler = LivesChild<NoPacksAvailableHandler>("NoLivesPanel", canvas.transform);
-        Wire(store.noLivesAvailableHandler, "noLivesAvailableText", LivesChild<TextMeshProUGUI>("Text", store.noLivesAvailableHandler.transform));
+        Set(radios, "radioButtons", new System.Collections.Generic.List<RadioButtonData>());
+        var radio = Set(radios, "packRadioBtn", Ui<RadioButtonData>("PackRadioButton", true, null));
+        Set(radio, "radioBtnText", Ui<TextMeshProUGUI>("Label", true, radio.transform));
+        Set(radio, "radioBtn", radio.gameObject.AddComponent<Toggle>());
+        store.onPurchaseHandler = Ui<OnPurchaseHandler>("PurchaseResultPanel", true, canvas.transform);
+        foreach (string f in new[] { "purchasePanelPackDescription", "onPurchaseDisplayMsg", "walletBalance" }) Set(store.onPurchaseHandler, f, Ui<TextMeshProUGUI>(f, true, store.onPurchaseHandler.transform));
+        store.noLivesAvailableHandler = Ui<NoPacksAvailableHandler>("NoLivesPanel", true, canvas.transform);
+        Set(store.noLivesAvailableHandler, "noLivesAvailableText", Ui<TextMeshProUGUI>("Text", true, store.noLivesAvailableHandler.transform));
         foreach (string f in new[] { "addMoneyBtn", "playBtn", "purchaseBtn", "homeBtn" })
         {
-            var button = Wire(store, f, LivesChild<Button>(f, canvas.transform));
+            var button = Set(store, f, Ui<Button>(f, true, canvas.transform));
             var loader = button.gameObject.AddComponent<LoaderButtonHandler>();
-            Wire(loader, "button", button);
-            Wire(loader, "btnText", LivesChild<TextMeshProUGUI>("Label", button.transform));
-            loader.btnLoader = LivesChild<Transform>("Loader", button.transform).gameObject;
+            Set(loader, "button", button);
+            Set(loader, "btnText", Ui<TextMeshProUGUI>("Label", true, button.transform));
+            loader.btnLoader = Ui<Transform>("Loader", true, button.transform).gameObject;
         }
         store.prebuyLivesPopup = new GameObject("PreBuyLivesPopup");
-        store.livePrefabClone = LivesChild<LivesFeatureUI>("LivesUI", null);
-        Wire(store.livePrefabClone, "buyLivesPopUp", LivesChild<Transform>("BuyLivesPopUp", store.livePrefabClone.transform).gameObject);
-        Wire(store.livePrefabClone, "coinsAndLives", LivesChild<Transform>("CoinsAndLives", store.livePrefabClone.transform).gameObject);
+        store.livePrefabClone = Ui<LivesFeatureUI>("LivesUI", true, null);
+        Set(store.livePrefabClone, "buyLivesPopUp", Ui<Transform>("BuyLivesPopUp", true, store.livePrefabClone.transform).gameObject);
+        Set(store.livePrefabClone, "coinsAndLives", Ui<Transform>("CoinsAndLives", true, store.livePrefabClone.transform).gameObject);
         canvas.gameObject.SetActive(false);
     }
 
-    static T LivesChild<T>(string name, Transform parent) where T : Component
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent);
-        return typeof(T) == typeof(Transform) ? (T)(Component)go.transform : go.AddComponent<T>();
-    }
 
-    static T Wire<T>(object target, string field, T value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-        return value;
-    }
 }

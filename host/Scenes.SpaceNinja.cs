@@ -5,6 +5,7 @@ using Games;
 using Spaceninja;
 using UnityEngine;
 using static Scenes.SpaceNinjaParts;
+using static SceneParts;
 
 public static partial class Scenes
 {
@@ -93,13 +94,6 @@ public static partial class Scenes
             return c;
         }
 
-        internal static FieldInfo FieldOf(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo f) return f;
-        }
-        internal static T Get<T>(object o, string name) => (T)FieldOf(o, name).GetValue(o);
-        internal static void Set(object o, string name, object value) => FieldOf(o, name).SetValue(o, value);
 
         internal static Sprite[] Sprites(string name, int count)
         {

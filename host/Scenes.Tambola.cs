@@ -8,25 +8,11 @@ using Tambola;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using static SceneParts;
 
 public static partial class Scenes
 {
-    static GameObject Go(string name, bool active = true, Transform parent = null)
-    {
-        var go = new GameObject(name);
-        if (parent != null) go.transform.SetParent(parent);
-        go.SetActive(active);
-        return go;
-    }
-
     static T Ui<T>(string name, bool active = true, Transform parent = null) where T : Component => Go(name, active, parent).AddComponent<T>();
-
-    static Sprite Art(string name)
-    {
-        Sprite sprite = Sprite.Create(new Texture2D(), new Rect(), Vector2.zero);
-        sprite.name = name;
-        return sprite;
-    }
 
     static Button Btn(string name, UnityEngine.Events.UnityAction onClick, Transform parent = null)
     {

@@ -29,7 +29,7 @@ namespace Games.Cysariopali
             destination = new Vector3(Random.Range(-0.08f, 0.08f), Random.Range(0.4f, 0.6f), 0);
             // Example: point 3, worth 2, continueCount 1 gives "+6 points"; "point" is used only
             // when point is 1 or less.
-            child3DText.text = "+"+((point * GameManager.worth) * GameManager.instance.continueCount)+" "+ (point > 1 ? "points" : "point");
+            child3DText.text = "+"+((point * FlappyBird.GameManager.worth) * FlappyBird.GameManager.instance.continueCount)+" "+ (point > 1 ? "points" : "point");
             StartCoroutine(Run());
         }
 

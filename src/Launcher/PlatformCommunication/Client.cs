@@ -28,7 +28,7 @@ namespace Launcher.PlatformCommunication
 
             { "ColorTap", () => new Games.ColorTap.GameService() },
 
-            // FlappyBird
+            { "FlappyBird", () => new Games.FlappyBird.GameService() },
 
             { "BharatRun", () => new Games.BharatRun.GameService() },
         };
