@@ -15,25 +15,17 @@ public static partial class Scenes
     {
         Engine.RegisterScene(Launcher, BuildLauncher);
         Engine.RegisterScene(MainMenu, Empty);
-
-        Engine.RegisterScene("Cysariopali", BuildCysariopali);
-
-        Engine.RegisterScene("Tambola", BuildTambola);
-
-        Engine.RegisterScene("FruitMandi", BuildFruitMandi);
-
-        Engine.RegisterScene("SpaceNinja", BuildSpaceNinja);
-
-        Engine.RegisterScene("Daadi", BuildDaadi);
-
-        Engine.RegisterScene("ColorTap", BuildColorTap);
-
-        Engine.RegisterScene("FlappyBird", BuildFlappyBird);
-
-        Engine.RegisterScene("BharatRun", BuildBharatRun);
+        Engine.RegisterScene(SceneNames.Cysariopali, BuildCysariopali);
+        Engine.RegisterScene(SceneNames.Tambola, BuildTambola);
+        Engine.RegisterScene(SceneNames.FruitMandi, BuildFruitMandi);
+        Engine.RegisterScene(SceneNames.SpaceNinja, BuildSpaceNinja);
+        Engine.RegisterScene(SceneNames.Daadi, BuildDaadi);
+        Engine.RegisterScene(SceneNames.ColorTap, BuildColorTap);
+        Engine.RegisterScene(SceneNames.FlappyBird, BuildFlappyBird);
+        Engine.RegisterScene(SceneNames.BharatRun, BuildBharatRun);
     }
 
-    /// <summary>A scene whose game is not in the build yet: it loads with nothing in it.</summary>
+    /// <summary>A scene with no objects of this project's code in it.</summary>
     static void Empty() { }
 
     /// <summary>The launcher scene: the platform bridge (kept across scenes) and the loader.</summary>

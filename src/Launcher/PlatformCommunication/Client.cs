@@ -16,21 +16,14 @@ namespace Launcher.PlatformCommunication
         /// </summary>
         private static readonly Dictionary<string, Func<IGame>> gameServices = new Dictionary<string, Func<IGame>>
         {
-            { "Cysariopali", () => new Games.Cysariopali.GameService() },
-
-            { "Tambola", () => new Tambola.GameService() },
-
-            { "FruitMandi", () => new FruitMandi.GameService() },
-
-            { "SpaceNinja", () => new Spaceninja.GameService() },
-
-            { "Daadi", () => new Daadi.GameService() },
-
-            { "ColorTap", () => new Games.ColorTap.GameService() },
-
-            { "FlappyBird", () => new Games.FlappyBird.GameService() },
-
-            { "BharatRun", () => new Games.BharatRun.GameService() },
+            { SceneNames.Cysariopali, () => new Games.Cysariopali.GameService() },
+            { SceneNames.Tambola, () => new Tambola.GameService() },
+            { SceneNames.FruitMandi, () => new FruitMandi.GameService() },
+            { SceneNames.SpaceNinja, () => new Spaceninja.GameService() },
+            { SceneNames.Daadi, () => new Daadi.GameService() },
+            { SceneNames.ColorTap, () => new Games.ColorTap.GameService() },
+            { SceneNames.FlappyBird, () => new Games.FlappyBird.GameService() },
+            { SceneNames.BharatRun, () => new Games.BharatRun.GameService() },
         };
 
         public static IGame GameClient(IGame defaultGame, CommunicationCtrl communicationCtrl)
