@@ -49,7 +49,7 @@ public class OnlineTests : World
             Response put = null, missing = null;
             RestWebClient.Instance.StartCoroutine(RestWebClient.Instance.HttpPut(url + "p", "{}", r => put = r, new[] { new RequestHeader { Key = "X-Game", Value = "7" } }));
             RestWebClient.Instance.StartCoroutine(RestWebClient.Instance.HttpGet(url + "missing", r => missing = r));
-            Assert.True(Engine.StepUntil(() => { Thread.Sleep(5); return put != null && missing != null; }, 5));
+            Assert.True(Engine.StepUntil(() => { Thread.Sleep(20); return put != null && missing != null; }, 5));
             Assert.Equal((200L, "PUT {}", "yes"), (put.StatusCode, put.Data, put.Headers["X-Echo"]));
             Assert.Contains(seen, r => r.Headers["X-Game"] == "7");
             Assert.Equal(404L, missing.StatusCode);

@@ -214,7 +214,7 @@ public class SpaceNinjaTests : World
             c.Result.Response.Close();
         }, TaskContinuationOptions.OnlyOnRanToCompletion);
         Play(beforeStart: () => GameConfigManager.Instance.configUrl = url + "gameConfig.json");
-        Assert.True(Engine.StepUntil(() => { Thread.Sleep(5); return GameConfigManager.Instance.isConfigLoaded; }, 5));
+        Assert.True(Engine.StepUntil(() => { Thread.Sleep(20); return GameConfigManager.Instance.isConfigLoaded; }, 5));
         Engine.Frame();
         var spawner = One<AlienSpawner>();
         Assert.Equal(new[] { 3f, 4f, 5f }, spawner.alienCraftTypes.Select(a => a.verticalSpeed));
