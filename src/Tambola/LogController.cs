@@ -115,6 +115,8 @@ namespace Tambola
 
         protected override void AutoCatchWriteLog(LogType logType, string logString, string stackTrace)
         {
+            if (logType == LogType.Error || logType == LogType.Exception)
+                WriteLog(GameLogType.GameError, logString, stackTrace);
         }
 
 

@@ -68,10 +68,12 @@ namespace Games.Cysariopali
         }
 
         /// <summary>
-        /// Left empty, so Unity log messages are not written out automatically.
+        /// Unity's errors and exceptions are written to the log as game errors.
         /// </summary>
         protected override void AutoCatchWriteLog(LogType logType, string logString, string stackTrace)
         {
+            if (logType == LogType.Error || logType == LogType.Exception)
+                WriteLog(GameLogType.GameError, logString, stackTrace);
         }
     }
 }
