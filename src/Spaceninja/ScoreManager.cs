@@ -51,16 +51,16 @@ namespace Spaceninja
         private Coroutine scoreCoroutine; // The one coroutine stepping the score text
         public GameOverCtrl gameOverCtrl;
 
-        /// <summary>
-        /// Start runs after Awake, so SettingsManager's defaults are already set when the threshold
-        /// is read.
-        /// </summary>
         private void Awake()
         {
             // Makes the scene object the singleton, replacing any earlier placeholder.
             instance = this;
         }
 
+        /// <summary>
+        /// Start runs after Awake, so SettingsManager's defaults are already set when the threshold
+        /// is read.
+        /// </summary>
         private void Start()
         {
             score = 0; // Initialize score

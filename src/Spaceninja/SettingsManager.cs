@@ -30,8 +30,7 @@ namespace Spaceninja
         // Creates space to field values
         public float SpawnRateAliens;
         /// <summary>
-        /// Used as the upper end of a random human spawn interval in seconds, and passed to the
-        /// how-to-play service.
+        /// Used as the human spawn interval in seconds, and passed to the how-to-play service.
         /// </summary>
         public float SpawnRateHumans;
         public float WidthOfAlienSpawn;
@@ -73,7 +72,7 @@ namespace Spaceninja
             instance = this;
             // Set the starting values for all settings
             SpawnRateAliens = 0.7f; 
-            // Default human interval upper bound: 2 seconds.
+            // Default human interval: 2 seconds.
             SpawnRateHumans = 2f; 
             WidthOfAlienSpawn = 30;
             WidthOfHumanSpawn = 30;

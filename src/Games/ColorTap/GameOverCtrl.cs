@@ -4,14 +4,14 @@ namespace Games.ColorTap
 {
     public class GameOverCtrl : BaseGameEndCtrl
     {
-        /// <summary>
-        /// The score is logged and stored in PlayerPrefs before the base end screen runs, with the
-        /// points label as its format.
-        /// </summary>
         private void Awake()
         {
             gameKey = GameKeys.ColorTap;
         }
+        /// <summary>
+        /// The score is logged and stored in PlayerPrefs before the base end screen runs, with the
+        /// points label as its format.
+        /// </summary>
         public override void GameOver(int currentScore, string scoreFormat = "", string bestScoreFormat = "")
         {
             GameService.Instance.LogsCtrl.WriteLog(GameLogType.GameState, gameState: Strings.GameOver, currScore: currentScore.ToString());
