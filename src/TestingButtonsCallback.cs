@@ -17,7 +17,7 @@ public class TestingButtonsCallback : MonoBehaviour
     }
 
     /// <summary>
-    /// Every test button asks for a service, which is a fresh GameLivesController for the lives
+    /// Every test button asks for a service, which is a fresh LivesFeatureService for the lives
     /// event id.
     /// </summary>
     public void CheckLivesAvailable()

@@ -121,6 +121,16 @@ public class GameFlowTests : World
         Assert.Equal(12, PlayerPrefs.GetInt(Globals.highScorePlayerPrefKey));
     }
 
+    [Fact]
+    public void ClickSoundPlaysTheClickClip()
+    {
+        var audio = Engine.Place<CommonAudioCtrl>();
+        var click = New<Button>();
+        click.onClick.AddListener(CommonAudioCtrl.instance.PlayClickAction);
+        click.onClick.Invoke();
+        Assert.Equal(new[] { audio.clickAction }, audio.GetComponent<AudioSource>().Played);
+    }
+
     static BaseGameEndCtrl end;
     static PopupWithSingleBtnCtrl popup;
 

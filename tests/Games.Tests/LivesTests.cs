@@ -10,7 +10,7 @@ using Xunit;
 
 public class LivesTests : World
 {
-    public LivesTests() => PersistentData.gameInfo = new GameInfo { plateformType = "default", idInfo = new IdInfo { gameId = "42" }, extra = new ExtraInfo { data = new ExtraData() } };
+    public LivesTests() => PersistentData.gameInfo = new GameInfo { plateformType = "default", idInfo = new IdInfo { gameId = "42", tournamentId = "8" }, extra = new ExtraInfo { data = new ExtraData() } };
 
     static Newtonsoft.Json.Linq.JToken Data(int i) => Outbox(i)["eventData"]["eventData"];
     static LivesPurchaseHandler Store => CommunicationCtrl.instance.livesPurchaseHandler;
@@ -64,7 +64,7 @@ public class LivesTests : World
         Assert.Equal((false, 9), (Radios[0].isOn, Panel.GetSelectedPackId()));
         Assert.Equal("Add Money", Text(Go("addMoneyBtn").transform, "Label"));
         Click("addMoneyBtn");
-        Assert.Equal(("AddMoney", 9, 42), ((string)Outbox(0)["eventType"], (int)Data(0)["packId"], (int)Data(0)["gameId"]));
+        Assert.Equal(("AddMoney", 9, 42, 8), ((string)Outbox(0)["eventType"], (int)Data(0)["packId"], (int)Data(0)["gameId"], (int)Data(0)["tournamentId"]));
         Assert.True(Go("addMoneyBtn").transform.Find("Loader").gameObject.activeSelf);
 
         Click("purchaseBtn");

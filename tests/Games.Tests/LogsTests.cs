@@ -7,7 +7,7 @@ using Xunit;
 
 public class LogsTests : World
 {
-    /// <summary>Stands for a game's LogController until the games are in.</summary>
+    /// <summary>The smallest LogController a game writes: the base's rows.</summary>
     class GameLog : BaseLogController
     {
         public void Row(string type, string score) => WriteCSV(type, new CSVLogsDetail { score = score });

@@ -39,11 +39,12 @@ namespace AllGames.LivesFeature
         }
 
         /// <summary>
-        /// Requests carry the launched game's id.
+        /// Requests carry the launched game's and tournament's ids.
         /// </summary>
         private static T WithLaunchedGame<T>(T gameInfo) where T : GameInfo
         {
             int.TryParse(PersistentData.gameInfo?.idInfo?.gameId, out gameInfo.gameId);
+            int.TryParse(PersistentData.gameInfo?.idInfo?.tournamentId, out gameInfo.tournamentId);
             return gameInfo;
         }
 

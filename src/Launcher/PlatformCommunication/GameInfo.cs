@@ -25,6 +25,7 @@ namespace Launcher.PlatformCommunication
     {
         public string gameId;
         public string gamePackCode;
+        public string tournamentId;
     }
 
     [Serializable]
