@@ -754,8 +754,7 @@ public partial class AIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Copies of a Move share the same GameObjects. The destination may be the point returned by
-    /// spawnFreePoint.
+    /// Copies of a Move share the same GameObjects.
     /// </summary>
     private struct Move
     {

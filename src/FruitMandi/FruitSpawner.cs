@@ -77,10 +77,8 @@ namespace FruitMandi
         }
 
         /// <summary>
-        /// Returns an IEnumerator, so it runs as a coroutine via StartCoroutine.
-        /// </summary>
-        /// <summary>
-        /// A bomb every a1 to a2 seconds.
+        /// Returns an IEnumerator, so it runs as a coroutine via StartCoroutine. A bomb every a1 to
+        /// a2 seconds.
         /// </summary>
         private IEnumerator SpawnBombE()
         {

@@ -159,7 +159,8 @@ public class BharatRunTests : World
         Assert.True(((GameObject)Field(end, "gameEndUI")).activeSelf);
         Assert.Equal("SCORE: 200", ((TextMeshProUGUI)Field(end, "scoreTxt")).text);
         Assert.Equal((200, 50), (PlayerPrefs.GetInt(Games.Globals.highScorePlayerPrefKey), PlayerPrefs.GetInt("degree")));
-        Assert.Equal(200, JObject.Parse(AndroidPlatform.Outbox.Last())["eventData"]["eventData"]["score"]);
+        var sent = JObject.Parse(AndroidPlatform.Outbox.Last());
+        Assert.Equal(("GameEnd", 200), ((string)sent["eventType"], (int)sent["eventData"]["eventData"]["score"]));
         Assert.NotEqual("200", RunnerGameController.pIns.GameOverScreenScoreTxt.text);
         Engine.Step(3f);
         Assert.Equal(("200", "200", 7), (RunnerGameController.pIns.GameOverScreenScoreTxt.text, ScoreCtrl.instance.Text_Score.text, LevelsCtrl.currentLevel));

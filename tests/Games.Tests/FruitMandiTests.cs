@@ -173,7 +173,7 @@ public class FruitMandiTests : World
         Assert.Equal("SCORE: -10", GameObject.Find("ScoreTxt").GetComponent<TextMeshProUGUI>().text);
         Assert.Equal("BEST: 0", GameObject.Find("BestScoreTxt").GetComponent<TextMeshProUGUI>().text);
         var sent = LastOut();
-        Assert.Equal("GameEnd", (string)sent["messageFor"]);
+        Assert.Equal(("GameEnd", "GameEnd"), ((string)sent["messageFor"], (string)sent["eventType"]));
         Assert.Equal(-10, (int)sent["eventData"]["eventData"]["score"]);
         Assert.Equal("Lose", (string)sent["eventData"]["eventData"]["gameEnd"]);
         int thrown = Object.FindObjectsOfType<Rigidbody2D>().Length;

@@ -11,5 +11,6 @@ namespace FruitMandi.PlatformCommunication {
     public enum UnityToPlatformEventTypes
     {
         StartGame,
+        GameEnd
     }
 }

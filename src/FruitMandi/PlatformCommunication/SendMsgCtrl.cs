@@ -17,7 +17,7 @@ namespace FruitMandi.PlatformCommunication
 
         public void SendGameEnd(int score, string gameEnd)
         {
-            SendMsg(API.GameEnd, UnityToPlatformEventTypes.StartGame, new GameEndData { score = score, gameEnd = gameEnd });
+            SendMsg(API.GameEnd, UnityToPlatformEventTypes.GameEnd, new GameEndData { score = score, gameEnd = gameEnd });
         }
     }
 }

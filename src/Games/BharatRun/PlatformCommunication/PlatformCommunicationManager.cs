@@ -8,7 +8,8 @@ namespace Games.BharatRun.PlatformCommunication
     /// </summary>
     public enum UnityToPlatformEventTypes
     {
-        StartGame
+        StartGame,
+        GameEnd
     }
 
     public enum PlatfromToUnityEventTypes

@@ -17,7 +17,7 @@ namespace Games.BharatRun.PlatformCommunication
 
         public void SendGameEnd(int score)
         {
-            SendMsg(LogsConstants.API.GameEnd, UnityToPlatformEventTypes.StartGame, new GameEndData { score = score });
+            SendMsg(LogsConstants.API.GameEnd, UnityToPlatformEventTypes.GameEnd, new GameEndData { score = score });
         }
     }
 }
