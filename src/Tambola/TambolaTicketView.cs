@@ -71,8 +71,8 @@ namespace Tambola
 		public List<int> allDabbedNumbers;
 
 		/// <summary>
-		/// Private static counter. Its value is shared by every instance and survives a scene
-		/// reload within the same app session.
+		/// Private static counter, shared by every instance; Start sets it back to 0, so each round
+		/// counts from zero.
 		/// </summary>
 		private static int TotalNumbersCalled;
 		public int ticketID;

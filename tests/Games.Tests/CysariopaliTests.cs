@@ -47,6 +47,7 @@ public class CysariopaliTests : World
         Engine.Frame();
 
         Assert.Equal("Start game!", Text);
+        Assert.False(Gm.cheatCodeObject.activeSelf);
         Assert.True(Object.FindObjectOfType<C.GameStartCtrl>().audioSource.isPlaying);
         Assert.Equal("StartGame", (string)Outbox(0)["eventType"]);
         Assert.Contains("GameState,,,TutorialStart,,,3", Csv());
