@@ -5,7 +5,6 @@
 // extras that the host set. AndroidPlatform.UnitySendMessage is the platform's way into Unity.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -43,12 +42,10 @@ namespace UnityEngine
     {
         internal readonly string className;
         internal readonly object value;
-        public AndroidJavaObject(string className, params object[] args) { this.className = className; value = args.FirstOrDefault(); }
         internal AndroidJavaObject(string className, object value, bool _) { this.className = className; this.value = value; }
 
         public void Call(string method, params object[] args) => Invoke(method, args);
         public T Call<T>(string method, params object[] args) => (T)Invoke(method, args);
-        public T Get<T>(string field) => default;
         public void Dispose() { }
 
         protected virtual object Invoke(string method, object[] args)
@@ -93,7 +90,6 @@ namespace UnityEngine
             return (T)v;
         }
 
-        public void CallStatic(string method, params object[] args) => CallStatic<object>(method, args);
         public T CallStatic<T>(string method, params object[] args)
         {
             switch (className + "." + method)

@@ -175,8 +175,6 @@ namespace DG.Tweening
 
         internal Sequence AppendTween(Tween t) => Add(duration, t);
         internal Sequence JoinTween(Tween t) => Add(lastInsert, t);
-        internal Sequence Interval(float seconds) { duration += Math.Max(0, seconds); return this; }
-        internal Sequence Callback(float at, TweenCallback callback) { Add(at, new CallbackTween(callback, 0)); return this; }
 
         internal override void Startup() { }
 
@@ -203,7 +201,7 @@ namespace DG.Tweening
         }
     }
 
-    /// <summary>Waits its duration, then calls back (DOVirtual.DelayedCall and Sequence.AppendCallback).</summary>
+    /// <summary>Waits its duration, then calls back (DOVirtual.DelayedCall).</summary>
     sealed class CallbackTween : Tween
     {
         readonly TweenCallback action;
@@ -224,7 +222,6 @@ namespace DG.Tweening
         }
 
         internal static T Add<T>(T t) where T : Tween { live.Add(t); return t; }
-        internal static IEnumerable<Tween> Live => live.Where(t => t.active && !t.isSequenced).ToList();
 
         static void Update()
         {
@@ -283,21 +280,6 @@ namespace DG.Tweening
 
         public static Sequence Sequence() => TweenManager.Add(new Sequence());
 
-        /// <summary>Kills the tweens of a target; returns how many.</summary>
-        public static int Kill(object target, bool complete = false)
-        {
-            var hit = TweenManager.Live.Where(t => Equals(t.target, target)).ToList();
-            foreach (Tween t in hit) t.Kill(complete);
-            return hit.Count;
-        }
-
-        public static int KillAll(bool complete = false)
-        {
-            var all = TweenManager.Live.ToList();
-            foreach (Tween t in all) t.Kill(complete);
-            return all.Count;
-        }
-
         internal static TweenerCore<T1, T2, TO> Make<T1, T2, TO>(object target, DOGetter<T1> getter, DOSetter<T1> setter, T2 endValue, float duration,
             Func<T1, T2> read, Func<T2, T2, float, T1> lerp) where TO : struct =>
             TweenManager.Add(new TweenerCore<T1, T2, TO>(getter, setter, endValue, duration, read, lerp) { target = target });
@@ -313,12 +295,10 @@ namespace DG.Tweening
     public static class TweenSettingsExtensions
     {
         public static T OnStart<T>(this T t, TweenCallback action) where T : Tween { t.onStart = action; return t; }
-        public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { t.onUpdate = action; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
         /// <summary>Delays the start; no effect once the tween has started.</summary>
         public static T SetDelay<T>(this T t, float delay) where T : Tween { if (!t.started) t.delay = Math.Max(0, delay); return t; }
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { if (!(t is Sequence)) t.ease = ease; return t; }
-        public static T SetLoops<T>(this T t, int loops) where T : Tween => t.SetLoops(loops, t.loopType);
         /// <summary>loops: -1 is infinite, 0 counts as 1.</summary>
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
@@ -330,9 +310,6 @@ namespace DG.Tweening
 
         public static Sequence Append(this Sequence s, Tween t) => s.AppendTween(t);
         public static Sequence Join(this Sequence s, Tween t) => s.JoinTween(t);
-        public static Sequence Insert(this Sequence s, float atPosition, Tween t) => s.Add(atPosition, t);
-        public static Sequence AppendInterval(this Sequence s, float interval) => s.Interval(interval);
-        public static Sequence AppendCallback(this Sequence s, TweenCallback callback) => s.Callback(s.duration, callback);
     }
 
     public static class TweenExtensions
@@ -351,8 +328,6 @@ namespace DG.Tweening
             if (t == null || !t.active || t.isSequenced) return;
             t.Finish();
         }
-
-        public static bool IsActive(this Tween t) => t != null && t.active;
     }
 
     public static class ShortcutExtensions
@@ -366,19 +341,11 @@ namespace DG.Tweening
         public static TweenerCore<Vector3, Vector3, VectorOptions> DOScaleY(this Transform target, float endValue, float duration) =>
             V3(target, () => target.localScale, v => target.localScale = new Vector3(target.localScale.x, v.y, target.localScale.z), new Vector3(0, endValue, 0), duration);
 
-        public static TweenerCore<Vector3, Vector3, VectorOptions> DOMove(this Transform target, Vector3 endValue, float duration) =>
-            V3(target, () => target.position, v => target.position = v, endValue, duration);
         public static TweenerCore<Vector3, Vector3, VectorOptions> DOMoveX(this Transform target, float endValue, float duration) =>
             V3(target, () => target.position, v => target.position = new Vector3(v.x, target.position.y, target.position.z), new Vector3(endValue, 0, 0), duration);
-        public static TweenerCore<Vector3, Vector3, VectorOptions> DOMoveY(this Transform target, float endValue, float duration) =>
-            V3(target, () => target.position, v => target.position = new Vector3(target.position.x, v.y, target.position.z), new Vector3(0, endValue, 0), duration);
 
-        public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMove(this Transform target, Vector3 endValue, float duration) =>
-            V3(target, () => target.localPosition, v => target.localPosition = v, endValue, duration);
         public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveX(this Transform target, float endValue, float duration) =>
             V3(target, () => target.localPosition, v => target.localPosition = new Vector3(v.x, target.localPosition.y, target.localPosition.z), new Vector3(endValue, 0, 0), duration);
-        public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveY(this Transform target, float endValue, float duration) =>
-            V3(target, () => target.localPosition, v => target.localPosition = new Vector3(target.localPosition.x, v.y, target.localPosition.z), new Vector3(0, endValue, 0), duration);
 
         /// <summary>Rotates to the given euler angles the short way round each axis (DOTween's RotateMode.Fast).</summary>
         public static TweenerCore<Quaternion, Vector3, QuaternionOptions> DORotate(this Transform target, Vector3 endValue, float duration) =>

@@ -5,5 +5,4 @@ public static class LeanTween
 {
     // The project starts no LeanTween tween anywhere, so nothing is ever tweening.
     public static bool isTweening(GameObject gameObject) => false;
-    public static bool isTweening(RectTransform rect) => false;
 }

@@ -15,8 +15,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         ObscuredInt(int value) { this.value = value; }
         public static implicit operator ObscuredInt(int value) => new ObscuredInt(value);
         public static implicit operator int(ObscuredInt o) => o.value;
-        public static ObscuredInt operator ++(ObscuredInt o) => new ObscuredInt(o.value + 1);
-        public static ObscuredInt operator --(ObscuredInt o) => new ObscuredInt(o.value - 1);
         public bool Equals(ObscuredInt other) => value == other.value;
         public int CompareTo(ObscuredInt other) => value.CompareTo(other.value);
         public override bool Equals(object obj) => obj is ObscuredInt o ? Equals(o) : obj is int i && i == value;
@@ -34,17 +32,15 @@ namespace VacuumShaders.CurvedWorld
     }
 }
 
-// Curved World (Amazing Assets), Photon PUN / Realtime / Voice, I2 Localization, Cinemachine,
-// TALMEMEX UI and the Hypercasual kit: src only imports these namespaces and uses none of their
-// members, so each holds one placeholder type that only makes the namespace exist.
+// Curved World (Amazing Assets), Photon Voice, I2 Localization, Cinemachine, TALMEMEX UI and the
+// Hypercasual kit: src only imports these namespaces and uses none of their members, so each holds
+// one placeholder type that only makes the namespace exist (TALMEMEX_UI.UiAnimation's makes
+// TALMEMEX_UI exist too).
 namespace AmazingAssets.CurvedWorld { public static class CurvedWorldNamespaceHolder { } }
-namespace Photon.Pun { public static class PunNamespaceHolder { } }
-namespace Photon.Realtime { public static class RealtimeNamespaceHolder { } }
 namespace Photon.Voice.PUN { public static class VoicePunNamespaceHolder { } }
 namespace Photon.Voice.Unity { public static class VoiceUnityNamespaceHolder { } }
 namespace I2.Loc { public static class I2LocNamespaceHolder { } }
 namespace Cinemachine { public static class CinemachineNamespaceHolder { } }
-namespace TALMEMEX_UI { public static class TalmemexUiNamespaceHolder { } }
 namespace TALMEMEX_UI.UiAnimation { public static class UiAnimationNamespaceHolder { } }
 namespace Hypercasual.Gameplay.Utils { public static class HypercasualUtilsNamespaceHolder { } }
 

@@ -31,7 +31,6 @@ namespace TMPro
         public virtual string text { get => m_text; set => m_text = value; }
         public TMP_FontAsset font { get; set; }
         public virtual Material fontSharedMaterial { get; set; }
-        public float fontSize { get; set; } = 36;
     }
 
     public class TextMeshProUGUI : TMP_Text { }

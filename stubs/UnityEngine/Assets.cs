@@ -18,7 +18,6 @@ namespace UnityEngine
         public TextAsset() : this("") { }
         public TextAsset(string text) { content = text; }
         public string text => content;
-        public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(content);
         public override string ToString() => content;
     }
 
@@ -28,18 +27,11 @@ namespace UnityEngine
         public virtual int height { get; set; } = 64;
     }
 
-    public enum TextureFormat { RGBA32 = 4, RGB24 = 3, ARGB32 = 5 }
-
     public class Texture2D : Texture
     {
         public Texture2D() { }
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
-        public bool LoadImage(byte[] data) => data != null && data.Length > 0;
-        public void Apply() { }
     }
-
-    public class RenderTexture : Texture { }
 
     public class Sprite : Object
     {
@@ -47,7 +39,6 @@ namespace UnityEngine
         public Rect rect { get; private set; }
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100;
-        public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0));
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100);
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) =>
             new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture?.name ?? "" };
@@ -55,35 +46,17 @@ namespace UnityEngine
 
     public class Font : Object { }
 
-    public class Shader : Object
-    {
-        public static Shader Find(string name) => new Shader { name = name };
-    }
-
     public class Material : Object
     {
         readonly System.Collections.Generic.Dictionary<string, float> floats = new System.Collections.Generic.Dictionary<string, float>();
         public Material() { }
-        public Material(Material source) { name = source?.name ?? ""; }
-        public Material(Shader shader) { }
-        public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }
         public Vector2 mainTextureOffset { get; set; }
-        public Shader shader { get; set; }
         public void SetFloat(string property, float value) => floats[property] = value;
         public float GetFloat(string property) => floats.TryGetValue(property, out float v) ? v : 0;
-        public void SetColor(string property, Color value) { }
-        public void SetTextureOffset(string property, Vector2 offset) => mainTextureOffset = offset;
     }
 
-    public class Mesh : Object
-    {
-        public Vector3[] vertices { get; set; } = new Vector3[0];
-        public int[] triangles { get; set; } = new int[0];
-        public void RecalculateNormals() { }
-        public void RecalculateBounds() { }
-        public void Clear() { }
-    }
+    public class Mesh : Object { }
 
     public class AudioClip : Object
     {
@@ -94,8 +67,6 @@ namespace UnityEngine
     {
         public static AssetBundleCreateRequest LoadFromFileAsync(string path) => new AssetBundleCreateRequest(path);
         public static AssetBundle LoadFromFile(string path) => File.Exists(path) ? new AssetBundle { name = Path.GetFileName(path) } : null;
-        public void Unload(bool unloadAllLoadedObjects) { }
-        public string[] GetAllScenePaths() => new string[0];
     }
 
     public class AssetBundleCreateRequest : AsyncOperation
@@ -113,9 +84,7 @@ namespace UnityEngine
     {
         public string url { get; }
         public string error { get; }
-        public bool isDone => true;
         public byte[] bytes { get; } = new byte[0];
-        public string text => System.Text.Encoding.UTF8.GetString(bytes);
         public WWW(string url)
         {
             this.url = url;

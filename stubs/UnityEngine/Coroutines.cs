@@ -1,6 +1,6 @@
 // Stand-in for Unity's coroutine and yield types: Coroutine, WaitForSeconds (scaled time),
-// WaitForSecondsRealtime, WaitUntil, WaitWhile, WaitForEndOfFrame, WaitForFixedUpdate,
-// CustomYieldInstruction and AsyncOperation. Engine.cs ticks them once a frame after Update.
+// WaitForSecondsRealtime, WaitUntil, CustomYieldInstruction and AsyncOperation. Engine.cs ticks
+// them once a frame after Update.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,9 +14,6 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-
-    public class WaitForEndOfFrame : YieldInstruction { }
-    public class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -48,13 +45,6 @@ namespace UnityEngine
         public override bool keepWaiting => !predicate();
     }
 
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal int framesLeft = 3;
@@ -63,7 +53,6 @@ namespace UnityEngine
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
         public event Action<AsyncOperation> completed;
 
         public AsyncOperation() { Engine.operations.Add(this); }
@@ -91,8 +80,6 @@ namespace UnityEngine
     {
         readonly MonoBehaviour owner;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal readonly IEnumerator root;
-        internal string methodName;
         internal bool finished;
         object waitingOn;
         float waitUntil;
@@ -102,7 +89,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            root = routine;
             stack.Push(routine);
         }
 

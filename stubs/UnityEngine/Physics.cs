@@ -24,11 +24,6 @@ namespace UnityEngine
             get { Vector3 s = transform.lossyScale, p = transform.position; return new Vector2(p.x + offset.x * s.x, p.y + offset.y * s.y); }
         }
         internal virtual Vector2 WorldSize => Vector2.zero;
-        public Bounds bounds
-        {
-            get { Vector2 c = WorldCenter, s = WorldSize; return new Bounds(new Vector3(c.x, c.y, transform.position.z), new Vector3(s.x, s.y, 0)); }
-        }
-        public bool OverlapPoint(Vector2 p) => Physics2D.Contains(this, p);
     }
 
     public class BoxCollider2D : Collider2D
@@ -50,9 +45,6 @@ namespace UnityEngine
         public Collider2D collider { get; internal set; }
         /// <summary>This object's own collider.</summary>
         public Collider2D otherCollider { get; internal set; }
-        public Rigidbody2D rigidbody => collider?.attachedRigidbody;
-        public GameObject gameObject => collider?.gameObject;
-        public Transform transform => collider?.transform;
         public Vector2 relativeVelocity { get; internal set; }
     }
 
@@ -86,8 +78,6 @@ namespace UnityEngine
         public Collider2D collider { get; internal set; }
         public Vector2 point { get; internal set; }
         public float distance { get; internal set; }
-        public Transform transform => collider?.transform;
-        public Rigidbody2D rigidbody => collider?.attachedRigidbody;
         public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 
@@ -125,8 +115,6 @@ namespace UnityEngine
             }
             return best;
         }
-
-        public static Collider2D OverlapPoint(Vector2 point) => Pickable(Colliders().Where(c => (queriesHitTriggers || !c.isTrigger) && Contains(c, point))).FirstOrDefault();
 
         // Topmost first: nearest the camera (lowest z), then the smallest.
         static IEnumerable<Collider2D> Pickable(IEnumerable<Collider2D> cs) =>

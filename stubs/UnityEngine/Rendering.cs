@@ -1,5 +1,5 @@
 // Stand-in for Unity's rendering, animation and audio components: Camera (a plain orthographic
-// mapping between screen and world), Renderer, SpriteRenderer, MeshRenderer, MeshFilter,
+// mapping between screen and world), Renderer, SpriteRenderer, MeshRenderer,
 // RenderSettings, GraphicsBuffer (a type only), Animator, ParticleSystem, AudioSource and
 // AudioListener. Nothing is drawn or heard; each component keeps what is set on it and records
 // what was played, so the code can read it back and tests can check it.
@@ -20,10 +20,7 @@ namespace UnityEngine
             }
         }
 
-        public bool orthographic { get; set; } = true;
         public float orthographicSize { get; set; } = 5f;
-        public float fieldOfView { get; set; } = 60f;
-        public Color backgroundColor { get; set; } = Color.black;
         public float aspect => Screen.height == 0 ? 1f : (float)Screen.width / Screen.height;
 
         /// <summary>Screen pixels to world: (0,0) is the bottom left, the camera's position the
@@ -50,10 +47,7 @@ namespace UnityEngine
         Material mat;
         public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
         public Material material { get => mat ??= new Material { name = "Default-Material" }; set => mat = value; }
-        public Material sharedMaterial { get => material; set => mat = value; }
         public Material[] materials { get => new[] { material }; set => mat = value != null && value.Length > 0 ? value[0] : null; }
     }
 
@@ -61,17 +55,9 @@ namespace UnityEngine
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
     }
 
     public class MeshRenderer : Renderer { }
-
-    public class MeshFilter : Component
-    {
-        public Mesh mesh { get; set; }
-        public Mesh sharedMesh { get => mesh; set => mesh = value; }
-    }
 
     public static class RenderSettings
     {
@@ -84,8 +70,6 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         /// <summary>The state last passed to Play.</summary>
         public string LastPlayed { get; private set; }
         /// <summary>Every state passed to Play, in order.</summary>
@@ -96,29 +80,16 @@ namespace UnityEngine
 
         public void Play(string stateName, int layer = -1, float normalizedTime = 0f) { LastPlayed = stateName; Played.Add(stateName); }
         public void SetTrigger(string name) { if (!Triggers.Contains(name)) Triggers.Add(name); }
-        public void ResetTrigger(string name) => Triggers.Remove(name);
         public void SetBool(string name, bool value) => bools[name] = value;
-        public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
-        public void SetInteger(string name, int value) => ints[name] = value;
-        public int GetInteger(string name) => ints.TryGetValue(name, out int v) ? v : 0;
-        public void SetFloat(string name, float value) => floats[name] = value;
-        public float GetFloat(string name) => floats.TryGetValue(name, out float v) ? v : 0f;
     }
 
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
         public bool isPaused { get; private set; }
-        public bool isStopped => !isPlaying && !isPaused;
         public int PlayCount { get; private set; }
         public void Play() => Play(true);
         public void Play(bool withChildren) { isPlaying = true; isPaused = false; PlayCount++; }
-        public void Stop() => Stop(true);
-        public void Stop(bool withChildren) { isPlaying = false; isPaused = false; }
-        public void Pause() => Pause(true);
-        public void Pause(bool withChildren) { if (isPlaying) { isPlaying = false; isPaused = true; } }
-        public void Clear() => Clear(true);
-        public void Clear(bool withChildren) { }
     }
 
     public class AudioBehaviour : Behaviour { }
@@ -127,10 +98,8 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
         public bool isPaused { get; private set; }
         /// <summary>Every clip started by Play or PlayOneShot, in order (null when Play had no clip).</summary>

@@ -13,12 +13,6 @@ namespace UnityEngine.SceneManagement
         readonly int handle;
         internal Scene(int handle) { this.handle = handle; }
         public string name => handle == Engine.ActiveSceneHandle ? Engine.activeScene : "";
-        public bool isLoaded => handle == Engine.ActiveSceneHandle;
-        public int buildIndex => -1;
-        public int handleValue => handle;
-        public bool IsValid() => handle != 0;
-        public static bool operator ==(Scene a, Scene b) => a.handle == b.handle;
-        public static bool operator !=(Scene a, Scene b) => a.handle != b.handle;
         public override bool Equals(object o) => o is Scene s && s.handle == handle;
         public override int GetHashCode() => handle;
     }
@@ -29,9 +23,7 @@ namespace UnityEngine.SceneManagement
         static SceneManager() { Engine.Resetting += () => sceneLoaded = null; }
 
         public static Scene GetActiveScene() => new Scene(Engine.ActiveSceneHandle);
-        public static int sceneCount => 1;
         public static void LoadScene(string sceneName) => Engine.RequestLoad(sceneName, null);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => Engine.RequestLoad(sceneName, null);
         public static void LoadScene(int index) => Debug.LogError("Scenes are loaded by name here; index " + index + " is not in the build settings");
         public static AsyncOperation LoadSceneAsync(int index) { LoadScene(index); return null; }
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);

@@ -22,8 +22,6 @@ namespace UnityEngine
         public static float realtimeSinceStartup => unscaledTime;
         public static float timeSinceLevelLoad => time - levelLoadTime;
         public static float smoothDeltaTime => deltaTime;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime => time;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
         static float levelLoadTime;
@@ -55,7 +53,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue) => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteKey(string key) => values.Remove(key);
-        public static void DeleteAll() => values.Clear();
         public static void Save() { }
     }
 
@@ -64,13 +61,11 @@ namespace UnityEngine
     public interface ILogger
     {
         bool logEnabled { get; set; }
-        void Log(object message);
     }
 
     class UnityLogger : ILogger
     {
         public bool logEnabled { get; set; } = true;
-        public void Log(object message) => Debug.Log(message);
     }
 
     public static class Debug
@@ -92,19 +87,9 @@ namespace UnityEngine
         }
         public static void Log(object message) => Write(LogType.Log, message);
         public static void Log(object message, Object context) => Write(LogType.Log, message);
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
         public static void LogWarning(object message) => Write(LogType.Warning, message);
-        public static void LogWarning(object message, Object context) => Write(LogType.Warning, message);
         public static void LogError(object message) => Write(LogType.Error, message);
-        public static void LogError(object message, Object context) => Write(LogType.Error, message);
-        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, string.Format(format, args));
         public static void LogException(Exception e) => Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace ?? "");
-        public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed"); }
-        public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message); }
-        public static void DrawLine(Vector3 a, Vector3 b) { }
-        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-        public static void DrawRay(Vector3 a, Vector3 d) { }
-        public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
     }
 
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17 }
@@ -118,30 +103,19 @@ namespace UnityEngine
         public static event LogCallback logMessageReceivedThreaded;
         public static RuntimePlatform platform => RuntimePlatform.Android;
         public static bool isEditor => false;
-        public static bool isPlaying => true;
-        public static bool isMobilePlatform => true;
         /// <summary>Set by the host (a folder on this machine).</summary>
         public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "games-persistent");
-        public static string dataPath => AppContext.BaseDirectory;
-        public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-        public static string temporaryCachePath => Path.GetTempPath();
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static string version { get; set; } = "1.0";
         public static string identifier { get; set; } = "com.games.unity";
-        public static string productName { get; set; } = "Games";
         /// <summary>How many times the code called Quit (the host stops on it).</summary>
         public static int QuitCount { get; private set; }
         public static event Action Quitting;
         static Application() { Engine.Resetting += () => { QuitCount = 0; logMessageReceived = null; logMessageReceivedThreaded = null; internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; }; }
 
         public static void Quit() { QuitCount++; Quitting?.Invoke(); }
-        public static void Quit(int exitCode) => Quit();
-        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
         public static AsyncOperation LoadLevelAsync(string name) => SceneManagement.SceneManager.LoadSceneAsync(name);
-        public static void LoadLevel(string name) => SceneManagement.SceneManager.LoadScene(name);
         internal static void RaiseLog(string text, string stack, LogType type)
         {
             logMessageReceived?.Invoke(text, stack, type);
@@ -152,38 +126,24 @@ namespace UnityEngine
     public static class SystemInfo
     {
         public static string deviceModel => "Stand-in Android device";
-        public static string deviceUniqueIdentifier { get; set; } = "stand-in-device";
-        public static string deviceName { get; set; } = "stand-in";
-        public static string operatingSystem { get; set; } = "Android OS";
-        public static int systemMemorySize => 4096;
     }
-
-    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
 
     public static class Screen
     {
         public static int width { get; set; } = 1080;
         public static int height { get; set; } = 1920;
-        public static float dpi => 440;
         static Rect? m_SafeArea;
         /// <summary>The whole screen unless a test sets a smaller area (a notch).</summary>
         public static Rect safeArea { get => m_SafeArea ?? new Rect(0, 0, width, height); set => m_SafeArea = value; }
         static Screen() { Engine.Resetting += () => m_SafeArea = null; }
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
-        public static int sleepTimeout { get; set; }
     }
-
-    public static class SleepTimeout { public const int NeverSleep = -1; }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     public enum KeyCode
@@ -206,10 +166,6 @@ namespace UnityEngine
         public static int touchCount => touches.Length;
         public static bool touchSupported { get; set; } = true;
         public static bool multiTouchEnabled { get; set; } = true;
-        public static bool anyKey => held.Count > 0 || mouseHeld.Any(b => b);
-        public static bool anyKeyDown => down.Count > 0 || mouseDown.Any(b => b);
-        public static Vector3 acceleration { get; set; }
-        public static Gyroscope gyro { get; } = new Gyroscope();
 
         static Input()
         {
@@ -228,26 +184,13 @@ namespace UnityEngine
         public static void ReleaseMouse(int button, Vector3 position) { mousePosition = position; mouseHeld[button] = false; mouseUp[button] = true; stampFrame = Time.frameCount + 1; }
 
         public static bool GetKeyDown(KeyCode k) => down.Contains(k);
-        public static bool GetKeyUp(KeyCode k) => up.Contains(k);
-        public static bool GetKey(KeyCode k) => held.Contains(k);
-        public static bool GetKeyDown(string k) => GetKeyDown(ParseKey(k));
-        public static bool GetKey(string k) => GetKey(ParseKey(k));
-        static KeyCode ParseKey(string k) => k == "space" ? KeyCode.Space : k == "escape" ? KeyCode.Escape : Enum.TryParse(k, true, out KeyCode c) ? c : KeyCode.None;
         public static bool GetMouseButtonDown(int b) => mouseDown[b];
         public static bool GetMouseButtonUp(int b) => mouseUp[b];
         public static bool GetMouseButton(int b) => mouseHeld[b];
         public static Touch GetTouch(int i) => touches[i];
-        public static float GetAxis(string axis) => 0;
-        public static float GetAxisRaw(string axis) => 0;
-        public static bool GetButtonDown(string name) => false;
     }
 
-    public class Gyroscope
-    {
-        public bool enabled { get; set; }
-        public Quaternion attitude { get; set; } = Quaternion.identity;
-        public Vector3 rotationRateUnbiased { get; set; }
-    }
+    public class Gyroscope { }
 
     public static class Resources
     {
@@ -255,7 +198,6 @@ namespace UnityEngine
         public static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
 
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
-        public static Object Load(string path) => Load(path, typeof(Object));
         public static Object Load(string path, Type type)
         {
             string dir = Path.GetDirectoryName(Path.Combine(Root, path));
@@ -268,8 +210,6 @@ namespace UnityEngine
             placeholder.name = Path.GetFileName(path);
             return placeholder;
         }
-        public static T[] LoadAll<T>(string path) where T : Object => new T[0];
-        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { framesLeft = 0 };
     }
 
     /// <summary>Unity's JsonUtility: public and [SerializeField] fields, no properties, nested
@@ -346,24 +286,15 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.All)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.All)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.All)] public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public sealed class ExecuteAlways : Attribute { }
-    [AttributeUsage(AttributeTargets.All)] public sealed class DisallowMultipleComponent : Attribute { }
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)] public class PropertyAttribute : Attribute { }
     public sealed class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
     public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-    public sealed class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tooltip) { } }
-    public sealed class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
-    public sealed class TextAreaAttribute : PropertyAttribute { public TextAreaAttribute() { } public TextAreaAttribute(int min, int max) { } }
-    public sealed class MultilineAttribute : PropertyAttribute { public MultilineAttribute() { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
         public Type m_Type0, m_Type1;
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-        public RequireComponent(Type a, Type b) { m_Type0 = a; m_Type1 = b; }
     }
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class CreateAssetMenuAttribute : Attribute { public string fileName { get; set; } public string menuName { get; set; } public int order { get; set; } }
-    [AttributeUsage(AttributeTargets.All)] public sealed class ContextMenu : Attribute { public ContextMenu(string name) { } }
-    [AttributeUsage(AttributeTargets.Method)] public sealed class RuntimeInitializeOnLoadMethodAttribute : Attribute { }
 }

@@ -10,18 +10,13 @@ using UnityEngine.EventSystems;
 namespace UnityEngine
 {
     [RequireComponent(typeof(RectTransform))]
-    public sealed class Canvas : Behaviour
-    {
-        public int sortingOrder { get; set; }
-    }
+    public sealed class Canvas : Behaviour { }
 
     public sealed class CanvasGroup : Behaviour
     {
         float m_Alpha = 1f;
         public float alpha { get => m_Alpha; set => m_Alpha = Mathf.Clamp01(value); }
-        public bool interactable { get; set; } = true;
         public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 }
 
@@ -40,8 +35,6 @@ namespace UnityEngine.UI
         public static Material defaultGraphicMaterial => s_DefaultUI ??= new Material { name = "Default UI Material" };
         public virtual Color color { get => m_Color; set => m_Color = value; }
         public virtual Material material { get => m_Material != null ? m_Material : defaultGraphicMaterial; set => m_Material = value; }
-        public bool raycastTarget { get; set; } = true;
-        public Canvas canvas => GetComponentInParent<Canvas>();
 
         /// <summary>A UI object's transform is a RectTransform; one added without RequireComponent
         /// (a scene-placed blank) gets its Transform swapped here.</summary>
@@ -57,31 +50,21 @@ namespace UnityEngine.UI
         protected override void Awake() { _ = rectTransform; base.Awake(); }
     }
 
-    public abstract class MaskableGraphic : Graphic
-    {
-        public bool maskable { get; set; } = true;
-    }
+    public abstract class MaskableGraphic : Graphic { }
 
     public class Image : MaskableGraphic
     {
         float m_FillAmount = 1f;
         public Sprite sprite { get; set; }
         public float fillAmount { get => m_FillAmount; set => m_FillAmount = Mathf.Clamp01(value); }
-        public bool preserveAspect { get; set; }
-        public void SetNativeSize() { if (sprite != null) rectTransform.sizeDelta = new Vector2(sprite.rect.width, sprite.rect.height); }
     }
 
-    public class RawImage : MaskableGraphic
-    {
-        public Texture texture { get; set; }
-    }
+    public class RawImage : MaskableGraphic { }
 
     public class Text : MaskableGraphic
     {
         string m_Text = "";
         public virtual string text { get => m_Text; set => m_Text = value ?? ""; }
-        public Font font { get; set; }
-        public int fontSize { get; set; } = 14;
     }
 
     public struct ColorBlock
@@ -124,7 +107,6 @@ namespace UnityEngine.UI
             set => m_TargetGraphic = value;
         }
         public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
-        public virtual bool IsInteractable() => interactable;
     }
 
     public class Button : Selectable
@@ -193,13 +175,6 @@ namespace UnityEngine.UI
         public bool AnyTogglesOn() => m_Toggles.Any(t => t.isOn);
         public IEnumerable<Toggle> ActiveToggles() => m_Toggles.Where(t => t.isOn);
         public Toggle GetFirstActiveToggle() => ActiveToggles().FirstOrDefault();
-        public void SetAllTogglesOff(bool sendCallback = true)
-        {
-            bool old = allowSwitchOff;
-            allowSwitchOff = true;
-            foreach (Toggle t in m_Toggles.ToList()) if (sendCallback) t.isOn = false; else t.SetIsOnWithoutNotify(false);
-            allowSwitchOff = old;
-        }
 
         /// <summary>Unity's rule: without allowSwitchOff one toggle is on, and never more than one.</summary>
         public void EnsureValidState()
@@ -225,16 +200,8 @@ namespace UnityEngine.UI
         bool m_WholeNumbers;
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
 
-        public float minValue { get => m_MinValue; set { m_MinValue = value; Set(m_Value, true); } }
         public float maxValue { get => m_MaxValue; set { m_MaxValue = value; Set(m_Value, true); } }
-        public bool wholeNumbers { get => m_WholeNumbers; set { m_WholeNumbers = value; Set(m_Value, true); } }
         public virtual float value { get => m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; set => Set(value, true); }
-        public float normalizedValue
-        {
-            get => Mathf.Approximately(m_MinValue, m_MaxValue) ? 0 : Mathf.InverseLerp(m_MinValue, m_MaxValue, value);
-            set => this.value = Mathf.Lerp(m_MinValue, m_MaxValue, value);
-        }
-        public virtual void SetValueWithoutNotify(float input) => Set(input, false);
 
         void Set(float input, bool sendCallback)
         {
@@ -253,7 +220,6 @@ namespace UnityEngine.UI
         string m_Text = "";
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
         public string text { get => m_Text; set => SetText(value, true); }
-        public void SetTextWithoutNotify(string input) => SetText(input, false);
 
         void SetText(string value, bool sendCallback)
         {
