@@ -118,7 +118,7 @@ namespace DG.Tweening
         internal void Call(TweenCallback callback)
         {
             try { callback?.Invoke(); }
-            catch (Exception e) when (!(e is EngineHalt))
+            catch (Exception e)
             {
                 Debug.LogWarning("DOTween: an error inside a tween callback was taken care of ► " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
             }
@@ -128,7 +128,7 @@ namespace DG.Tweening
         internal void Safely(Action action)
         {
             try { action(); }
-            catch (Exception e) when (!(e is EngineHalt))
+            catch (Exception e)
             {
                 active = false;
                 Debug.LogWarning("DOTween: a tween's target or field is missing, the tween was killed ► " + e.GetType().Name + ": " + e.Message);

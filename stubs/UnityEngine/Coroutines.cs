@@ -78,7 +78,6 @@ namespace UnityEngine
 
     public sealed class Coroutine : YieldInstruction
     {
-        readonly MonoBehaviour owner;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool finished;
         object waitingOn;
@@ -86,9 +85,8 @@ namespace UnityEngine
         bool realtime;
         int yieldFrame = -1;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+        internal Coroutine(IEnumerator routine)
         {
-            this.owner = owner;
             stack.Push(routine);
         }
 
@@ -123,7 +121,6 @@ namespace UnityEngine
                 try { more = top.MoveNext(); }
                 catch (Exception e)
                 {
-                    if (e is EngineHalt) throw;
                     Debug.LogException(e);
                     finished = true;
                     return;

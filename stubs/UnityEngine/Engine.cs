@@ -238,7 +238,6 @@ namespace UnityEngine
             }
             catch (TargetInvocationException ex)
             {
-                if (ex.InnerException is EngineHalt) throw ex.InnerException;
                 Debug.LogException(ex.InnerException);
             }
             return true;
@@ -445,7 +444,4 @@ namespace UnityEngine
                 }
         }
     }
-
-    /// <summary>Thrown by the stand-in to stop a run (not caught as a script error).</summary>
-    public class EngineHalt : Exception { public EngineHalt(string m) : base(m) { } }
 }

@@ -223,7 +223,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
-            var co = new Coroutine(this, routine);
+            var co = new Coroutine(routine);
             coroutines.Add(co);
             co.Advance();
             return co;

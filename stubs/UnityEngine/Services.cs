@@ -155,10 +155,10 @@ namespace UnityEngine
         Mouse0 = 323, Mouse1 = 324
     }
 
-    /// <summary>Input state that the host or a test sets; "down" and "up" hold for the next frame only.</summary>
+    /// <summary>Input state that the host or a test sets; a key press and a mouse "down" or "up" hold for the next frame only.</summary>
     public static class Input
     {
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         static readonly bool[] mouseHeld = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
         static int stampFrame = -1;
         public static Vector3 mousePosition { get; set; }
@@ -170,16 +170,15 @@ namespace UnityEngine
         static Input()
         {
             Engine.FrameEnd += ClearEdges;
-            Engine.Resetting += () => { held.Clear(); ClearEdges(); Array.Clear(mouseHeld, 0, 3); touches = new Touch[0]; mousePosition = Vector3.zero; };
+            Engine.Resetting += () => { ClearEdges(); Array.Clear(mouseHeld, 0, 3); touches = new Touch[0]; mousePosition = Vector3.zero; };
         }
         static void ClearEdges()
         {
             if (stampFrame > Time.frameCount) return;
-            down.Clear(); up.Clear(); Array.Clear(mouseDown, 0, 3); Array.Clear(mouseUp, 0, 3);
+            down.Clear(); Array.Clear(mouseDown, 0, 3); Array.Clear(mouseUp, 0, 3);
         }
 
-        public static void PressKey(KeyCode k) { held.Add(k); down.Add(k); stampFrame = Time.frameCount + 1; }
-        public static void ReleaseKey(KeyCode k) { held.Remove(k); up.Add(k); stampFrame = Time.frameCount + 1; }
+        public static void PressKey(KeyCode k) { down.Add(k); stampFrame = Time.frameCount + 1; }
         public static void PressMouse(int button, Vector3 position) { mousePosition = position; mouseHeld[button] = mouseDown[button] = true; stampFrame = Time.frameCount + 1; }
         public static void ReleaseMouse(int button, Vector3 position) { mousePosition = position; mouseHeld[button] = false; mouseUp[button] = true; stampFrame = Time.frameCount + 1; }
 

@@ -78,7 +78,7 @@ public class FlappyBirdTests : World, System.IDisposable
         Engine.Step(1);
         Assert.Equal(0f, Bird.position.y);
         Player.Instance.SoundBtnClickStatus(true);
-        Input.PressKey(KeyCode.Space); Engine.Frame(); Input.ReleaseKey(KeyCode.Space);
+        Input.PressKey(KeyCode.Space); Engine.Frame();
         string wing = sprite.sprite.name;
         Engine.Step(0.2f);
         Assert.True(Bird.position.y > 0.5f);
@@ -191,7 +191,7 @@ public class FlappyBirdTests : World, System.IDisposable
     public void FallingToTheGroundEndsTheRunAndAContinueGoesOnWithADoubledScore()
     {
         Load();
-        Input.PressKey(KeyCode.Space); Engine.Frame(); Input.ReleaseKey(KeyCode.Space);
+        Input.PressKey(KeyCode.Space); Engine.Frame();
         Assert.True(Engine.StepUntil(() => Run.gamePaused, 5));
         Assert.True(Bird.position.y < -3.5f);
         Assert.True(Wait(() => Got("RoundRobin").Length == 1));
