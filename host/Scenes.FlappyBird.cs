@@ -1,6 +1,7 @@
 // The FlappyBird scene as its saved scene holds it: the camera, the run's managers, the bird, the
-// ground and background, the pipe spawner with its pipe-pair prefab and pool, the end controller
-// on the canvas (beside the star panel and the player's image), and last the start controller.
+// ground and background, the pipe spawner with its pipe-pair prefab and pool, the score label and
+// the end controller on the canvas (beside the star panel and the player's image), and last the
+// start controller.
 using System.Collections.Generic;
 using System.Reflection;
 using Games.FlappyBird;
@@ -16,7 +17,7 @@ public static partial class Scenes
         new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
         Engine.Place<Games.GameManager>("LivesManager");
         var gm = Engine.Place<GameManager>("GameManager");
-        Engine.Place<ScoreManager>("ScoreManager");
+        var scores = Engine.Place<ScoreManager>("ScoreManager");
         Engine.Place<PoolingManager>("PoolingManager");
         var profile = Engine.Place<PlayerProfile>("PlayerProfile");
         profile.menu = Child(null, "ProfileMenu", 0, 0, false);
@@ -60,6 +61,8 @@ public static partial class Scenes
         var starPanel = Child(canvas, "StarPanel", 0, 0, false);
         var star = Child(Child(starPanel.transform, "StarHolder", 0, 0).transform, "Star", 0, 0).AddComponent<SpriteRenderer>();
         Child(canvas, "PlayerImage", 0, 0).AddComponent<Image>();
+        // The run's score label: the score manager counts on it, the game manager hides it at the end.
+        gm.scoreText = scores.scoreText = Child(canvas, "Score", 0, 0).AddComponent<TextMeshProUGUI>();
         Set(end, "sprStar", star);
         Set(end, "stars", new List<Sprite> { Art("star_0"), Art("star_1"), Art("star_2"), Art("star_3") });
         Set(end, "gameEndUI", Child(canvas, "EndPanel", 0, 0, false));

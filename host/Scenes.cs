@@ -9,12 +9,14 @@ public static partial class Scenes
 {
     public const string Launcher = "Launcher";
     public const string MainMenu = "MainMenu";
+    public const string MenuScene = "MenuScene";
 
     /// <summary>Registers every scene's builder, as Unity's build settings list them.</summary>
     public static void RegisterAll()
     {
         Engine.RegisterScene(Launcher, BuildLauncher);
         Engine.RegisterScene(MainMenu, Empty);
+        Engine.RegisterScene(MenuScene, Empty);
         Engine.RegisterScene(SceneNames.Cysariopali, BuildCysariopali);
         Engine.RegisterScene(SceneNames.Tambola, BuildTambola);
         Engine.RegisterScene(SceneNames.FruitMandi, BuildFruitMandi);
@@ -28,11 +30,13 @@ public static partial class Scenes
     /// <summary>A scene with no objects of this project's code in it.</summary>
     static void Empty() { }
 
-    /// <summary>The launcher scene: the platform bridge (kept across scenes) and the loader.</summary>
+    /// <summary>The launcher scene: the platform bridge with the lives store under it (kept across
+    /// scenes) and the loader.</summary>
     static void BuildLauncher()
     {
         var communication = Engine.Place<CommunicationCtrl>("CommunicationCtrl");
         communication.gameObject.AddComponent<KeepGOAlive>();
+        communication.livesPurchaseHandler.transform.SetParent(communication.transform);
         BuildLivesStore(communication.livesPurchaseHandler);
         Engine.Place<LauncherCtrl>("LauncherCtrl");
     }

@@ -369,8 +369,9 @@ namespace UnityEngine
         static readonly Dictionary<Type, Object> placed = new Dictionary<Type, Object>();
 
         /// <summary>Adds a GameObject holding T as a saved scene would hold it: serialized fields
-        /// (public or [SerializeField]) get Unity's defaults, and each object reference gets a fresh
-        /// blank object of its type, shared per type within the scene being built.</summary>
+        /// (public or [SerializeField]) get Unity's defaults, and each object reference gets a blank
+        /// object of its type: a text, image, button or plain GameObject one of its own per field,
+        /// any other one shared per type within the scene being built.</summary>
         public static T Place<T>(string name = null) where T : Component => (T)Place(typeof(T), name);
 
         public static Component Place(Type type, string name = null)
@@ -395,24 +396,19 @@ namespace UnityEngine
             if (typeof(Component).IsAssignableFrom(type))
             {
                 if (type.IsAbstract) return null;
-                if (placed.TryGetValue(type, out var p) && p) return p;
+                bool shared = !typeof(UI.Graphic).IsAssignableFrom(type) && type != typeof(UI.Button);
+                if (shared && placed.TryGetValue(type, out var p) && p) return p;
                 var go = new GameObject(type.Name);
                 go.activeSelfFlag = false;
                 Component c = type == typeof(Transform) ? go.transform : type == typeof(RectTransform) ? go.AddComponentInternal(type) : go.AddComponentInternal(type);
                 go.AddRequired(type);
-                placed[type] = c;
+                if (shared) placed[type] = c;
                 if (depth < 4) FillSerialized(c, depth + 1);
                 go.activeSelfFlag = true;
                 ActiveChanged(go, true);
                 return c;
             }
-            if (type == typeof(GameObject))
-            {
-                if (placed.TryGetValue(type, out var p) && p) return p;
-                var go = new GameObject("GameObject");
-                placed[type] = go;
-                return go;
-            }
+            if (type == typeof(GameObject)) return new GameObject("GameObject");
             if (typeof(Object).IsAssignableFrom(type))
             {
                 if (type.IsAbstract) return null;

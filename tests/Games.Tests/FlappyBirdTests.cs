@@ -144,7 +144,7 @@ public class FlappyBirdTests : World, System.IDisposable
     {
         Load();
         Engine.Step(1.05f);
-        Assert.Equal("1", ScoreManager.instance.scoreText.text);
+        Assert.Equal("1", GameObject.Find("Score").GetComponent<TextMeshProUGUI>().text);
         PassAt(0.65f);
         PassAt(0);
         var bonus = File.ReadAllLines(Path.Combine(persistent, "Logs", "temp.csv")).Select(l => l.Split(','))

@@ -141,8 +141,6 @@ public class GameFlowTests : World
         Put(end, "retryBtn", New<Button>());
         Put(end, "homeBtn", New<Button>());
         popup = Get<PopupWithSingleBtnCtrl>(end, "popupCtrl");
-        popup.title = New<TextMeshProUGUI>();
-        popup.message = New<TextMeshProUGUI>();
         popup.gameObject.SetActive(false);
     }
 

@@ -19,6 +19,15 @@ public class LaunchTests : World
 
     void Launch(JObject data) => Send("CommunicationCtrl", "ReceiveMsgFromPlatform", Msg(MsgEventIds.LaunchScene, 0, data), 0.1f);
 
+    /// <summary>The platform launches ColorTap from its bundle; the loop runs until its scene is active.</summary>
+    internal static void LaunchColorTap(string persistent)
+    {
+        File.WriteAllText(Path.Combine(persistent, "colortap.bundle"), "bundle");
+        Send("CommunicationCtrl", "ReceiveMsgFromPlatform", Msg(MsgEventIds.LaunchScene, 0, LaunchData()), 0.1f);
+        Assert.True(Engine.StepUntil(() => SceneManager.GetActiveScene().name == "ColorTap", 5));
+        Engine.Frame();
+    }
+
     [Fact]
     public void AppLaunchDataLoadsTheGameSceneFromTheBundleWithProgress()
     {

@@ -45,6 +45,15 @@ public class LivesTests : World
     }
 
     [Fact]
+    public void PackListAfterAGameHasLoadedShowsThePacks()
+    {
+        LaunchTests.LaunchColorTap(persistent);
+        Packs();
+        Assert.NotNull(Go("LivesCanvas"));
+        Assert.Equal(new[] { "5 Lives for 5", "10 Lives for 9" }, Panel.GetComponentsInChildren<RadioButtonData>().Select(r => Text(r, "Label")));
+    }
+
+    [Fact]
     public void FailureShowsPlatformTextOrApology()
     {
         Lives(3, new { walletBalance = 3, packDescription = "5 Lives", displayMsg = "Card declined" });

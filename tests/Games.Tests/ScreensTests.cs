@@ -139,12 +139,21 @@ public class ScreensTests : World
     [Fact]
     public void SplashFillsBarThenLoadsMenu()
     {
-        Engine.RegisterScene("MenuScene", () => { });
         var splash = Engine.Place<SpalshHandler>();
         Engine.Step(2);
         Assert.InRange(splash.loadingbar.fillAmount, 0.45f, 0.55f);
         Engine.Step(2.5f);
         Assert.Equal("MenuScene", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void LivesOverPopupShowsTitleMessageAndButtonTextOnceEach()
+    {
+        LaunchTests.LaunchColorTap(persistent);
+        KeyParameter.allowed_games_count = 1;
+        GameObject.Find("Retry").GetComponent<Button>().onClick.Invoke();
+        var popup = UnityEngine.Object.FindObjectOfType<PopupWithSingleBtnCtrl>();
+        Assert.Equal(("Out Of Lives", DisplayMsgs.noLives, "Home"), (popup.title.text, popup.message.text, popup.buttonText.text));
     }
 
     [Fact]
