@@ -18,6 +18,7 @@ public static partial class Scenes
 {
     static void BuildBharatRun()
     {
+        GameScreens();
         Engine.Place<Games.GameManager>("LivesManager");
         var prefabs = new GameObject("Prefabs");
         prefabs.SetActive(false);

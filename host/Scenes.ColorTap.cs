@@ -15,6 +15,7 @@ public static partial class Scenes
 
     static void BuildColorTap()
     {
+        GameScreens();
         Engine.Place<Games.GameManager>("LivesManager");
         var manager = Engine.Place<GameManager>("GameManager");
         var start = Engine.Place<GameStartCtrl>("GameStartCtrl");

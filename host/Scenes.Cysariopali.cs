@@ -11,6 +11,7 @@ public static partial class Scenes
 {
     static void BuildCysariopali()
     {
+        GameScreens();
         GameObject Obj(string name, Transform parent = null)
         {
             var g = new GameObject(name);

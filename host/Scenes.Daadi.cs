@@ -24,6 +24,7 @@ public static partial class Scenes
 
     static void BuildDaadi()
     {
+        GameScreens();
         var cam = Ui<Camera>("Main Camera");
         cam.tag = "MainCamera";
         cam.transform.position = new Vector3(0, 0, -10);

@@ -13,6 +13,7 @@ public static partial class Scenes
 {
     static void BuildFlappyBird()
     {
+        GameScreens();
         new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
         Engine.Place<Games.GameManager>("LivesManager");
         var gm = Engine.Place<GameManager>("GameManager");

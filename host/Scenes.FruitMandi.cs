@@ -13,6 +13,7 @@ public static partial class Scenes
 {
     static void BuildFruitMandi()
     {
+        GameScreens();
         Engine.Place<Camera>("Main Camera").tag = "MainCamera";
         Engine.Place<Games.GameManager>("LivesManager");
         var prefabs = new GameObject("Prefabs");

@@ -13,6 +13,7 @@ public static partial class Scenes
     /// start shows, and the crafts' prefabs (templates under an inactive root).</summary>
     static void BuildSpaceNinja()
     {
+        GameScreens();
         new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
         Engine.Place<Games.GameManager>("GameManager");
         Engine.Place<AudioEffectsController>("AudioEffectsController").bgmClips = new[] { new AudioClip(), new AudioClip() };

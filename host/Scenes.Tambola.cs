@@ -23,6 +23,7 @@ public static partial class Scenes
 
     static void BuildTambola()
     {
+        GameScreens();
         KeyParameter.AndBaseUrl = (TambolaServer.Current ?? TambolaServer.Start()).Url;
 
         Engine.Place<Tambola.GameStartCtrl>("GameStartCtrl");

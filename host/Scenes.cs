@@ -9,12 +9,14 @@ public static partial class Scenes
 {
     public const string Launcher = "Launcher";
     public const string MainMenu = "MainMenu";
+    public const string MenuScene = "MenuScene";
 
     /// <summary>Registers every scene's builder, as Unity's build settings list them.</summary>
     public static void RegisterAll()
     {
         Engine.RegisterScene(Launcher, BuildLauncher);
-        Engine.RegisterScene(MainMenu, Empty);
+        Engine.RegisterScene(MainMenu, BuildMainMenu);
+        Engine.RegisterScene(MenuScene, Empty);
         Engine.RegisterScene(SceneNames.Cysariopali, BuildCysariopali);
         Engine.RegisterScene(SceneNames.Tambola, BuildTambola);
         Engine.RegisterScene(SceneNames.FruitMandi, BuildFruitMandi);
@@ -28,13 +30,14 @@ public static partial class Scenes
     /// <summary>A scene with no objects of this project's code in it.</summary>
     static void Empty() { }
 
-    /// <summary>The launcher scene: the platform bridge (kept across scenes) and the loader.</summary>
+    /// <summary>The launcher scene: the platform bridge (kept across scenes), the loader and the heartbeat.</summary>
     static void BuildLauncher()
     {
         var communication = Engine.Place<CommunicationCtrl>("CommunicationCtrl");
         communication.gameObject.AddComponent<KeepGOAlive>();
         BuildLivesStore(communication.livesPurchaseHandler);
         Engine.Place<LauncherCtrl>("LauncherCtrl");
+        LauncherScreens(communication.transform);
     }
 
     /// <summary>Starts the player the way the platform app does: with the launcher scene.</summary>

@@ -7,7 +7,7 @@ using Xunit;
 
 public class LaunchTests : World
 {
-    static JObject LaunchData(string gameType = "2", bool withTournament = true) => JObject.Parse(@"{
+    internal static JObject LaunchData(string gameType = "2", bool withTournament = true) => JObject.Parse(@"{
         'gameInfo': { 'level': '3', 'gameType': '" + gameType + @"', 'plateformType': 'default', 'serverLogLevel': 1,
             'idInfo': { 'gameId': '7', 'gamePackCode': 'pack-7' },
             'content': { 'gameConfig': { 'gameType': '" + gameType + @"', 'asset': { 'bundleUrl': 'https://cdn/bundles/colortap.bundle', 'contentData': { 'fileName': 'ColorTap' } } } },

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Custom.Utils;
-using Launcher.PlatformCommunication;
+using Newtonsoft.Json.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -13,33 +15,40 @@ using Xunit;
 
 public class ScreensTests : World
 {
-    public ScreensTests() => PersistentData.gameInfo = new GameInfo { gameType = "3", plateformType = "tournament", extra = new ExtraInfo { data = new ExtraData { username = "Asha" } } };
-
-    static Newtonsoft.Json.Linq.JToken Data(int i) => Outbox(i)["eventData"]["eventData"];
     static T New<T>() where T : Component => new GameObject(typeof(T).Name).AddComponent<T>();
+    static T Placed<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>(true);
+    static void Tap(Component screen, string button) => screen.transform.Find(button).GetComponent<Button>().onClick.Invoke();
+    static JToken Sent(string eventType) => AndroidPlatform.Outbox.Select(JObject.Parse).Last(m => (string)m["eventType"] == eventType)["eventData"]["eventData"];
 
-    [Fact]
-    public void EscapePopsInQuitScreenNoResumesYesQuits()
+    /// <summary>The platform's app-launch data, edited per test; with the bundle in place the launcher loads ColorTap.</summary>
+    void Launch(Action<JObject> edit = null, bool bundle = true)
     {
-        var quit = Engine.Place<QuitScreenCtrl>();
-        var screen = quit.Quitscreen = new GameObject("Q", typeof(RectTransform));
-        Engine.Place<GameOverScreenCtrl>();
-        Input.PressKey(KeyCode.Escape);
-        Engine.Step(1);
-        Assert.Equal((0f, Vector3.one, Vector3.zero), (Time.timeScale, screen.transform.localScale, screen.transform.eulerAngles));
-        quit.OnNoButtonClicked();
-        Assert.Equal((1f, false), (Time.timeScale, screen.activeSelf));
-        quit.OnYesButtonClicked();
-        Assert.Equal(("Quit", 1), ((string)Data(0), Application.QuitCount));
+        if (bundle) File.WriteAllText(Path.Combine(persistent, "colortap.bundle"), "bundle");
+        JObject data = LaunchTests.LaunchData();
+        data["gameInfo"]["extra"]["data"]["username"] = "Asha";
+        edit?.Invoke(data);
+        Send("CommunicationCtrl", "ReceiveMsgFromPlatform", Msg(MsgEventIds.LaunchScene, 0, data), 0.1f);
+        Assert.True(Engine.StepUntil(() => SceneManager.GetActiveScene().name == (bundle ? SceneNames.ColorTap : Scenes.MainMenu), 5));
     }
 
-    TournamentOverCall Tournament(DateTimeOffset end, int remaining = 0)
+    [Fact]
+    public void EscapeShowsTheQuitDialogNoResumesYesLeavesTheLevel()
     {
-        PersistentData.tournamentInfo = new TournamentInfo { startDateTime = "2026-01-01", endDateTime = end.ToString("o"), timezone = new TimezoneInfo { hours = "5" }, timeRemaining = remaining };
-        var tc = Engine.Place<TournamentOverCall>();
-        (tc.tournamentEndTime, tc.popupWithSingleBtn.message) = (New<Text>(), New<TextMeshProUGUI>());
-        tc.popupWithSingleBtn.gameObject.SetActive(false);
-        return tc;
+        Launch();
+        var quit = Placed<QuitScreenCtrl>();
+        Input.PressKey(KeyCode.Escape);
+        Engine.Step(1);
+        Assert.Equal((0f, true, Vector3.one, Vector3.zero), (Time.timeScale, quit.Quitscreen.activeSelf, quit.Quitscreen.transform.localScale, quit.Quitscreen.transform.eulerAngles));
+        Tap(quit, "QuitScreen/No");
+        Assert.Equal((1f, false), (Time.timeScale, quit.Quitscreen.activeSelf));
+        Tap(quit, "QuitScreen/Yes");
+        Assert.Equal(("Quit", 1), ((string)Sent("leave_level"), Application.QuitCount));
+    }
+
+    TournamentOverCall Tournament(DateTimeOffset end)
+    {
+        Launch(d => (d["gameInfo"]["plateformType"], d["tournamentInfo"]["endDateTime"]) = ("tournament", end.ToString("o")));
+        return Placed<TournamentOverCall>();
     }
 
     [Fact]
@@ -52,13 +61,13 @@ public class ScreensTests : World
         Assert.Equal(("Tournament Ended", "Ok", true), (popup.message.text, popup.buttonText.text, tc.tournamentOverPopup.activeSelf));
         Assert.Equal(end.UtcDateTime.AddHours(5).ToString("dd / MM / yyyy,   hh:  mm tt "), tc.tournamentEndTime.text);
         popup.okButton.onClick.Invoke();
-        Assert.Equal("NORMAL", (string)Data(0));
+        Assert.Equal("NORMAL", (string)Sent("leave_level"));
     }
 
     [Fact]
     public void TournamentDelayIsTheEndInstantMinusNow()
     {
-        var popup = Tournament(DateTimeOffset.UtcNow.AddHours(1).ToOffset(TimeSpan.FromHours(5.5)), 600).popupWithSingleBtn.gameObject;
+        var popup = Tournament(DateTimeOffset.UtcNow.AddHours(1).ToOffset(TimeSpan.FromHours(5.5))).popupWithSingleBtn.gameObject;
         Engine.Step(3540, 5);
         Assert.False(popup.activeSelf);
         Engine.Step(120, 5);
@@ -66,24 +75,32 @@ public class ScreensTests : World
     }
 
     [Fact]
-    public void NoInternetPausesUntilHomeFindsTheNetwork()
+    public void OfflineShowsTheNoInternetScreenUntilHomeFindsTheNetwork()
     {
         Application.internetReachability = NetworkReachability.NotReachable;
-        var checker = Engine.Place<InternetChecker>();
+        Launch();
+        var checker = Placed<InternetChecker>();
         Assert.Equal((0f, true), (Time.timeScale, checker.NoInternetScreen.activeSelf));
         Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
-        checker.OnHomeBtnClick();
+        Tap(checker, "NoInternetScreen/Home");
         Assert.Equal((1f, false), (Time.timeScale, checker.NoInternetScreen.activeSelf));
+    }
+
+    [Fact]
+    public void ATapOnAWiredButtonPlaysTheClick()
+    {
+        Launch();
+        Tap(Placed<InternetChecker>(), "NoInternetScreen/Home");
+        Assert.Equal(new[] { "Click" }, Placed<Games.CommonAudioCtrl>().GetComponent<AudioSource>().Played.Select(c => c.name));
     }
 
     static byte[] Png => Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAADAAAAAg");
 
     ProfileLoading Profile(string gameType, string platform, string pic)
     {
-        var info = PersistentData.gameInfo;
-        (info.gameType, info.plateformType, info.extra.data.pic, info.extra.data.sponsorImage) = (gameType, platform, pic, pic);
-        var p = New<ProfileLoading>();
-        (p.picImage, p.userName, p.defaultPlayerPic) = (New<Image>(), New<TextMeshProUGUI>(), new Sprite());
+        Scenes.Start();
+        Launch(d => (d["gameInfo"]["gameType"], d["gameInfo"]["plateformType"], d["gameInfo"]["extra"]["data"]["pic"], d["gameInfo"]["extra"]["data"]["sponsorImage"]) = (gameType, platform, pic, pic));
+        var p = Placed<ProfileLoading>();
         for (int i = 0; i < 500 && (i < 2 || !p.picImage.sprite); i++) { Engine.Frame(); Thread.Sleep(10); }
         return p;
     }
@@ -113,8 +130,8 @@ public class ScreensTests : World
     [Fact]
     public void CheatScreenShowsMessageThenQuits()
     {
-        var cheat = Engine.Place<CheatDetectionCallBackHandler>();
-        cheat.CheatDetectionScreen.SetActive(false);
+        Launch();
+        var cheat = Placed<CheatDetectionCallBackHandler>();
         cheat.OnSpeedHackDetector();
         Assert.Equal((true, "Speed Hack Detected! Game will be Closed."), (cheat.CheatDetectionScreen.activeSelf, cheat.ErrorMsg.text));
         Engine.Step(2);
@@ -124,27 +141,22 @@ public class ScreensTests : World
     }
 
     [Fact]
-    public void HeartbeatReportsTheStateAcrossScenes()
+    public void TheHeartbeatKeptFromTheLauncherReportsInTheGame()
     {
-        Engine.Place<HeartBeat>();
-        Engine.Place<CheckHeartBeat>();
-        Engine.Frame();
-        Assert.Equal(("heartbeat", 0), ((string)Outbox(0)["eventType"], (int)Data(0)));
-        HeartBeat.Instance.CallHeartbeatUpdate(2);
-        SceneManager.LoadScene(Scenes.MainMenu);
-        Engine.Step(5.1f);
-        Assert.Equal((3, 2), (AndroidPlatform.Outbox.Count, (int)Data(2)));
+        Launch();
+        Assert.True(Engine.StepUntil(() => AndroidPlatform.Outbox.Any(m => m.Contains("\"heartbeat\"")), 6));
+        Assert.Equal(0, (int)Sent("heartbeat"));
     }
 
     [Fact]
     public void SplashFillsBarThenLoadsMenu()
     {
-        Engine.RegisterScene("MenuScene", () => { });
-        var splash = Engine.Place<SpalshHandler>();
+        Launch(bundle: false);
+        var splash = Placed<SpalshHandler>();
         Engine.Step(2);
         Assert.InRange(splash.loadingbar.fillAmount, 0.45f, 0.55f);
         Engine.Step(2.5f);
-        Assert.Equal("MenuScene", SceneManager.GetActiveScene().name);
+        Assert.Equal(Scenes.MenuScene, SceneManager.GetActiveScene().name);
     }
 
     [Fact]
@@ -163,7 +175,7 @@ public class ScreensTests : World
         var heard = new List<bool>();
         AppPauseChecker.AppPauseStateEvent.RemoveAllListeners();
         AppPauseChecker.AppPauseStateEvent.AddListener(heard.Add);
-        Engine.Place<AppPauseChecker>();
+        Launch();
         Engine.SendApplicationPause(true);
         Engine.SendApplicationFocus(false);
         Engine.SendApplicationFocus(true);
