@@ -15,7 +15,7 @@ public static partial class Scenes
     public static void RegisterAll()
     {
         Engine.RegisterScene(Launcher, BuildLauncher);
-        Engine.RegisterScene(MainMenu, Empty);
+        Engine.RegisterScene(MainMenu, BuildMainMenu);
         Engine.RegisterScene(MenuScene, Empty);
         Engine.RegisterScene(SceneNames.Cysariopali, BuildCysariopali);
         Engine.RegisterScene(SceneNames.Tambola, BuildTambola);
@@ -31,7 +31,7 @@ public static partial class Scenes
     static void Empty() { }
 
     /// <summary>The launcher scene: the platform bridge with the lives store under it (kept across
-    /// scenes) and the loader.</summary>
+    /// scenes), the loader and the heartbeat.</summary>
     static void BuildLauncher()
     {
         var communication = Engine.Place<CommunicationCtrl>("CommunicationCtrl");
@@ -39,6 +39,7 @@ public static partial class Scenes
         communication.livesPurchaseHandler.transform.SetParent(communication.transform);
         BuildLivesStore(communication.livesPurchaseHandler);
         Engine.Place<LauncherCtrl>("LauncherCtrl");
+        LauncherScreens(communication.transform);
     }
 
     /// <summary>Starts the player the way the platform app does: with the launcher scene.</summary>
