@@ -1,6 +1,6 @@
 // The FlappyBird scene as its saved scene holds it: the camera, the run's managers, the bird, the
 // ground and background, the pipe spawner with its pipe-pair prefab and pool, the end controller
-// on the canvas (beside the star panel and the player's image), and last the start controller.
+// on the canvas (beside the star panel, the player's image and the sound toggle), and last the start controller.
 using System.Collections.Generic;
 using System.Reflection;
 using Games.FlappyBird;
@@ -25,6 +25,7 @@ public static partial class Scenes
         var starPool = Child(null, "StarPool", 0, 0, false);
         var pool = starPool.AddComponent<Games.Cysariopali.StarPoolManager>();
         pool.starPrefab = Child(null, "RewardStar", 0, 0, false);
+        pool.starPrefab.AddComponent<Games.Cysariopali.StarPrize>().child3DText = Child(pool.starPrefab.transform, "Label", 0, 0).AddComponent<TextMeshProUGUI>();
         pool.poolSize = 1;
         starPool.SetActive(true);
 
@@ -68,6 +69,9 @@ public static partial class Scenes
         Set(end, "retryBtn", Child(canvas, "Retry", 0, 0).AddComponent<Button>());
         Set(end, "homeBtn", Child(canvas, "Home", 0, 0).AddComponent<Button>());
         ground.AddComponent<GroundObstacle>().gameOverCtrl = end;
+        var sound = Child(canvas, "SoundToggle", 0, 0).AddComponent<Toggle>();
+        sound.isOn = true;
+        sound.onValueChanged.AddListener(player.SoundBtnClickStatus);
 
         // One tutorial slide a step: the tutorial is the game manager's tutorial panel.
         var start = Engine.Place<GameStartCtrl>("GameStartCtrl");

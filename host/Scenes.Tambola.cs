@@ -29,10 +29,13 @@ public static partial class Scenes
         var tutorial = Engine.Place<TutorialCtrl>();
         tutorial.screenImage = Ui<Image>("TutorialImage");
         tutorial.tutorialScreens = new[] { Art("tambola_0"), Art("tambola_1") };
-        Engine.Place<AudioToggleCtrl>("AudioToggleCtrl");
-        Engine.Place<UIManager>("UIManager").SoundPopup = Go("SoundPopup");
+        var sound = Engine.Place<AudioToggleCtrl>("AudioToggleCtrl").SoundBtn;
+        var ui = Engine.Place<UIManager>("UIManager");
+        ui.SoundPopup = Go("SoundPopup");
+        Btn("SoundButton", ui.Btn_SoundOn_Off);
 
         var view = Engine.Place<TambolaTicketView>("TambolaTicketView");
+        view.SoundBtn = sound;
         var grid = Engine.Place<HowToPlayGrid>("HowToPlayGrid");
         for (int i = 0; i < 4; i++) grid.InstructionImageList.Add(Go("Page" + i, true, grid.transform));
         grid.panel = Go("HowToPlayPanel");
@@ -44,13 +47,14 @@ public static partial class Scenes
         htp.HowToPlayImgs = new[] { Art("htp_0"), Art("htp_1") };
         htp.btn_stepsNext = Btn("HTPNext", htp.OnHTPNextClick);
         htp.btn_perviousGi = Btn("HTPPrevious", htp.OnHTPPrevClick);
+        Btn("HowToPlayButton", htp.OnHTPNextBtnClick, htp.LobbyScreen.transform);
         htp.palyerImage = Ui<Image>("HTPImage");
 
         var board = Engine.Place<NumberBoard>("NumberBoard");
         board.parentImage = Ui<Image>("BoardImage");
         board.parentImage.fillAmount = 0;
         board.gridLayout = Ui<GridLayoutGroup>("CalledNumbers");
-        board.ArrowPanel = Ui<Image>("Arrow").gameObject;
+        board.ArrowPanel = Btn("Arrow", board.OnClick).gameObject;
         board.spawnerObject = Go("Spawner");
 
         var ticket = Engine.Place<LevelTickets>("Ticket");

@@ -126,6 +126,8 @@ namespace Spaceninja
                 gameOverCtrl.UpdateGameOverScreen();
                 gameOverCtrl.ShowGameOverScreen();
             }
+            else if (life > 0)
+                SpaceGameManager.Instance.DeactivateSpaceShip();
         }
 
         // Call this method to increase aliens on earth count

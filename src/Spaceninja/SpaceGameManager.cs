@@ -165,6 +165,7 @@ namespace Spaceninja
             }
 
             // Rebuilds ship data before a new ship spawns in place of the hidden one.
+            Destroy(spaceShip);
             SetUpSpaceShips();
             spaceshipMgr.SpawnStart();
         }

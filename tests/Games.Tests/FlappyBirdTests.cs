@@ -72,12 +72,12 @@ public class FlappyBirdTests : World, System.IDisposable
     [Fact]
     public void SpaceOrATapFlapsTheBirdWhichTiltsCyclesItsSpritesAndFalls()
     {
+        PersistentData.isSoundOn = true;
         Load();
         var rb = Bird.GetComponent<Rigidbody2D>();
         var sprite = Bird.GetComponent<SpriteRenderer>();
         Engine.Step(1);
         Assert.Equal(0f, Bird.position.y);
-        Player.Instance.SoundBtnClickStatus(true);
         Input.PressKey(KeyCode.Space); Engine.Frame();
         string wing = sprite.sprite.name;
         Engine.Step(0.2f);
@@ -88,7 +88,8 @@ public class FlappyBirdTests : World, System.IDisposable
         Assert.True(rb.velocity.y < 0 && Mathf.DeltaAngle(0, rb.rotation) < -10);
         Assert.Equal(new[] { "jump" }, GameObject.Find("SoundFX").GetComponent<AudioSource>().Played.Select(c => c.name));
 
-        Player.Instance.SoundBtnClickStatus(false);
+        var sound = GameObject.Find("SoundToggle").GetComponent<UnityEngine.UI.Toggle>();
+        sound.isOn = !sound.isOn;
         Input.touches = new[] { new Touch { phase = TouchPhase.Began } }; Engine.Frame(); Input.touches = new Touch[0];
         Assert.Equal(5f, rb.velocity.y, 1);
         Assert.Single(GameObject.Find("SoundFX").GetComponent<AudioSource>().Played);
@@ -184,7 +185,24 @@ public class FlappyBirdTests : World, System.IDisposable
         Assert.True(GameObject.Find("NewRecord").activeSelf);
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(score, PlayerPrefs.GetFloat(GameKeys.FlappyBird + "_HighScore"));
+        Assert.Equal("+2 points", Object.FindObjectOfType<Games.Cysariopali.StarPrize>().child3DText.text);
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+    }
+
+    [Fact]
+    public void ABirdThatDiesInAGapKeepsTheScoreItsGameOverReported()
+    {
+        Load();
+        Bird.position = new Vector3(-1, 100, 0);
+        Assert.True(Engine.StepUntil(() => Pipes.Length == 1, 5));
+        var pipe = Pipes[0];
+        Bird.position = new Vector3(-1, pipe.transform.position.y, 0);
+        Assert.True(Engine.StepUntil(() => pipe.transform.position.x < -0.8f, 5));
+        Bird.position += new Vector3(0, 0.9f, 0);
+        Assert.True(Engine.StepUntil(() => AndroidPlatform.Outbox.Count == 1, 1));
+        Bird.position = new Vector3(-1, 100, 0);
+        Engine.Step(1);
+        Assert.Equal((int)Outbox(0)["eventData"]["eventData"]["score"], ScoreManager.instance.GetScore());
     }
 
     [Fact]

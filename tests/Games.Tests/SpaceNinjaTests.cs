@@ -25,7 +25,7 @@ public class SpaceNinjaTests : World
     static T One<T>() where T : Object => Object.FindObjectOfType<T>();
     static T[] All<T>() where T : Object => Object.FindObjectsOfType<T>();
     static ScoreManager Score => ScoreManager.Instance;
-    static void Click(UnityEngine.Events.UnityAction a) { var b = new GameObject().AddComponent<Button>(); b.onClick.AddListener(a); b.onClick.Invoke(); }
+    static void Tap(string name) => GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
     static void WaitForAnAlien() => Assert.True(Engine.StepUntil(() => All<AlienMovement>().Length > 0, 2));
     string Csv => File.ReadAllText(Path.Combine(persistent, "Logs", "temp.csv"));
 
@@ -49,9 +49,10 @@ public class SpaceNinjaTests : World
         var start = One<GameStartCtrl>();
         var tutorial = F<Games.TutorialCtrl>(start, "tutorialCtrl");
         Assert.Equal("tutorial_0", tutorial.screenImage.sprite.name);
-        for (int i = 0; i < 3; i++) Click(tutorial.OnNextBtnClick);
+        for (int i = 0; i < 3; i++) Tap("TutorialNext");
         Engine.Step(2);
         Assert.True(F<GameObject>(start, "gamePlayUIParentGO").activeSelf);
+        Assert.True(start.BGSource.isPlaying);
         Assert.Same(manager, SpaceGameManager.Instance);
 
         var htp = Space_ninja_HowToPlay.Ins;
@@ -64,8 +65,12 @@ public class SpaceNinjaTests : World
         Input.touches = new Touch[0];
         Assert.False(htp.LobbyScreen.activeSelf);
         Assert.Equal("htp_1", Page());
-        Click(htp.OnHTPPrevClick);
+        Tap("HTPNext2");
+        Assert.Equal("htp_2", Page());
+        Tap("HTPPrev");
         Assert.Equal("htp_0", Page());
+        Tap("HTPNext1");
+        Assert.Equal("htp_1", Page());
         Assert.Contains(",Ninja_HelpfulHumans_BtnClick:lobbySwipeLeftTrue,", Csv);
         Assert.Contains("Ninja_HelpfulHumans_HowToPlay", Csv);
         Assert.Contains(",TutorialEnd,", Csv);
@@ -127,9 +132,14 @@ public class SpaceNinjaTests : World
         Input.ReleaseMouse(0, Input.mousePosition);
         var human = Put(One<HumanSpawner>().humanCraftTypes[0].prefab);
         human.GetComponent<HumanMovement>().verticalSpeed = 0;
-        Assert.True(Engine.StepUntil(() => Score.scoreText.text == "Score: -10", 4));
-        Assert.Equal(2, Score.life);
+        Assert.True(Engine.StepUntil(() => Score.life == 2, 4));
         Assert.False(Score.hearts[2].activeSelf);
+        Assert.False(ship.gameObject.activeSelf);
+        Assert.Equal("You respawn in: 5s", SpaceGameManager.Instance.AliensToSpawnText.text);
+        Assert.True(Engine.StepUntil(() => Score.scoreText.text == "Score: -10", 4));
+        Assert.True(Engine.StepUntil(() => ship == null, 5));
+        Assert.Single(All<SpaceShipController>());
+        Assert.Contains(",Ninja_AttackOfTheLazyDead_Countdown:5,", Csv);
     }
 
     [Fact]
@@ -153,20 +163,6 @@ public class SpaceNinjaTests : World
     }
 
     [Fact]
-    public void ALostShipRespawnsAsOneNewShipAfterTheCountdown()
-    {
-        Play();
-        var game = SpaceGameManager.Instance;
-        var first = game.spaceShip;
-        game.DeactivateSpaceShip();
-        Assert.False(first.activeSelf);
-        Assert.Equal("You respawn in: 5s", game.AliensToSpawnText.text);
-        Engine.Step(5.2f);
-        Assert.NotSame(first, Assert.Single(All<SpaceShipController>()).gameObject);
-        Assert.Contains(",Ninja_AttackOfTheLazyDead_Countdown:5,", Csv);
-    }
-
-    [Fact]
     public void TheLastLifeLostSavesTheBestShowsTheEndPanelAndSendsTheResult()
     {
         Play();
@@ -187,10 +183,11 @@ public class SpaceNinjaTests : World
         Play();
         WaitForAnAlien();
         var settings = One<SettingsManager>();
+        Tap("SettingsButton");
         var inputs = typeof(SettingsManager).GetFields(Any).Where(f => f.FieldType == typeof(InputField)).ToList();
         for (int i = 0; i < inputs.Count; i++) ((InputField)inputs[i].GetValue(settings)).text = (i + 1.5f).ToString();
-        Click(settings.SaveSettings);
-        Click(settings.CloseSettings);
+        Tap("SettingsSave");
+        Tap("SettingsClose");
         Assert.Equal((1.5f, 2.5f), (settings.SpawnRateAliens, settings.SpawnRateHumans));
         var alien = One<AlienCraftController>();
         Assert.Equal(new[] { 13.5f, 12.5f, 11.5f }[alien.colorIndex], alien.GetComponent<AlienMovement>().verticalSpeed);

@@ -27,6 +27,7 @@ public class TambolaTests : World
     void Load() { SceneManager.LoadScene("Tambola"); Engine.Frame(); Engine.Frame(); view = TambolaTicketView.ins; }
     void StartRound() => Send("CommunicationCtrl", "ReceiveMsgFromPlatform", Msg(GameKeys.Tambola, 0, new { }), 0.1f);
     void Until(Func<bool> condition) => Assert.True(Engine.StepUntil(condition, 200));
+    static void Tap(string name) => GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
     void Dab(int n) => view.TicketNum2.First(t => t.text == n.ToString()).GetComponentInParent<Button>().onClick.Invoke();
     int Sent(string path) => server.Requests.Count(r => r.Contains(path));
     string[][] Csv => File.ReadLines(Path.Combine(persistent, "Logs", "temp.csv")).Select(l => l.Split(',')).ToArray();
@@ -40,7 +41,7 @@ public class TambolaTests : World
         Assert.Equal("tambola_0", UnityEngine.Object.FindObjectOfType<TutorialCtrl>().screenImage.sprite.name);
         Assert.Equal("start", CsvRow("TutorialGameLogEvent tutorialstart")[Column("tutorialCurrentScreen")]);
         var htp = TambolaHowToPlay.Ins;
-        htp.OnHTPNextBtnClick();
+        Tap("HowToPlayButton");
         Engine.Frame();
         Assert.True(htp.HowToPlayScreen.activeSelf);
         Assert.False(htp.btn_perviousGi.interactable);
@@ -49,6 +50,9 @@ public class TambolaTests : World
         Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(100, 0) } };
         Engine.Frame();
         Input.touches = new Touch[0];
+        Assert.Equal(1, HowToPlayGrid.instance.currentItemNumber);
+        htp.btn_stepsNext.onClick.Invoke();
+        htp.btn_perviousGi.onClick.Invoke();
         Assert.Equal(1, HowToPlayGrid.instance.currentItemNumber);
         htp.btn_stepsNext.onClick.Invoke();
         htp.btn_stepsNext.onClick.Invoke();
@@ -170,14 +174,14 @@ public class TambolaTests : World
         Engine.Step(2f);
         var board = view.numBoard;
         view.Allplaymodes.SetActive(true);
-        board.OnClick();
+        Tap("Arrow");
         Assert.Equal("RuleMsg", (string)Outbox(0)["eventType"]);
         Assert.Equal(2, (int)Outbox(0)["eventData"]["eventData"]);
         Assert.False(view.Allplaymodes.activeSelf);
         Engine.Step(1.5f);
         Assert.Equal(1f / 3, board.parentImage.fillAmount, 2);
         Assert.Equal(0.05f, board.spawnerObject.transform.localScale.y, 3);
-        board.OnClick();
+        Tap("Arrow");
         Engine.Step(1.5f);
         Assert.Equal(0f, board.parentImage.fillAmount);
         Assert.Equal(0.05f, board.spawnerObject.transform.localScale.y, 3);
@@ -209,7 +213,7 @@ public class TambolaTests : World
         PlayerPrefs.SetInt("TambolaTutorial0", 1);
         Load();
         Assert.True(view.SoundBtn.isOn && PersistentData.isSoundOn && !AudioListener.pause);
-        UIManager.Ins.Btn_SoundOn_Off();
+        Tap("SoundButton");
         Assert.False(view.SoundBtn.isOn || PersistentData.isSoundOn);
         StartRound();
         Engine.Step(2f);

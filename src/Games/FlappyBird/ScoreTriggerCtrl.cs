@@ -25,6 +25,8 @@ namespace Games.FlappyBird
         /// </summary>
         private void OnTriggerExit2D(Collider2D other)
         {
+            if (GameManager.instance.gamePaused)
+                return;
             float closeness = 1f - obstacleCtrl.GetDistancePercentageFromTip(positionTrigger.GetPassingPoint());
             ScoreManager.instance.UpdateScore(Mathf.RoundToInt(SCORE_PER_OBSTACLE * Mathf.Clamp(closeness, minValue, maxValue)), true);
         }
