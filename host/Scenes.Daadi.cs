@@ -30,7 +30,9 @@ public static partial class Scenes
 
         var messages = Engine.Place<MessageManager>("MessageManager");
         messages.messages.Add(new MessageManager.MessageData { key = "InvalidAction", variations = new List<string> { "Invalid move!" }, textFieldTmp = Ui<TextMeshProUGUI>("MessageText") });
-        Engine.Place<UIController>("UIController").LightEffect = new GameObject("LightEffect");
+        var ui = Engine.Place<UIController>("UIController");
+        ui.LightEffect = new GameObject("LightEffect");
+        Ui<Button>("RestartButton").onClick.AddListener(ui.OnRestartButtonClick);
         Engine.Place<SoundManager>("SoundManager").audioSource = Ui<AudioSource>("SfxSource");
         Engine.Place<RewardManager>("RewardManager");
         Engine.Place<Games.GameManager>("GameManager");
@@ -40,7 +42,7 @@ public static partial class Scenes
         Engine.Place<TutorialCtrl>("Tutorial").tutorialScreens = new[] { screen };
         Engine.Place<Daadi.GameStartCtrl>("GameStartCtrl");
 
-        var board = Engine.Place<MorrisGameManager>("MorrisGameManager");
+        var board = ui.gameManager = Engine.Place<MorrisGameManager>("MorrisGameManager");
         board.selectedOpponent = MorrisGameManager.OpponentType.AI;
         board.aiDifficultyLevel = 2;
         board.MaxBonusScore = 10;
@@ -55,6 +57,24 @@ public static partial class Scenes
         board.gameOverPopup = new GameObject("GameOverPopup");
         Ui<TextMeshProUGUI>("GameOverText").transform.SetParent(board.gameOverPopup.transform);
         board.gameOverPopup.SetActive(false);
+
+        // The end panel is the game-over popup, with the score, the best and its two buttons.
+        var end = Set(board, "gameEndCtrl", Engine.Place<Daadi.GameEndCtrl>("GameEndCtrl"));
+        Set(end, "gameEndUI", board.gameOverPopup);
+        Set(end, "scoreTxt", Ui<TextMeshProUGUI>("EndScore", parent: board.gameOverPopup.transform));
+        Set(end, "bestScoreTxt", Ui<TextMeshProUGUI>("EndBest", parent: board.gameOverPopup.transform));
+        Set(end, "retryBtn", Ui<Button>("RetryBtn", parent: board.gameOverPopup.transform));
+        Set(end, "homeBtn", Ui<Button>("HomeBtn", parent: board.gameOverPopup.transform));
+
+        // The player's nine pieces in hand, in a row below the board, each dragged onto a point.
+        for (int i = 1; i <= 9; i++)
+        {
+            var piece = Set(board, "BallPoint" + i, new GameObject("BallPoint" + i));
+            piece.transform.position = new Vector2(i * 0.5f - 2.5f, -4.2f);
+            piece.AddComponent<BoxCollider2D>().size = new Vector2(0.4f, 0.4f);
+            piece.AddComponent<SpriteRenderer>();
+            piece.AddComponent<PieceController>();
+        }
 
         board.boardPoints = DaadiPoints.Select((p, i) =>
         {

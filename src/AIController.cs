@@ -533,6 +533,7 @@ public partial class AIController : MonoBehaviour
         if (gameManager.MainPieceState == MorrisGameManager.MainPieceStates.RemoveGem)
         {
             gameManager.RemoveGemFromPlayer(gemToRemove);
+            gameManager.IncrementAIScore();
             Debug.Log($"AI removed player's gem {gemToRemove.name}");
             // Remove the gem
             DelayedSwitchTurn(null, PlayerType.AI);

@@ -15,7 +15,8 @@ public partial class BlobFollowMouse2
 	}
 
 	/// <summary>
-	/// After the wait, the blob is back on the click point and the trail is hidden.
+	/// After the wait, the blob is back on the click point, the trail is hidden and the
+	/// blob takes a new drag.
 	/// </summary>
 	private void DisableAfterWaiting(float seconds)
 	{
@@ -27,5 +28,6 @@ public partial class BlobFollowMouse2
 		yield return new WaitForSeconds(seconds);
 		base.transform.position = global::BlobFollowMouse2.clickPosition;
 		this.blobTrailParticleSystem.SetActive(false);
+		this.circleCollider.enabled = true;
 	}
 }

@@ -225,13 +225,8 @@ public class SwipeDetector : MonoBehaviour
     {
         yield return 1;
 
-        if(isRight)
-        {
-        }
-
-    if (isLeft)
-    {
-    }
+        // Update has already cleared isRight and isLeft, so the turn is made for either side.
+        transform.rotation = Quaternion.Euler(0f, currentRotation, 0f);
 
     yield return 0; ;
 

@@ -20,6 +20,7 @@ namespace Daadi
         /// <summary>The child of a board point that shows its piece, active while the point holds one.</summary>
         public int pieceLayerIndex = 0;
         public GameObject BallPoint1, BallPoint2, BallPoint3, BallPoint4, BallPoint5, BallPoint6, BallPoint7, BallPoint8, BallPoint9;
+        /// <summary>The hand pieces still to place: Start fills it, each drop from the hand takes one off.</summary>
         public static Stack<GameObject> placementStack = new Stack<GameObject>();
         /// <summary>The point last placed on or moved to by a click or the AI; SwitchTurn checks its mills.</summary>
         private GameObject lastPoint;

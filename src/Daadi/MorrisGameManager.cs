@@ -129,6 +129,7 @@ namespace Daadi
         InitializeBoardPoints();
         InitializeAdjacentPoints();
         foreach (var point in boardPoints) RegisterPiece(point.GetComponent<PieceController>());
+        placementStack = new Stack<GameObject>(new[] { BallPoint1, BallPoint2, BallPoint3, BallPoint4, BallPoint5, BallPoint6, BallPoint7, BallPoint8, BallPoint9 });
         StartCoroutine(keepUpdatingScore());
 
         switch (selectedOpponent)
@@ -175,7 +176,7 @@ namespace Daadi
                 Vector2 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 RaycastHit2D hit = Physics2D.Raycast(mousePosition, Vector2.zero);
 
-                if (hit.collider != null)
+                if (hit.collider != null && pointStates.ContainsKey(hit.collider.gameObject))
                 {
                     GameObject clickedObject = hit.collider.gameObject;
 
@@ -243,8 +244,6 @@ namespace Daadi
                                 {
                                     Vector2 pieceMousePosition =
                                         piece.GetComponent<ButtonVisualState>().position;
-                                    // The point state is looked up before the null check, and an
-                                    // unknown object throws at that lookup.
                                     if (pointStates[clickedObject] == PointState.Empty && clickedObject != null)
                                     {
                                         piece.ChangePointAfterClick(pieceMousePosition,

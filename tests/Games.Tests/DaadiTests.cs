@@ -88,8 +88,10 @@ public class DaadiTests : World
         Put(PointState.Player, 0, 10, 13, 19);
         Put(PointState.Ai, 3, 5, 21, 23);
         Click(P(0));
+        Click(GameObject.Find("BallPoint1")); // a tap off the board changes nothing
         Click(P(1));
         Assert.Equal((PointState.Empty, PointState.Player, PlayerType.Ai), (S(0), S(1), b.currentPlayer));
+        Assert.DoesNotContain(Debug.Lines, l => l.type == LogType.Exception);
         Assert.Single(SoundManager.Instance.audioSource.Played);
         Assert.False(UIController.Instance.LightEffect.activeSelf);
 
@@ -144,6 +146,7 @@ public class DaadiTests : World
         Assert.Equal(PointState.Ai, S(23));
         Assert.Equal(2, b.Player1s.Count);
         Assert.Equal(8, b.playerPieceCount);
+        Assert.Equal("1", Text("AiScore"));
         Assert.Contains("ChangeCard", b.AIAnim.Triggers);
     }
 
@@ -179,12 +182,32 @@ public class DaadiTests : World
         Assert.Equal("You Lost!!", b.gameOverPopup.GetComponentInChildren<TextMeshProUGUI>().text);
         Assert.False((bool)Outbox(0)["eventData"]["eventData"]["gameWon"]);
         Assert.False(b.countdownText.gameObject.activeSelf);
+        Assert.Equal(("SCORE: 0", "BEST: 0"), (Text("EndScore"), Text("EndBest")));
 
-        UIController.Instance.OnRestartButtonClick();
+        GameObject.Find("RestartButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         Engine.Frame();
         Assert.All(Board, s => Assert.Equal(PointState.Empty, s));
         Assert.False(b.isGameOver || b.gameOverPopup.activeSelf);
         Assert.Equal(("10", "0", GamePhase.Placing), (Text("Countdown"), Text("PlayerScore"), b.currentPhase));
+    }
+
+    [Fact]
+    public void AHandPieceDraggedOntoAPointTakesItAndGoesBackToTheHand()
+    {
+        Load();
+        GameObject ball = GameObject.Find("BallPoint1");
+        Vector3 home = ball.transform.position;
+        Input.PressMouse(0, Screen(ball));
+        Engine.Frame();
+        Input.mousePosition = Screen(P(0));
+        Engine.Step(0.2f);
+        Input.ReleaseMouse(0, Screen(P(0)));
+        Engine.Frame();
+        Input.mousePosition = Screen(P(5));
+        Engine.Frame();
+        Assert.Equal((PointState.Player, PlayerType.Ai, home), (S(0), b.currentPlayer, ball.transform.position));
+        Assert.True(PlayerTurn());
+        Assert.Single(b.AIPlacedGems);
     }
 
     [Fact]

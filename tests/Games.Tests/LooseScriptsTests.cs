@@ -84,19 +84,25 @@ public class LooseScriptsTests : World
         var follow = blob.gameObject.AddComponent<BlobFollowMouse2>();
         follow.blobTrailParticleSystem = new GameObject("trail");
         Engine.Frame();
-        Input.PressMouse(0, new Vector3(600f, 960f)); // a little right of the blob
-        Engine.Frame();
+        void Drag()
+        {
+            Input.PressMouse(0, new Vector3(600f, 960f)); // a little right of the blob
+            Engine.Frame();
+            Input.mousePosition = new Vector3(840f, 1200f);
+            Engine.Frame();
+            Assert.Equal(new Vector3(1.25f, 1.25f, 0f), blob.transform.position); // 192 px a unit: 300 px less the 60 px offset, 240 px
+        }
+        Drag();
         Assert.True(follow.blobTrailParticleSystem.activeSelf);
-        Input.mousePosition = new Vector3(840f, 1200f);
-        Engine.Frame();
-        Assert.Equal(new Vector3(1.25f, 1.25f, 0f), blob.transform.position); // 192 px a unit: 300 px less the 60 px offset, 240 px
         Assert.True(bg.MoveForce.y < 0f && bg.MoveForce.x > 0f);
         Input.ReleaseMouse(0, Input.mousePosition);
         Engine.Step(0.2f);
         Assert.Equal(Vector3.zero, blob.transform.position);
         Assert.Equal(Vector2.zero, bg.MoveForce);
         Assert.False(follow.blobTrailParticleSystem.activeSelf);
-        Assert.False(blob.enabled);
+        Drag(); // after the snap back the blob takes a new drag
+        Input.ReleaseMouse(0, Input.mousePosition);
+        Engine.Step(0.2f);
 
         var body = Go<CircleCollider2D>("wobbler").gameObject.AddComponent<Rigidbody2D>();
         body.gravityScale = 0f;
@@ -143,7 +149,7 @@ public class LooseScriptsTests : World
     {
         var d = Car();
         Swipe(500f, 500f, 430f, 420f); // down-left, off the exact diagonal
-        Assert.Equal(315, d.currentRotation);
+        Assert.Equal((315, 315f), (d.currentRotation, d.transform.eulerAngles.y));
         Assert.Equal(TouchConfig.Direction.LEFT, GameplayController.dir);
         Assert.Equal(731.34f, person.instant.Body_moved);
         Assert.True(person.instant.particle.isPlaying);
