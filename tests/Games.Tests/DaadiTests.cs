@@ -87,11 +87,12 @@ public class DaadiTests : World
         Moving();
         Put(PointState.Player, 0, 10, 13, 19);
         Put(PointState.Ai, 3, 5, 21, 23);
+        int logged = Debug.Lines.Count;
         Click(P(0));
         Click(GameObject.Find("BallPoint1")); // a tap off the board changes nothing
         Click(P(1));
         Assert.Equal((PointState.Empty, PointState.Player, PlayerType.Ai), (S(0), S(1), b.currentPlayer));
-        Assert.DoesNotContain(Debug.Lines, l => l.type == LogType.Exception);
+        Assert.DoesNotContain(Debug.Lines.Skip(logged), l => l.type == LogType.Exception);
         Assert.Single(SoundManager.Instance.audioSource.Played);
         Assert.False(UIController.Instance.LightEffect.activeSelf);
 

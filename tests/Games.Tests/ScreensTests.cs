@@ -163,6 +163,7 @@ public class ScreensTests : World
     public void LivesOverPopupShowsTitleMessageAndButtonTextOnceEach()
     {
         Launch();
+        Engine.Frame();
         KeyParameter.allowed_games_count = 1;
         GameObject.Find("Retry").GetComponent<Button>().onClick.Invoke();
         var popup = UnityEngine.Object.FindObjectOfType<PopupWithSingleBtnCtrl>();
