@@ -24,6 +24,7 @@ public static class Program
         Scenes.Start();
         AndroidPlatform.OnMessage = m => Console.WriteLine("platform <- " + m);
         KeyParameter.AndBaseUrl = GameServer.Start();
+        ConfigOnThisMachine();
         GameServer.OnRequest = r => Console.WriteLine("game server <- " + r);
         AndroidPlatform.OnToast = t => Console.WriteLine("toast: " + t);
         Debug.Echo = (type, text) => { if (type != LogType.Log) Console.WriteLine(type + ": " + text); };
@@ -48,4 +49,11 @@ public static class Program
         Console.WriteLine("end of messages; scene: " + scene);
         return 0;
     }
+
+    /// <summary>Each loaded GameConfigManager downloads its config from this machine (no config
+    /// server runs here: the download retries), never from the address the code names.</summary>
+    public static void ConfigOnThisMachine() => SceneManager.sceneLoaded += (s, m) =>
+    {
+        if (GameConfigManager.Instance) GameConfigManager.Instance.configUrl = "http://127.0.0.1:8080/MonoceroAliens/gameConfig.json";
+    };
 }

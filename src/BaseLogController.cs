@@ -113,6 +113,10 @@ public abstract class BaseLogController
 
 	protected void CreateFile(LogsInfo logsData, string fileName, string csvHeaderLine, LogSupportType logSupportType)
 	{
+		// A second Init releases the earlier file's writers and its log subscription.
+		debugLogsCatcher?.StopSavingLogs();
+		fileWriter?.Close();
+		csvWriter?.Close();
 		logsInfo = logsData;
 		string folder = logsData.workingPath.TrimEnd('/') + "/";
 		csvPath = folder + fileName + ".csv";

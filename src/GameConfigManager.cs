@@ -27,9 +27,9 @@ public class GameConfigManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Where the config is downloaded from: a setting, by default a config server on this machine.
+    /// Where the config is downloaded from: a setting, by default the game's config server.
     /// </summary>
-    public string configUrl = "http://127.0.0.1:8080/MonoceroAliens/gameConfig.json";
+    public string configUrl = "http://203.0.113.10/MonoceroAliens/gameConfig.json";
 
     public void LoadGameData()
     {

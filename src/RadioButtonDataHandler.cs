@@ -15,6 +15,10 @@ public class RadioButtonDataHandler : MonoBehaviour
     {
         this.livesPackInfo = livesPackInfo;
         radioGroup = GetComponent<ToggleGroup>();
+        // A new pack list replaces the buttons of the last one.
+        foreach (var oldButton in radioButtons)
+            Destroy(oldButton.gameObject);
+        radioButtons.Clear();
         // One button is cloned per pack, with the pack's id.
         foreach (var packInfo in livesPackInfo.packs)
         {

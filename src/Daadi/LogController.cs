@@ -67,6 +67,17 @@ namespace Daadi
         }
 
         /// <summary>
+        /// The level start and end rows, in this game's columns.
+        /// </summary>
+        public override void SendLevelStartLogs()
+        {
+            WriteLog(GameLogType.APICall, gameState: Gamestate.GameStarted, APICall: API.GameStart);
+        }
+        public override void LevelEndLogs()
+        {
+            WriteLog(GameLogType.APICall, gameState: Gamestate.GameOver, APICall: API.SubmitScore);
+        }
+        /// <summary>
         /// Unity's errors and exceptions, caught automatically, go to the log.
         /// </summary>
         protected override void AutoCatchWriteLog(LogType logType, string logString, string stackTrace)

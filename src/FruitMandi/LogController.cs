@@ -35,6 +35,17 @@ namespace FruitMandi
         }
 
         /// <summary>
+        /// The level start and end rows, in this game's columns.
+        /// </summary>
+        public override void SendLevelStartLogs()
+        {
+            WriteLog(GameLogType.APICall, gameState: Gamestate.Playing, APICall: API.GameStart);
+        }
+        public override void LevelEndLogs()
+        {
+            WriteLog(GameLogType.APICall, gameState: Gamestate.GameOver, APICall: API.SubmitScore);
+        }
+        /// <summary>
         /// The base log controller calls this for messages it catches automatically, passing
         /// Unity's LogType and the stack trace.
         /// </summary>

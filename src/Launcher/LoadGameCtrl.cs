@@ -87,7 +87,7 @@ namespace Launcher
 
         IEnumerator SetProgress(AssetBundleCreateRequest req)
         {
-            yield return null;
+            yield return new WaitForSeconds(2);
             bar.fillAmount = req.progress;
             percentage.text = (int)(req.progress * 100) + "%";
             if (req.progress >= 0.9f)

@@ -60,6 +60,7 @@ namespace Launcher
             }
 
             PersistentData.gameInfo = launchData.gameInfo;
+            PlayerPrefs.SetInt(Games.Globals.currentLevelPlayerPrefKey, int.TryParse(launchData.gameInfo.level, out int level) ? level - 1 : 0);
             PersistentData.subscriptionId = launchData.subscriptionId;
             // Lives purchase is enabled only for "test-subscription" on the quiz platform with
             // device model "Apple Watch". Every other launch turns it off, so no earlier value

@@ -274,7 +274,7 @@ namespace Localization
         public string ComputeLanguage(string code)
         {
             int index = System.Array.IndexOf(s_codes, code);
-            return index > 0 ? ((LocalLangage)index).ToString() : LocalLangage.English.ToString();
+            return index > 0 && Resources.Load<TextAsset>("Localization/" + (LocalLangage)index) != null ? ((LocalLangage)index).ToString() : LocalLangage.English.ToString();
         }
 
         private string _ComputerCultureInfoLang()

@@ -104,13 +104,25 @@ namespace Tambola
                     "internetType", "", "", "", GameLogEvent.apiTimeTaken, GameLogEvent.reason, "txnStatus", "tutorialGameLogEvents");
 
 
-                data.Insert(0, header);
+                data.Insert(0, header + "\n");
             }
 
             // The row is written to disk before it is forwarded.
             File.AppendAllText(csvPath, data.ToString());
 
             SendCSVToServer(data);
+        }
+
+        /// <summary>
+        /// The level start and end rows, in this game's columns.
+        /// </summary>
+        public override void SendLevelStartLogs()
+        {
+            WriteLog(GameLogType.APICall, gameState: Games.LogsConstants.Gamestate.Playing, APICall: Games.LogsConstants.API.GameStart);
+        }
+        public override void LevelEndLogs()
+        {
+            WriteLog(GameLogType.APICall, gameState: Games.LogsConstants.Gamestate.GameOver, APICall: Games.LogsConstants.API.SubmitScore);
         }
 
         protected override void AutoCatchWriteLog(LogType logType, string logString, string stackTrace)

@@ -239,7 +239,7 @@ namespace UnityInteropLayer
         public void BackToAndroid()
         {
             IGame gameClient = Client.GameClient(new Launcher.LauncherService(), instance);
-            if (PersistentData.gameInfo.content != null)
+            if (PersistentData.gameInfo?.content != null)
             {
                 AnalyticsEventActionsStoreAvatarPreBuying.EventActionLeaveLevelLog("time_out");
                 Application.Quit();

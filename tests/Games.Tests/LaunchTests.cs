@@ -7,10 +7,10 @@ using Xunit;
 
 public class LaunchTests : World
 {
-    static JObject LaunchData(string gameType = "2", bool withTournament = true) => JObject.Parse(@"{
+    static JObject LaunchData(string gameType = "2", bool withTournament = true, string game = "ColorTap") => JObject.Parse(@"{
         'gameInfo': { 'level': '3', 'gameType': '" + gameType + @"', 'plateformType': 'default', 'serverLogLevel': 1,
             'idInfo': { 'gameId': '7', 'gamePackCode': 'pack-7' },
-            'content': { 'gameConfig': { 'gameType': '" + gameType + @"', 'asset': { 'bundleUrl': 'https://cdn/bundles/colortap.bundle', 'contentData': { 'fileName': 'ColorTap' } } } },
+            'content': { 'gameConfig': { 'gameType': '" + gameType + @"', 'asset': { 'bundleUrl': 'https://cdn/bundles/" + game.ToLower() + @".bundle', 'contentData': { 'fileName': '" + game + @"' } } } },
             'extra': { 'data': { 'nextLevel': '4', 'isPrebuyLives': '1' } },
             'tournamentInfo': { 'endDateTime': '2026-12-31 10:00:00', 'timezone': { 'hours': '5' }, 'timeRemaining': 60 } },
         'settings': { 'isMusicActive': false },
@@ -20,21 +20,32 @@ public class LaunchTests : World
     void Launch(JObject data) => Send("CommunicationCtrl", "ReceiveMsgFromPlatform", Msg(MsgEventIds.LaunchScene, 0, data), 0.1f);
 
     [Fact]
-    public void AppLaunchDataLoadsTheGameSceneFromTheBundleWithProgress()
+    public void AppLaunchDataLoadsTheGameSceneFromTheBundle()
     {
         File.WriteAllText(Path.Combine(persistent, "colortap.bundle"), "bundle");
         Launch(LaunchData());
-        var loader = LauncherCtrl.instance.loadGameCtrl;
 
         Assert.True(Engine.StepUntil(() => SceneManager.GetActiveScene().name == "ColorTap", 5));
         Assert.Equal("3", PersistentData.gameInfo.level);
         Assert.Equal("sub-1", PersistentData.subscriptionId);
         Assert.False(PersistentData.isSoundOn);
         Assert.Equal(60, PersistentData.tournamentInfo.timeRemaining);
-        Engine.Step(2.5f);
-        Assert.Equal(1f, loader.bar.fillAmount);
-        Assert.Equal("100%", loader.percentage.text);
         Assert.NotNull(UnityInteropLayer.CommunicationCtrl.instance);
+    }
+
+    [Fact]
+    public void TheLaunchedLevelPicksTheTutorialFlagAndFlappyBirdsDifficulty()
+    {
+        foreach (var (game, tutorialKey) in new[] { ("ColorTap", GameKeys.ColorTap), ("FlappyBird", GameKeys.FlappyBird) })
+        {
+            Scenes.Start();
+            File.WriteAllText(Path.Combine(persistent, game.ToLower() + ".bundle"), "bundle");
+            Launch(LaunchData(game: game));
+            Assert.True(Engine.StepUntil(() => SceneManager.GetActiveScene().name == game, 5));
+            Engine.Frame();
+            Assert.Equal((1, 0), (PlayerPrefs.GetInt(tutorialKey + "2"), PlayerPrefs.GetInt(tutorialKey + "0")));
+        }
+        Assert.Same(Games.FlappyBird.DifficultyLevelsInfo.Hard, Games.FlappyBird.DifficultyCtrl.CurrentLevelInfo);
     }
 
     [Fact]

@@ -79,6 +79,17 @@ public class LivesTests : World
     }
 
     [Fact]
+    public void ReopenedStoreSendsThePickedPack()
+    {
+        Packs();
+        Lives(0, "");
+        Packs();
+        Radios.Last().isOn = true;
+        Click("addMoneyBtn");
+        Assert.Equal((2, 9), (Radios.Length, (int)Data(0)["packId"]));
+    }
+
+    [Fact]
     public void ResultTagsTellListenersSuccessClosesUI()
     {
         var results = new List<string>();

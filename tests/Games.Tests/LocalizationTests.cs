@@ -48,6 +48,10 @@ public class LocalizationTests : World
         button.onClick.Invoke();
         Assert.False(lang.listLanguageBox.activeSelf);
         Assert.Equal("Annuler", LM.Instance.GetLocalizedString(LM.META_PP_CANCEL));
+
+        lang.indexLang = (int)LM.LocalLangage.German; // no German table: English
+        button.onClick.Invoke();
+        Assert.Equal("Cancel", LM.Instance.GetLocalizedString(LM.META_PP_CANCEL));
     }
 
     [Fact]

@@ -1,8 +1,10 @@
 using System.IO;
+using System.Linq;
 using Launcher;
 using Launcher.PlatformCommunication;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class LogsTests : World
@@ -29,6 +31,22 @@ public class LogsTests : World
     }
 
     string[] Lines(string name) => File.ReadAllLines(Path.Combine(Working, name));
+
+    /// <summary>The platform launches the game from its bundle (level 1), each game's log controller
+    /// made anew for this world's folder.</summary>
+    string[] Launch(string game)
+    {
+        Scenes.Start();
+        Program.ConfigOnThisMachine();
+        foreach (var service in typeof(IGame).Assembly.GetTypes().Where(t => t.Name == "GameService"))
+            service.GetField("logController", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.SetValue(null, null);
+        File.WriteAllText(Path.Combine(persistent, game + ".bundle"), "bundle");
+        var data = JObject.Parse("{'gameInfo': {'level': '1', 'gameType': '2', 'idInfo': {'gameId': '7'}, 'content': {'gameConfig': {'gameType': '2', 'asset': {'bundleUrl': 'https://cdn/" + game + ".bundle', 'contentData': {'fileName': '" + game + "'}}}}}}");
+        Send("CommunicationCtrl", "ReceiveMsgFromPlatform", Msg(MsgEventIds.LaunchScene, 0, data), 0.1f);
+        Assert.True(Engine.StepUntil(() => SceneManager.GetActiveScene().name == game, 5));
+        Send("CommunicationCtrl", "ReceiveMsgFromPlatform", Msg(MsgEventIds.LaunchScene, 1, "{}"));
+        return Directory.GetFiles(Path.Combine(persistent, "Logs"), "*.csv");
+    }
 
     [Fact]
     public void InitFromTheLaunchFoldersCreatesTheFilesHeaderFirstAndMovesEarlierOnes()
@@ -74,5 +92,28 @@ public class LogsTests : World
         string[] csv = Lines("session1.csv");
         Assert.Equal(4, csv.Length);
         Assert.Equal(new[] { "A", "B", "C" }, new[] { csv[1].Split(',')[1], csv[2].Split(',')[1], csv[3].Split(',')[1] });
+    }
+
+    [Fact]
+    public void EachGamesLevelRowsHaveItsHeadersWidth()
+    {
+        foreach (string game in new[] { "ColorTap", "FlappyBird", "SpaceNinja", "Cysariopali", "Tambola", "Daadi", "FruitMandi", "BharatRun" })
+        {
+            string csv = Assert.Single(Launch(game));
+            Send("CommunicationCtrl", "StartGame");
+            Send("CommunicationCtrl", "SubmitScore");
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Contains(lines, l => l.Contains("SubmitScore"));
+            Assert.All(lines, l => Assert.True(l.Split(',').Length == lines[0].Split(',').Length, game + ": " + l));
+        }
+    }
+
+    [Fact]
+    public void FruitMandisRestartWritesAnErrorOnce()
+    {
+        Launch("FruitMandi");
+        Send("CommunicationCtrl", "ReceiveMsgFromPlatform", Msg("fruit_mandi", 0, "{}"));
+        Send("CommunicationCtrl", "StartGame");
+        Assert.Single(File.ReadAllLines(Path.Combine(persistent, "Logs", "fruit_mandi_0_1.csv")), l => l.Contains("START GAME call"));
     }
 }

@@ -64,11 +64,17 @@ public class PlatformFlowTests : World
     }
 
     [Fact]
-    public void BackToAndroidLogsTheTimeOutAndQuits()
+    public void BackToAndroidLogsTheTimeOutAndQuitsOnlyAfterALaunch()
     {
         Send("CommunicationCtrl", "BackToAndroid");
         Assert.Equal("time_out", (string)Outbox(0)["eventData"]["eventData"]);
         Assert.Equal(1, Application.QuitCount);
+
+        PersistentData.gameInfo = null;
+        Scenes.Start();
+        Send("CommunicationCtrl", "BackToAndroid");
+        Assert.Equal((0, 0), (AndroidPlatform.Outbox.Count, Application.QuitCount));
+        Assert.DoesNotContain(Debug.Lines, l => l.type == LogType.Exception);
     }
 
     [Fact]

@@ -19,6 +19,7 @@ public abstract class World
         PersistentData.boardInfo = null;
         PersistentData.logsInfo = null;
         Scenes.Start();
+        Program.ConfigOnThisMachine();
     }
 
     /// <summary>The platform sends a message (UnitySendMessage), then the loop runs.</summary>

@@ -42,6 +42,17 @@ namespace Games.BharatRun
         }
 
         /// <summary>
+        /// The level start and end rows, in this game's columns.
+        /// </summary>
+        public override void SendLevelStartLogs()
+        {
+            WriteLog(GameLogType.APICall, gameState: LogsConstants.Gamestate.Playing, APICall: LogsConstants.API.GameStart);
+        }
+        public override void LevelEndLogs()
+        {
+            WriteLog(GameLogType.APICall, gameState: LogsConstants.Gamestate.GameOver, APICall: LogsConstants.API.SubmitScore);
+        }
+        /// <summary>
         /// Receives Unity's LogType enum, not the string types WriteLog takes.
         /// </summary>
         protected override void AutoCatchWriteLog(LogType logType, string logString, string stackTrace)

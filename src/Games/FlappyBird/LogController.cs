@@ -54,6 +54,17 @@ namespace Games.FlappyBird
         }
 
         /// <summary>
+        /// The level start and end rows, in this game's columns.
+        /// </summary>
+        public override void SendLevelStartLogs()
+        {
+            WriteLog(GameLogType.APICall, gameState: Gamestate.GameStarted, APICall: API.GameStart);
+        }
+        public override void LevelEndLogs()
+        {
+            WriteLog(GameLogType.APICall, gameState: Gamestate.GameOver, APICall: API.SubmitScore);
+        }
+        /// <summary>
         /// Engine errors and exceptions go to the log as game errors.
         /// </summary>
         protected override void AutoCatchWriteLog(UnityEngine.LogType logType, string logString, string stackTrace)
