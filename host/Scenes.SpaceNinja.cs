@@ -9,6 +9,10 @@ using static SceneParts;
 
 public static partial class Scenes
 {
+    /// <summary>The scene's config address: a config server on this machine, never the address
+    /// the code names (none runs here, so the download retries).</summary>
+    public static string ConfigUrl = "http://127.0.0.1:8080/MonoceroAliens/gameConfig.json";
+
     /// <summary>The game's managers and screens, the spawners under the gameplay root that the
     /// start shows, and the crafts' prefabs (templates under an inactive root).</summary>
     static void BuildSpaceNinja()
@@ -40,6 +44,7 @@ public static partial class Scenes
         Btn("HTPNext2", htp.OnHTPNextClick, htp.HowToPlayScreen.transform);
         Btn("HTPPrev", htp.OnHTPPrevClick, htp.HowToPlayScreen.transform);
         var config = Engine.Place<GameConfigManager>("GameConfigManager");
+        config.configUrl = ConfigUrl;
         Engine.Place<LoadGameConfig>("LoadGameConfig").GameConfigManager = config.gameObject;
 
         var prefabs = new GameObject("Prefabs");
