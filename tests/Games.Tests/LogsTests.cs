@@ -37,7 +37,6 @@ public class LogsTests : World
     string[] Launch(string game)
     {
         Scenes.Start();
-        Program.ConfigOnThisMachine();
         foreach (var service in typeof(IGame).Assembly.GetTypes().Where(t => t.Name == "GameService"))
             service.GetField("logController", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.SetValue(null, null);
         File.WriteAllText(Path.Combine(persistent, game + ".bundle"), "bundle");
