@@ -2,6 +2,8 @@
 // scene, sends each line of FILE ("Object Method [argument]") through UnitySendMessage, runs the
 // player loop for a while between lines, and prints what the code sends to the platform, each
 // toast and the active scene. It stops when the code calls Application.Quit or the file ends.
+// A line that starts with "player" is the player's own input instead: "player key Escape",
+// "player tap NAME" (the active button or toggle of that name), "player offline", "player online".
 using System;
 using System.IO;
 using UnityEngine;
@@ -36,8 +38,10 @@ public static class Program
             if (line.Length == 0 || line.StartsWith("#")) continue;
             string[] parts = line.Split(' ', 3);
             if (parts.Length < 2) { Console.Error.WriteLine("skipped: " + line); continue; }
-            Console.WriteLine("platform -> " + parts[0] + "." + parts[1] + (parts.Length > 2 ? " " + parts[2] : ""));
-            AndroidPlatform.UnitySendMessage(parts[0], parts[1], parts.Length > 2 ? parts[2] : "");
+            bool player = parts[0] == "player";
+            Console.WriteLine((player ? "player -> " + parts[1] : "platform -> " + parts[0] + "." + parts[1]) + (parts.Length > 2 ? " " + parts[2] : ""));
+            if (player) Play(parts[1], parts.Length > 2 ? parts[2] : "");
+            else AndroidPlatform.UnitySendMessage(parts[0], parts[1], parts.Length > 2 ? parts[2] : "");
             for (float t = 0; t < seconds && Application.QuitCount == 0; t += Engine.FrameTime)
             {
                 Engine.Frame();
@@ -47,5 +51,16 @@ public static class Program
         }
         Console.WriteLine("end of messages; scene: " + scene);
         return 0;
+    }
+
+    /// <summary>The player's input: a key press, a tap on a control, the network going or coming back.</summary>
+    static void Play(string action, string name)
+    {
+        GameObject control = action == "tap" ? GameObject.Find(name) : null;
+        if (action == "key") Input.PressKey(Enum.Parse<KeyCode>(name));
+        else if (action == "offline" || action == "online") Application.internetReachability = action == "offline" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
+        else if (control == null) Console.Error.WriteLine("no active control: " + name);
+        else if (control.GetComponent<UnityEngine.UI.Button>() is UnityEngine.UI.Button button) button.onClick.Invoke();
+        else control.GetComponent<UnityEngine.UI.Toggle>().isOn ^= true;
     }
 }
