@@ -1,6 +1,8 @@
 // The BharatRun scene: lives and logs keeper, start (tutorial), levels, runner shell, loader,
-// score, collectables, sounds, the two pools with the city's data, the street's spawners and the
-// obstacle sets, the end panel. Prefabs sit under an inactive holder, as assets outside the scene.
+// score, collectables, sounds, the two pools with the city's data, the street's spawners with the
+// triggers behind the runner that recycle the buildings, the obstacle sets, the end panel, the
+// match's clock and room buttons, and the menu's part with Home. Prefabs sit under an inactive
+// holder, as assets outside the scene.
 using System.Collections.Generic;
 using Games.BharatRun;
 using Games.BharatRun.Buildings;
@@ -46,6 +48,27 @@ public static partial class Scenes
         runner.HowToPlayScreen.SetActive(false);
         runner.PlayerScoreTxt = Ui<Text>("PlayerScore");
         runner.GameOverScreenScoreTxt = Ui<TextMeshProUGUI>("GameOverScore");
+        runner.GameOverScore = new[] { runner.GameOverScreenScoreTxt };
+        Set(runner, "gameEndCtrlBBRunner", end);
+        // The match: a three-minute clock with its result screen, and the room buttons.
+        var timer = Engine.Place<InGameTimer>("InGameTimer");
+        (runner.TimerObj, timer.timeRemaining, timer.GameplayScreen) = (timer.gameObject, 180, runner.GameplayScreen);
+        (timer.GameTimerTxt, timer.GameTimerSlider, timer.WaitingGameOverScreen, timer.QuitGameScreen) =
+            (Ui<Text>("MatchClock"), Ui<Slider>("MatchClockBar"), Off("WaitingForResult"), Off("QuitGame"));
+        (timer.My_UserName, timer.My_Score, timer.My_winning_UserName, timer.My_winning_Score, timer.My_winningTxt) =
+            (Ui<Text>("MyName"), Ui<Text>("MyScore"), Ui<Text>("WinnerName"), Ui<Text>("WinnerScore"), Off("YouWin"));
+        (timer.localWinLoseImg, timer.OpponentWinLoseImg, timer.congratsOopsImg, timer.localTrophy, timer.opponentTrophy, timer.itsDrawImage) =
+            (Ui<Image>("MyResult"), Ui<Image>("OpponentResult"), Ui<Image>("ResultTitle"), Off("Trophy"), Off("OpponentTrophy"), Off("ItsDraw"));
+        (timer.winSprite, timer.youloseSprite, timer.looserSprite, timer.congratsSprite, timer.oopsSprite, timer.itsDrawSprite, timer.itsDrawTitle) =
+            (Art("win"), Art("youlose"), Art("looser"), Art("congrats"), Art("oops"), Art("itsdraw"), Art("itsdrawtitle"));
+        var rooms = Engine.Place<NetworkManagerBox>("NetworkManagerBox");
+        foreach (string name in new[] { "Room1", "Room2" })
+        {
+            var room = Ui<ButtonRoom>(name);
+            (room.nameRoom, room.networkManagerBox) = (name, rooms.gameObject);
+            room.gameObject.AddComponent<Button>().onClick.AddListener(room.ClickButton);
+        }
+        Menu(Go("PauseMenu").transform);
 
         var collectables = Engine.Place<CollectablesCtrl>("CollectablesCtrl");
         collectables.magnet = Child(prefabs.transform, "Magnet");
@@ -82,6 +105,8 @@ public static partial class Scenes
             Set(spawner, "isLeft", left);
             buildings.buildingsSpwanners.Add(spawner);
             var check = new GameObject("CheckBuildingSpawn").AddComponent<CheckBuildingSpawn>();
+            // Behind the runner, round its side's buildings as they pass, and tall as they are.
+            (check.transform.position, check.transform.localScale) = (spawner.transform.position + new Vector3(0, 0, -10), new Vector3(4, 100, 4));
             check.gameObject.AddComponent<Collider>().isTrigger = true;
             Set(check, "buildingsSpwanner", spawner);
         }
@@ -123,6 +148,18 @@ internal static class BharatRunParts
         var go = new GameObject(name);
         go.SetActive(false);
         return go;
+    }
+
+    /// <summary>The menu script: Play (its Start wires it), Home, and the sound, music and power-up
+    /// states its Start shows, under the given canvas.</summary>
+    internal static Mainmenu Menu(Transform canvas)
+    {
+        var menu = Ui<Mainmenu>("Mainmenu");
+        (menu.playbutton, menu.SoundOn, menu.Soundoff, menu.MusicOn, menu.Musicoff) =
+            (Ui<Button>("Play", parent: canvas), Go("SoundOn", parent: canvas), Go("SoundOff", parent: canvas), Go("MusicOn", parent: canvas), Go("MusicOff", parent: canvas));
+        (menu.powerobjec, menu.magnetobject) = (Ui<Text>("Jumps", parent: canvas).gameObject, Ui<Text>("Magnets", parent: canvas).gameObject);
+        Ui<Button>("Home", parent: canvas).onClick.AddListener(menu.Click_Home);
+        return menu;
     }
 
     /// <summary>A building of the given length along the street, with its start and end anchors.</summary>

@@ -9,10 +9,14 @@ public static partial class Scenes
 {
     public const string Launcher = "Launcher";
     public const string MainMenu = "MainMenu";
+    public const string BharatRunMenu = "BharatRunMenu";
 
-    /// <summary>Registers every scene's builder, as Unity's build settings list them.</summary>
+    /// <summary>Registers every scene's builder, and Unity's build settings: BharatRun's menu loads
+    /// the run by build index 2 (8 with power-ups, the same run here) and itself by 3.</summary>
     public static void RegisterAll()
     {
+        Engine.BuildList = new[] { Launcher, MainMenu, SceneNames.BharatRun, BharatRunMenu, SceneNames.Cysariopali, SceneNames.Tambola,
+            SceneNames.FruitMandi, SceneNames.SpaceNinja, SceneNames.BharatRun, SceneNames.Daadi, SceneNames.ColorTap, SceneNames.FlappyBird };
         Engine.RegisterScene(Launcher, BuildLauncher);
         Engine.RegisterScene(MainMenu, Empty);
         Engine.RegisterScene(SceneNames.Cysariopali, BuildCysariopali);
@@ -23,6 +27,7 @@ public static partial class Scenes
         Engine.RegisterScene(SceneNames.ColorTap, BuildColorTap);
         Engine.RegisterScene(SceneNames.FlappyBird, BuildFlappyBird);
         Engine.RegisterScene(SceneNames.BharatRun, BuildBharatRun);
+        Engine.RegisterScene(BharatRunMenu, BuildBharatRunMenu);
     }
 
     /// <summary>A scene with no objects of this project's code in it.</summary>

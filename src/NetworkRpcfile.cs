@@ -187,6 +187,7 @@ public class NetworkRpcfile : MonoBehaviour
 	{
 		isGameOver = true;
 		stopInvoke();
+		InGameTimer.ins.CancleOnGameOver();
 		winStreak = won ? winStreak + 1 : 0;
 		WinLossAudioSource.PlayOneShot(won ? PlayerWinSoundClip : PlayerLossSoundClip);
 		int score = InGameTimer.ins.FinalScore;

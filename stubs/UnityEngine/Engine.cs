@@ -18,6 +18,8 @@ namespace UnityEngine
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<(Object obj, float due)> pendingDestroy = new List<(Object, float)>();
         static readonly Dictionary<string, Action> sceneBuilders = new Dictionary<string, Action>();
+        /// <summary>Unity's build settings: the registered scenes' names by build index (LoadScene(int)).</summary>
+        public static string[] BuildList = new string[0];
         static readonly Dictionary<(Type, string), MethodInfo> methodCache = new Dictionary<(Type, string), MethodInfo>();
         internal static string activeScene = "";
         internal static int ActiveSceneHandle = 1;
@@ -42,6 +44,7 @@ namespace UnityEngine
             objects.Clear();
             pendingDestroy.Clear();
             sceneBuilders.Clear();
+            BuildList = new string[0];
             activeScene = "";
             ActiveSceneHandle = 1;
             pendingScene = null;

@@ -2,9 +2,10 @@
 // fixed step every simulated, non-kinematic Rigidbody2D integrates gravity and force into its
 // velocity and moves its transform; then each pair of enabled 2D colliders (box or circle bounds,
 // at least one with a Rigidbody2D) that starts or stops overlapping gets OnTriggerEnter2D/Exit2D
-// or OnCollisionEnter2D/Exit2D. There is no collision response. The same step sends OnMouseDown,
-// OnMouseDrag and OnMouseUp to the collider under Input.mousePosition (through Camera.main), and
-// Physics2D.Raycast is a point pick against collider bounds.
+// or OnCollisionEnter2D/Exit2D, and each such pair of enabled 3D colliders (bounds), at least one
+// a trigger, gets OnTriggerEnter/Exit. There is no collision response. The same step sends
+// OnMouseDown, OnMouseDrag and OnMouseUp to the collider under Input.mousePosition (through
+// Camera.main), and Physics2D.Raycast is a point pick against collider bounds.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -84,6 +85,7 @@ namespace UnityEngine
     public static class Physics2D
     {
         static readonly HashSet<(Collider2D a, Collider2D b)> touching = new HashSet<(Collider2D, Collider2D)>();
+        static readonly HashSet<(Collider a, Collider b)> touching3D = new HashSet<(Collider, Collider)>();
         static Component mouseTarget;
         static bool hooked;
 
@@ -96,7 +98,7 @@ namespace UnityEngine
             if (hooked) return;
             hooked = true;
             Engine.FixedStep += Step;
-            Engine.Resetting += () => { touching.Clear(); mouseTarget = null; gravity = new Vector2(0, -9.81f); queriesHitTriggers = true; };
+            Engine.Resetting += () => { touching.Clear(); touching3D.Clear(); mouseTarget = null; gravity = new Vector2(0, -9.81f); queriesHitTriggers = true; };
         }
 
         /// <summary>Point pick: with a zero direction, the collider whose bounds hold the origin;
@@ -171,6 +173,7 @@ namespace UnityEngine
                 }
             }
             Contacts();
+            Triggers();
             Mouse();
         }
 
@@ -184,14 +187,43 @@ namespace UnityEngine
                     Collider2D a = cs[i], b = cs[j];
                     Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
                     if (a.gameObject == b.gameObject || (ra == null && rb == null) || (ra != null && ra == rb)) continue;
-                    if (Overlaps(a, b)) now.Add(a.GetInstanceID() < b.GetInstanceID() ? (a, b) : (b, a));
+                    if (Overlaps(a, b)) now.Add(Pair(a, b));
                 }
-            var entered = now.Where(p => !touching.Contains(p)).ToList();
-            var exited = touching.Where(p => !now.Contains(p)).ToList();
+            foreach (var (a, b, phase) in Changes(touching, now)) Notify(a, b, phase);
+        }
+
+        // 3D: no bodies (src has none); a trigger's bounds meeting another collider's are enough.
+        static void Triggers()
+        {
+            List<Collider> cs = Engine.FindAll<Collider>(false).ToList();
+            var now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < cs.Count; i++)
+                for (int j = i + 1; j < cs.Count; j++)
+                {
+                    Collider a = cs[i], b = cs[j];
+                    if (a.gameObject != b.gameObject && (a.isTrigger || b.isTrigger) && Overlaps(a.bounds, b.bounds)) now.Add(Pair(a, b));
+                }
+            foreach (var (a, b, phase) in Changes(touching3D, now))
+            {
+                SendTo(a.gameObject, "OnTrigger" + phase, b);
+                SendTo(b.gameObject, "OnTrigger" + phase, a);
+            }
+        }
+
+        static bool Overlaps(Bounds a, Bounds b) =>
+            Math.Abs(a.center.x - b.center.x) <= a.extents.x + b.extents.x && Math.Abs(a.center.y - b.center.y) <= a.extents.y + b.extents.y
+            && Math.Abs(a.center.z - b.center.z) <= a.extents.z + b.extents.z;
+
+        static (T, T) Pair<T>(T a, T b) where T : Object => a.GetInstanceID() < b.GetInstanceID() ? (a, b) : (b, a);
+
+        // The pairs that started touching ("Enter"), then those that stopped ("Exit"); touching becomes now.
+        static List<(T, T, string)> Changes<T>(HashSet<(T, T)> touching, HashSet<(T, T)> now)
+        {
+            var changes = now.Where(p => !touching.Contains(p)).Select(p => (p.Item1, p.Item2, "Enter"))
+                .Concat(touching.Where(p => !now.Contains(p)).Select(p => (p.Item1, p.Item2, "Exit"))).ToList();
             touching.Clear();
             touching.UnionWith(now);
-            foreach (var (a, b) in entered) Notify(a, b, "Enter");
-            foreach (var (a, b) in exited) Notify(a, b, "Exit");
+            return changes;
         }
 
         static void Notify(Collider2D a, Collider2D b, string phase)
@@ -251,8 +283,8 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>3D collider: src only switches it on and off and names it in OnTriggerExit. Its
-    /// bounds (a unit box scaled by the transform) take part in the mouse pick.</summary>
+    /// <summary>3D collider: src switches it on and off and names it in OnTriggerExit. Its bounds
+    /// (a unit box scaled by the transform) take part in the mouse pick and the trigger messages.</summary>
     public class Collider : Behaviour
     {
         public Collider() { Physics2D.Hook(); }

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.SceneManagement: engine scenes are not written; loading a scene
 // destroys what is not kept with DontDestroyOnLoad and runs the builder that the host or a test
-// registered for that name (Engine.RegisterScene), then raises sceneLoaded.
+// registered for that name (Engine.RegisterScene), then raises sceneLoaded. A build index names
+// the scene at that place in Engine.BuildList.
 using System;
 using UnityEngine.Events;
 
@@ -24,8 +25,9 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() => new Scene(Engine.ActiveSceneHandle);
         public static void LoadScene(string sceneName) => Engine.RequestLoad(sceneName, null);
-        public static void LoadScene(int index) => Debug.LogError("Scenes are loaded by name here; index " + index + " is not in the build settings");
-        public static AsyncOperation LoadSceneAsync(int index) { LoadScene(index); return null; }
+        public static void LoadScene(int index) => LoadScene(NameAt(index));
+        public static AsyncOperation LoadSceneAsync(int index) => LoadSceneAsync(NameAt(index));
+        static string NameAt(int index) => index >= 0 && index < Engine.BuildList.Length ? Engine.BuildList[index] : "build index " + index;
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {

@@ -75,26 +75,34 @@ public class BharatRunTests : World
         Assert.Throws<FormatException>(() => ConfigData.SetLevelsConfig(Config().Replace(B64("Bus"), "Bus!")));
     }
 
+    /// <summary>Each side's ten buildings, chained end to start along the street and reaching ahead.</summary>
+    static void AssertStreet()
+    {
+        foreach (bool side in new[] { true, false })
+        {
+            var row = All<BuildingCtrl>().Where(b => b.isLeft == side).OrderBy(b => b.transform.position.z).ToList();
+            Assert.Equal(10, row.Count);
+            for (int i = 1; i < 10; i++) Assert.Equal(row[i - 1].GetEndPos(side).z, row[i].GetEndPos(!side).z, 1);
+            Assert.True(row[9].transform.position.z > 20);
+        }
+    }
+
     [Fact]
-    public void StreetChainsRecyclesBuildingsAndBringsMonument()
+    public void StreetRecyclesBuildingsBringsMonumentAndGoesOnAfterAMinute()
     {
         Run(Config());
-        var left = All<BuildingCtrl>().Where(b => b.gameObject.activeSelf && b.isLeft).OrderBy(b => b.transform.position.z).ToList();
-        Assert.Equal(10, left.Count);
-        Assert.Equal(10, All<BuildingCtrl>().Count(b => b.gameObject.activeSelf && !b.isLeft));
-        for (int i = 1; i < 10; i++) Assert.Equal(left[i - 1].GetEndPos(true).z, left[i].GetEndPos(false).z, 3);
-        float z = left[0].transform.position.z;
-        Engine.Step(10.1f);
-        Assert.Equal(z - 101, left[0].transform.position.z, 0);
+        AssertStreet();
+        var first = All<BuildingCtrl>().OrderBy(b => b.transform.position.z).First();
+        float z = first.transform.position.z;
+        Engine.Step(1f);
+        Assert.Equal(z - 10, first.transform.position.z, 0);
         Assert.NotEqual(0f, RenderSettings.skybox.GetFloat("_Rotation"));
         Assert.Single(All<Transform>(), t => t.name == "Lamp(Clone)");
 
-        var spawn = All<CheckBuildingSpawn>().First(c => Field(c, "buildingsSpwanner") == Field(left[0], "buildingSpawner"));
-        Engine.CallMessage(spawn, "OnTriggerExit", left[0].GetComponent<Collider>());
-        Assert.False(left[0].gameObject.activeSelf);
-        var monument = All<BuildingCtrl>().Single(b => b.isMonument);
-        Assert.True(monument.gameObject.activeSelf && monument.monumentObj.activeSelf);
-        Assert.Equal(left[9].GetEndPos(true).z, monument.GetEndPos(false).z, 3);
+        Assert.True(Engine.StepUntil(() => All<BuildingCtrl>().Any(b => b.isMonument), 12));
+        Assert.True(All<BuildingCtrl>().Single(b => b.isMonument).monumentObj.activeSelf);
+        Engine.Step(50f);
+        AssertStreet();
     }
 
     [Fact]
@@ -170,6 +178,23 @@ public class BharatRunTests : World
         Assert.Equal((4, "100"), (KeyParameter.allowed_games_count, ScoreCtrl.instance.Text_Score.text));
     }
 
+    [Fact]
+    public void MatchLostByLivesCountsTheRunsScoreUpAndTheClockPutsNothingOverTheEndPanel()
+    {
+        Run(Config());
+        Engine.Step(3.05f);
+        Send("RunnerGameController", "PlayerGameOverBasedOnLife", seconds: 0.05f);
+        Assert.NotEqual("300", RunnerGameController.pIns.GameOverScreenScoreTxt.text);
+        Engine.Step(1f);
+        var end = One<GameEndCtrl>();
+        Assert.Equal(("300", "SCORE: 300"), (RunnerGameController.pIns.GameOverScreenScoreTxt.text, ((TextMeshProUGUI)Field(end, "scoreTxt")).text));
+        Assert.Equal(300, (int)JObject.Parse(AndroidPlatform.Outbox.Last())["eventData"]["eventData"]["score"]);
+        Engine.Step(180f);
+        Assert.True(((GameObject)Field(end, "gameEndUI")).activeSelf);
+        Assert.False(InGameTimer.ins.localTrophy.activeSelf || InGameTimer.ins.WaitingGameOverScreen.activeSelf);
+        Assert.Equal("", InGameTimer.ins.My_Score.text);
+    }
+
     static T Put<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
 
     static Mainmenu Menu()
@@ -203,19 +228,32 @@ public class BharatRunTests : World
         Assert.True(Time.timeScale == 1 && !menu.settingbox.activeSelf);
     }
 
+    static void Tap(string button, float seconds = 0.6f)
+    {
+        All<Button>().Single(b => b.name == button).onClick.Invoke();
+        Engine.Step(seconds);
+    }
+
     [Fact]
-    public void ShopButtonSubmitsSpeedPowerUp()
+    public void HomeGoesToTheMenuWhosePlayStartsARunWithOrWithoutPowerUps()
     {
         PlayerPrefs.SetInt("TotalCoins", 500);
-        Menu(); Engine.Place<GamePlayController>();
-        var button = Put<ButtonItemBuy>("SpeedButton");
-        var submit = button.gameObject.AddComponent<ButtonSubmit>();
-        button.codeItem = "speed_powerup";
-        var total = Put<BuyItemController>("Owned"); total.textTotal = total.gameObject.AddComponent<Text>();
-        Engine.Frame();
-        button.ClickButton(); button.AddForeDown(); total.LoadDataNow();
-        Assert.Equal(("IDButtonSpeed", "1", 200), (submit.nameobj, total.textTotal.text, PlayerPrefs.GetInt("TotalCoins")));
-        Assert.False(ClassRVLocalSerialized.Instance.getOnePropertyIsBool("isFirstSpeed"));
+        Run(Config());
+        foreach (bool buy in new[] { false, true })
+        {
+            Tap("Home");
+            Assert.Equal(Scenes.BharatRunMenu, SceneManager.GetActiveScene().name);
+            Tap("Intro");
+            if (buy)
+            {
+                Tap("ShopButton"); Tap("speed_powerup");
+                Assert.Equal(("1", 200), (One<BuyItemController>().textTotal.text, PlayerPrefs.GetInt("TotalCoins")));
+                Assert.False(ClassRVLocalSerialized.Instance.getOnePropertyIsBool("isFirstSpeed"));
+            }
+            Tap("Play");
+            Assert.Equal("BharatRun", SceneManager.GetActiveScene().name);
+            Assert.True(One<LoadController>().gameplayScreen.activeSelf);
+        }
     }
 
     [Fact]

@@ -149,17 +149,15 @@ public class OnlineTests : World
     }
 
     [Fact]
-    public void RoomButtonJoinsTheNamedRoomUnderThePlayersName()
+    public void RoomButtonJoinsTheNamedRoomUnderThePlayersNameAndTheMatchClockCountsDown()
     {
         PersistentData.gameInfo = new GameInfo { extra = new ExtraInfo { data = new ExtraData { username = "Asha" } } };
-        var room = Engine.Place<ButtonRoom>();
-        room.nameRoom = "Room7";
-        room.networkManagerBox = new GameObject("NetworkManagerBox");
-        room.networkManagerBox.AddComponent<NetworkManagerBox>();
-        var button = New<Button>();
-        button.onClick.AddListener(room.ClickButton);
-        button.onClick.Invoke();
-        Assert.Equal("Room7", PhotonNetwork.CurrentRoom.Name);
+        SceneManager.LoadScene("BharatRun"); Engine.Frame(); Engine.Frame();
+        Assert.Equal("02:59", InGameTimer.ins.GameTimerTxt.text);
+        GameObject.Find("Room2").GetComponent<Button>().onClick.Invoke();
+        Assert.Equal("Room2", PhotonNetwork.CurrentRoom.Name);
         Assert.Equal("Asha", Assert.Single(PhotonNetwork.CurrentRoom.Players.Values).NickName);
+        Engine.Step(2f);
+        Assert.Equal("02:57", InGameTimer.ins.GameTimerTxt.text);
     }
 }

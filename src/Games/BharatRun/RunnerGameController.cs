@@ -97,7 +97,7 @@ namespace Games.BharatRun
 		/// </summary>
 		public void UpdateScore(int score)
 		{
-			newScore = score;
+			newScore = InGameTimer.ins.FinalScore = score;
 			PlayerScoreTxt.text = score.ToString();
 			UpdateGameOverScore();
 		}
