@@ -3,7 +3,9 @@
 // player loop for a while between lines, and prints what the code sends to the platform, each
 // toast and the active scene. It stops when the code calls Application.Quit or the file ends.
 // A line that starts with "player" is the player's own input instead: "player key Escape",
-// "player tap NAME" (the active button or toggle of that name), "player offline", "player online".
+// "player tap NAME" (the active button or toggle of that name, else a click on that object),
+// "player drag FROM TO" (the mouse pressed on one object, moved onto the other and released),
+// "player offline", "player online".
 using System;
 using System.IO;
 using UnityEngine;
@@ -53,14 +55,27 @@ public static class Program
         return 0;
     }
 
-    /// <summary>The player's input: a key press, a tap on a control, the network going or coming back.</summary>
+    /// <summary>The player's input: a key press, a tap on a control, a drag, the network going or coming back.</summary>
     static void Play(string action, string name)
     {
         GameObject control = action == "tap" ? GameObject.Find(name) : null;
         if (action == "key") Input.PressKey(Enum.Parse<KeyCode>(name));
         else if (action == "offline" || action == "online") Application.internetReachability = action == "offline" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
+        else if (action == "drag") Drag(OnScreen(name.Split(' ')[0]), OnScreen(name.Split(' ')[1]));
         else if (control == null) Console.Error.WriteLine("no active control: " + name);
         else if (control.GetComponent<UnityEngine.UI.Button>() is UnityEngine.UI.Button button) button.onClick.Invoke();
-        else control.GetComponent<UnityEngine.UI.Toggle>().isOn ^= true;
+        else if (control.GetComponent<UnityEngine.UI.Toggle>() is UnityEngine.UI.Toggle toggle) toggle.isOn ^= true;
+        else Drag(OnScreen(name), OnScreen(name));
+    }
+
+    static Vector3 OnScreen(string name) => Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position);
+
+    static void Drag(Vector3 from, Vector3 to)
+    {
+        Input.PressMouse(0, from);
+        Engine.Frame();
+        Input.mousePosition = to;
+        Engine.Step(0.2f);
+        Input.ReleaseMouse(0, to);
     }
 }
