@@ -78,10 +78,10 @@ namespace UnityEngine
             try
             {
                 Time.Advance(dt);
-                FixedStep?.Invoke();
-                foreach (var mb in Behaviours()) if (mb.started) CallMessage(mb, "FixedUpdate", null);
                 foreach (var mb in Behaviours())
                     if (!mb.started) { mb.started = true; CallMessage(mb, "Start", null); }
+                FixedStep?.Invoke();
+                foreach (var mb in Behaviours()) if (mb.started) CallMessage(mb, "FixedUpdate", null);
                 foreach (var mb in Behaviours()) if (mb.started) CallMessage(mb, "Update", null);
                 foreach (var mb in Running()) RunInvokes(mb);
                 foreach (var mb in Running()) foreach (var co in mb.coroutines.ToList()) if (!co.finished) co.Tick();
