@@ -16,7 +16,10 @@ namespace Launcher
         {
         }
 
-        public void LoadGame(AssetBundleInfo bundledata)
+        /// <summary>
+        /// A coroutine: the bundle file's request is read once it has finished.
+        /// </summary>
+        public IEnumerator LoadGame(AssetBundleInfo bundledata)
         {
             UnityEngine.Debug.LogError("file exists " + bundledata.bundleUrl);
             string bundle = Application.persistentDataPath + "/" + bundledata.bundleUrl.Split('/')[bundledata.bundleUrl.Split('/').Length - 1];
@@ -26,6 +29,7 @@ namespace Launcher
             using (WWW www = new WWW(bundle))
 #endif
             {
+                yield return www;
                 if (www.error == null)
                 {
                     UnityEngine.Debug.LogError("file exists");

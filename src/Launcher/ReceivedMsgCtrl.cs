@@ -83,7 +83,7 @@ namespace Launcher
 
             // Loading starts last, after all persistent data is set, so the loaded content can
             // read it.
-            LauncherCtrl.instance.loadGameCtrl.LoadGame(PersistentData.gameInfo.content.gameConfig.asset);
+            LauncherCtrl.instance.loadGameCtrl.StartCoroutine(LauncherCtrl.instance.loadGameCtrl.LoadGame(PersistentData.gameInfo.content.gameConfig.asset));
         }
 
         public void HandleGameStartData(GameStartData gameStartData)

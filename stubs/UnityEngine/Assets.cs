@@ -79,20 +79,25 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Obsolete WWW: here it reads a local file (path or file:// URL).</summary>
+    /// <summary>Obsolete WWW: here it reads a local file (path or file:// URL). As in the engine,
+    /// it is done from the next frame on, and error and bytes are empty until then.</summary>
     public class WWW : CustomYieldInstruction, IDisposable
     {
+        readonly int frame = Time.frameCount;
+        readonly string fileError;
+        readonly byte[] fileBytes = new byte[0];
         public string url { get; }
-        public string error { get; }
-        public byte[] bytes { get; } = new byte[0];
+        bool isDone => Time.frameCount > frame;
+        public string error => isDone ? fileError : null;
+        public byte[] bytes => isDone ? fileBytes : new byte[0];
         public WWW(string url)
         {
             this.url = url;
             string path = url.StartsWith("file://") ? url.Substring(7) : url;
-            if (File.Exists(path)) bytes = File.ReadAllBytes(path);
-            else error = "Couldn't open file " + path;
+            if (File.Exists(path)) fileBytes = File.ReadAllBytes(path);
+            else fileError = "Couldn't open file " + path;
         }
-        public override bool keepWaiting => false;
+        public override bool keepWaiting => !isDone;
         public void Dispose() { }
     }
 }
