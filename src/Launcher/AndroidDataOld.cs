@@ -19,8 +19,9 @@ namespace Launcher
             string data= intent.Call<string>("getStringExtra", "contentInfo");
             print(data);
             var launchData=JsonUtility.FromJson<LaunchMsg>(data);
-            AppLaunchInfo launchInfo = new AppLaunchInfo();
-            GameStartData gameStartData = new GameStartData();
+            // What the other data type stored is kept: these start from the stored values.
+            AppLaunchInfo launchInfo = new AppLaunchInfo { gameInfo = PersistentData.gameInfo ?? new GameInfo(), subscriptionId = PersistentData.subscriptionId, settings = { isMusicActive = PersistentData.isSoundOn } };
+            GameStartData gameStartData = new GameStartData { boardInfo = PersistentData.boardInfo };
             switch (launchData.dataType)
             {
                 case "appLaunchData":
@@ -34,7 +35,6 @@ namespace Launcher
                     PersistentData.boardInfo = gameStartData.boardInfo;
                     break;
             }
-            launchInfo.gameInfo.level = "10";
             print(launchData.data);
             PersistentData.boardInfo = gameStartData.boardInfo;
             PersistentData.gameInfo = launchInfo.gameInfo;

@@ -87,14 +87,20 @@ public class PlatformFlowTests : World
     [Fact]
     public void IntentExtraFillsPersistentDataForBothDataTypes()
     {
-        var launch = new JObject { ["gameInfo"] = new JObject { ["gameType"] = "1" }, ["settings"] = new JObject { ["isMusicActive"] = false }, ["subscriptionId"] = "s-9" };
-        AndroidPlatform.Extras["contentInfo"] = new JObject { ["dataType"] = "appLaunchData", ["data"] = launch.ToString() }.ToString();
+        var launch = new JObject { ["gameInfo"] = new JObject { ["gameType"] = "1", ["level"] = "4" }, ["settings"] = new JObject { ["isMusicActive"] = true }, ["subscriptionId"] = "s-9" };
+        string launchExtra = new JObject { ["dataType"] = "appLaunchData", ["data"] = launch.ToString() }.ToString();
+        AndroidPlatform.Extras["contentInfo"] = launchExtra;
         LauncherCtrl.instance.androidDataOld.SetKeyParams();
         Assert.Equal("s-9", PersistentData.subscriptionId);
-        Assert.Equal("1", PersistentData.gameInfo.gameType);
-        Assert.False(PersistentData.isSoundOn);
+        Assert.Equal(("1", "4"), (PersistentData.gameInfo.gameType, PersistentData.gameInfo.level));
+        Assert.True(PersistentData.isSoundOn);
 
+        // Each data type leaves what the other one stored.
         AndroidPlatform.Extras["contentInfo"] = new JObject { ["dataType"] = "gameStartData", ["data"] = "{\"boardInfo\":\"b-7\"}" }.ToString();
+        LauncherCtrl.instance.androidDataOld.SetKeyParams();
+        Assert.Equal("b-7", PersistentData.boardInfo);
+        Assert.Equal(("s-9", "1", "4", true), (PersistentData.subscriptionId, PersistentData.gameInfo.gameType, PersistentData.gameInfo.level, PersistentData.isSoundOn));
+        AndroidPlatform.Extras["contentInfo"] = launchExtra;
         LauncherCtrl.instance.androidDataOld.SetKeyParams();
         Assert.Equal("b-7", PersistentData.boardInfo);
     }
