@@ -91,6 +91,13 @@ public class LogsTests : World
         string[] csv = Lines("session1.csv");
         Assert.Equal(4, csv.Length);
         Assert.Equal(new[] { "A", "B", "C" }, new[] { csv[1].Split(',')[1], csv[2].Split(',')[1], csv[3].Split(',')[1] });
+
+        // A name that is taken fails the rename; the lines go on into the file as it was.
+        File.WriteAllText(Path.Combine(Working, "session2.csv"), "other");
+        Assert.Throws<IOException>(() => log.RenameTheFile("session2"));
+        log.Row("D", "4");
+        Assert.Equal("D", Lines("session1.csv")[4].Split(',')[1]);
+        Assert.Equal("other", File.ReadAllText(Path.Combine(Working, "session2.csv")));
     }
 
     [Fact]

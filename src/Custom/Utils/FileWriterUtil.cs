@@ -75,7 +75,8 @@ namespace Custom.Utils{
 
 		/// <summary>
 		/// Closes the file, moves it to the new name, and reopens it for appending. Lines that
-		/// arrived in between are then written.
+		/// arrived in between are then written. When the move fails (the name is taken), the file
+		/// is reopened under its old name and the error goes on to the caller.
 		/// </summary>
 		public void RenameFile(string newFileName)
         {
@@ -84,14 +85,19 @@ namespace Custom.Utils{
             Close();
 
             var newFilePath = GetFilePath(newFileName);
-            File.Move(filePath, newFilePath);
-            filePath = newFilePath;
-
-            isRenameInProgress = false;
-            Open();
-            // The buffered lines already end with "\r\n".
-            writer.Write(linesDuringRename);
-            linesDuringRename = "";
+            try
+            {
+                File.Move(filePath, newFilePath);
+                filePath = newFilePath;
+            }
+            finally
+            {
+                isRenameInProgress = false;
+                Open();
+                // The buffered lines already end with "\r\n".
+                writer.Write(linesDuringRename);
+                linesDuringRename = "";
+            }
         }
 
         #region IDisposable
