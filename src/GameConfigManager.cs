@@ -59,6 +59,7 @@ public class GameConfigManager : MonoBehaviour
                 gameConfig = JsonUtility.FromJson<GameConfig>(www.downloadHandler.text);
                 isConfigLoaded = true;
             }
+            www.Dispose();
             yield return new WaitForSeconds(1);
         }
     }

@@ -70,6 +70,7 @@ public class ProfileLoading : MonoBehaviour
             Sprite spriteToUse = Sprite.Create(img, rec, new Vector2(0.5f, 0.5f), 100);
             picImage.sprite = spriteToUse;
         }
+        uwr.Dispose();
         yield break;
     }
 

@@ -229,8 +229,11 @@ namespace UnityInteropLayer
             if (AllGames.LivesFeature.BlastLivesFeature.isOutOfMoves)
             {
                 AllGames.LivesFeature.BlastLivesFeature.isOutOfMoves = false;
-                UnityInteropLayer.CommunicationCtrl.instance.livesPurchaseHandler.ResetLivesRelatedFeatureComponents();
-                UnityInteropLayer.CommunicationCtrl.instance.livesPurchaseHandler.unloackedLevelCount = 0;
+                if (UnityInteropLayer.CommunicationCtrl.instance.livesPurchaseHandler != null)
+                {
+                    UnityInteropLayer.CommunicationCtrl.instance.livesPurchaseHandler.ResetLivesRelatedFeatureComponents();
+                    UnityInteropLayer.CommunicationCtrl.instance.livesPurchaseHandler.unloackedLevelCount = 0;
+                }
                 Application.Quit();
                 return;
             }
