@@ -94,23 +94,22 @@ namespace Spaceninja
         public void SaveSettings()
         {
             // Retrieve and store the values from the user input and game object
-            SpawnRateAliens = float.Parse(InputSpawnRateAliens.text);
-            // float.Parse throws FormatException on empty or non-numeric text, leaving fields
-            // after the failing one unchanged and skipping the updates below.
-            SpawnRateHumans = float.Parse(InputSpawnRateHumans.text);
+            SpawnRateAliens = Parse(InputSpawnRateAliens, SpawnRateAliens);
+            // Empty or non-numeric text keeps that setting's value.
+            SpawnRateHumans = Parse(InputSpawnRateHumans, SpawnRateHumans);
             // Parsing follows the current culture, so the decimal separator depends on device
             // locale.
-            WidthOfAlienSpawn =  float.Parse(InputWidthOfAlienSpawn.text);
-            WidthOfHumanSpawn =  float.Parse(InputWidthOfHumanSpawn.text);
-            ScaleOfBlue  =  float.Parse(InputScaleOfBlue.text);
-            ScaleOfGreen  =  float.Parse(InputScaleOfGreen.text);
-            ScaleOfRed  =  float.Parse(InputScaleOfRed.text);
-            HSpeedOfBlue = float.Parse(InputHSpeedOfBlue.text);
-            HSpeedOfGreen = float.Parse(InputHSpeedOfGreen.text);
-            HSpeedOfRed = float.Parse(InputHSpeedOfRed.text);
-            VSpeedOfBlue = float.Parse(InputVSpeedOfBlue.text);
-            VSpeedOfGreen = float.Parse(InputVSpeedOfGreen.text);
-            VSpeedOfRed = float.Parse(InputVSpeedOfRed.text);
+            WidthOfAlienSpawn =  Parse(InputWidthOfAlienSpawn, WidthOfAlienSpawn);
+            WidthOfHumanSpawn =  Parse(InputWidthOfHumanSpawn, WidthOfHumanSpawn);
+            ScaleOfBlue  =  Parse(InputScaleOfBlue, ScaleOfBlue);
+            ScaleOfGreen  =  Parse(InputScaleOfGreen, ScaleOfGreen);
+            ScaleOfRed  =  Parse(InputScaleOfRed, ScaleOfRed);
+            HSpeedOfBlue = Parse(InputHSpeedOfBlue, HSpeedOfBlue);
+            HSpeedOfGreen = Parse(InputHSpeedOfGreen, HSpeedOfGreen);
+            HSpeedOfRed = Parse(InputHSpeedOfRed, HSpeedOfRed);
+            VSpeedOfBlue = Parse(InputVSpeedOfBlue, VSpeedOfBlue);
+            VSpeedOfGreen = Parse(InputVSpeedOfGreen, VSpeedOfGreen);
+            VSpeedOfRed = Parse(InputVSpeedOfRed, VSpeedOfRed);
 
             // Loop through all taxis
             AlienCraftController[] allTaxis = FindObjectsOfType<AlienCraftController>();
@@ -131,6 +130,8 @@ namespace Spaceninja
 
 
     
+        private static float Parse(InputField input, float value) => float.TryParse(input.text, out float parsed) ? parsed : value;
+
         /// <summary>
         /// Closes the popup window when done
         /// </summary>

@@ -41,7 +41,7 @@ namespace Tambola
         public string status { get; set; }
     }
 
-    [UnityEngine.SerializeField]
+    [System.Serializable]
     public class Root
     {
         public int status { get; set; }

@@ -65,7 +65,7 @@ namespace Tambola
                 }
                 else
                 {
-                    HowToPlayGrid.instance.currentItemNumber--;
+                    HowToPlayGrid.instance.currentItemNumber++;
                     palyerImage.sprite = howtoplaySprite[HowToPlayGrid.instance.currentItemNumber / 2];
                     palyerImage.sprite = LanguagedataManager.instance.TambolaIntro[HowToPlayGrid.instance.currentItemNumber / 2];
                     palyerImage.GetComponent<Image>().sprite = LanguagedataManager.instance.TambolaIntro[HowToPlayGrid.instance.currentItemNumber / 2];

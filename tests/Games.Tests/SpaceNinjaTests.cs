@@ -194,6 +194,13 @@ public class SpaceNinjaTests : World
         Assert.Equal(new[] { 7.5f, 6.5f, 5.5f }[alien.colorIndex] / 100f, alien.transform.localScale.x, 4);
         Assert.All(One<HumanSpawner>().humanCraftTypes, h => Assert.Equal((11.5f, 8.5f), (h.verticalSpeed, h.horizontalSpeed)));
         Assert.False(settings.GameSettingsPopup.activeSelf);
+        // A field left empty keeps its value; the others are still saved and applied.
+        Tap("SettingsButton");
+        ((InputField)inputs[0].GetValue(settings)).text = "";
+        ((InputField)inputs[10].GetValue(settings)).text = 20.5f.ToString();
+        Tap("SettingsSave");
+        Assert.Equal(1.5f, settings.SpawnRateAliens);
+        Assert.All(One<HumanSpawner>().humanCraftTypes, h => Assert.Equal(20.5f, h.verticalSpeed));
     }
 
     [Fact]

@@ -54,6 +54,9 @@ public class TambolaTests : World
         htp.btn_stepsNext.onClick.Invoke();
         htp.btn_perviousGi.onClick.Invoke();
         Assert.Equal(1, HowToPlayGrid.instance.currentItemNumber);
+        Tap("HowToPlayButton");
+        Assert.Equal(2, HowToPlayGrid.instance.currentItemNumber);
+        htp.btn_perviousGi.onClick.Invoke();
         htp.btn_stepsNext.onClick.Invoke();
         htp.btn_stepsNext.onClick.Invoke();
         Assert.Equal("intro_1", htp.palyerImage.sprite.name);

@@ -24,10 +24,10 @@ namespace Games.ColorTap
         public int SetScore(float remainingTimeInSec, float maxScore, float maxTime)
         {
             int remainingScore = CalculateScore(remainingTimeInSec, maxScore, maxTime);
-            UpdateCurrentAndHighScore();
             // Adds to the shared running total on GameManager, while the return value is only this
             // answer's points.
             GameManager.Instance.TotalScore += remainingScore;
+            UpdateCurrentAndHighScore();
             return remainingScore;
         }
 

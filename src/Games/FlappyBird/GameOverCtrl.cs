@@ -194,7 +194,7 @@ namespace Games.FlappyBird
             // The game is frozen (time scale zero) once the reward is paid, in AddCoinEffect.
             GameService.CreateAPIRequest(eAPIGroupType.RoundRobin, eAPIType.UPLOAD_SCORE, reason, (bool _success) =>
             {
-                Debug.Log("Score certified");
+                Debug.Log(_success ? "Score certified" : "Score not certified");
 
             });
             GameService.Instance.SendMsgCtrl.EndGame(finalScore);
