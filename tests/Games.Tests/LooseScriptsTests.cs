@@ -270,11 +270,13 @@ public class LooseScriptsTests : World
         meter.zeroSpeedThreshold = 2f;
         meter.zeroSpeedTime = 1f;
         Engine.Place<AddChangeMesh>();
+        Engine.Place<skyboxrotation>();
         Engine.Step(0.5f);
         Assert.Equal(360f - 25f, rot.transform.eulerAngles.z, 0);
         Assert.Equal(1f + Mathf.Sin(Time.time * 2f) * 0.1f, rot.transform.localScale.x, 3);
         Assert.Equal(2f / Engine.FrameTime, meter.revolSpeed, 1);
         Assert.Equal(Time.time, meter.lastRevolTime, 3);
+        Assert.Equal(Time.time * 1.2f, RenderSettings.skybox.GetFloat("_Rotation"), 3); // the skybox shader's property
         Assert.Contains((LogType.Log, "aaaaaaa"), Debug.Lines);
         Assert.Equal(SceneManager.GetActiveScene().name, GetCurrentSceneName.Getscene().name);
     }
