@@ -170,7 +170,7 @@ public partial class PieceController : MonoBehaviour
 
         // In the movement phase only pieces already on the board may be dragged, in the placement
         // phase only pieces not yet placed.
-        if ((GameManager.phase == GameManager.Phase.MOVEMENT && hasBeenPlaced == true) || (GameManager.phase == GameManager.Phase.PLACEMENT && hasBeenPlaced == false))
+        if ((GameManager.phase == GameManager.Phase.MOVEMENT && hasBeenPlaced == true && GameManager.instance.boardPoints.Contains(gameObject)) || (GameManager.phase == GameManager.Phase.PLACEMENT && hasBeenPlaced == false))
         {
             // The piece picked up is also the one a click on a point moves.
             foreach (var piece in GameManager.instance.allPieces) piece.isSelected = piece == this;
@@ -292,8 +292,10 @@ public partial class PieceController : MonoBehaviour
             }
 
 
-            // Cleared on every outcome so Update stops following the cursor.
+            // Cleared on every outcome so Update stops following the cursor; a point left empty
+            // now shows no side.
             isDragging = false;
+            if (GameManager.instance.pointStates.TryGetValue(gameObject, out var left) && left == PointState.Empty) pieceType = PlayerType.EMPTY;
         }
     }
 

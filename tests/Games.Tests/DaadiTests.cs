@@ -49,6 +49,17 @@ public class DaadiTests : World
 
     bool PlayerTurn() => Engine.StepUntil(() => b.currentPlayer == PlayerType.Player, 5);
 
+    /// <summary>The mouse pressed on one object, moved onto the other and released.</summary>
+    static void Drag(GameObject from, GameObject to)
+    {
+        Input.PressMouse(0, Screen(from));
+        Engine.Frame();
+        Input.mousePosition = Screen(to);
+        Engine.Step(0.2f);
+        Input.ReleaseMouse(0, Screen(to));
+        Engine.Frame();
+    }
+
     [Fact]
     public void SceneStartShowsTheTutorialAndAnEmptyBoardWhoseTimerPassesTheTurn()
     {
@@ -236,24 +247,41 @@ public class DaadiTests : World
         Put(PointState.Player, 0, 10, 13, 19);
         Put(PointState.Ai, 3, 5, 21, 23);
         Vector3 home = P(0).transform.position;
-        void Drag(GameObject to)
-        {
-            Input.PressMouse(0, Screen(P(0)));
-            Engine.Frame();
-            Input.mousePosition = Screen(to);
-            Engine.Step(0.2f);
-            Input.ReleaseMouse(0, Screen(to));
-            Engine.Frame();
-        }
-        Drag(P(2));
+        Drag(P(0), P(2));
         Assert.Equal("Invalid move!", Text("MessageText"));
         Assert.Equal((PointState.Player, PointState.Empty), (S(0), S(2)));
         Engine.Step(5.5f);
         Assert.Equal(home, P(0).transform.position);
 
-        Drag(P(1));
+        Drag(P(0), P(1));
         Assert.Equal((PointState.Empty, PointState.Player, PlayerType.Ai), (S(0), S(1), b.currentPlayer));
         Assert.Equal(home, P(0).transform.position);
+
+        // The point left behind is empty for a later drag too: a piece that is not next to it
+        // can't go there.
+        Assert.True(PlayerTurn());
+        Assert.Equal(PointState.Empty, S(0));
+        Drag(P(10), P(0));
+        Assert.Equal((PointState.Empty, PointState.Player, PlayerType.Player), (S(0), S(10), b.currentPlayer));
+    }
+
+    [Fact]
+    public void AHandPieceAlreadyPlacedMovesNothingOnceAllNineAreDown()
+    {
+        Load();
+        for (int i = 1; i <= 9; i++)
+        {
+            Assert.True(Engine.StepUntil(() => b.currentPlayer == PlayerType.Player && !b.isRemovingOpponentPiece, 5));
+            Drag(GameObject.Find("BallPoint" + i), b.GetPlaceableTiles().First());
+            if (b.isRemovingOpponentPiece) Click(b.AIPlacedGems.OrderBy(b.GetAllMillPoints().Contains).First());
+        }
+        Assert.True(Engine.StepUntil(() => b.currentPlayer == PlayerType.Player && b.currentPhase == GamePhase.Moving, 5));
+        var board = Board;
+        int logged = Debug.Lines.Count;
+        Drag(GameObject.Find("BallPoint5"), b.adjacentPoints[P(22)].First(q => b.GetPointState(q) == PointState.Empty));
+        Assert.Equal(board, Board);
+        Assert.DoesNotContain(Debug.Lines.Skip(logged), l => l.type == LogType.Exception);
+        Assert.DoesNotContain(b.allPieces, p => p.IsDragging);
     }
 
     [Fact]
