@@ -718,6 +718,9 @@ void ResetPiecesState()
         // A board point without a PieceController throws here.
         point.GetComponent<PieceController>().isRemoved = false;
     }
+    // The hand gets its nine pieces back.
+    placementStack = new Stack<GameObject>(new[] { BallPoint1, BallPoint2, BallPoint3, BallPoint4, BallPoint5, BallPoint6, BallPoint7, BallPoint8, BallPoint9 });
+    foreach (var piece in placementStack) piece.GetComponent<PieceController>().ResetPieceState();
 }
     
     public List<MillLine> GetMillLines(GameObject point)

@@ -220,6 +220,12 @@ public class DaadiTests : World
         Assert.Equal((PointState.Player, PlayerType.Ai, home), (S(0), b.currentPlayer, ball.transform.position));
         Assert.True(PlayerTurn());
         Assert.Single(b.AIPlacedGems);
+
+        // A restart gives the hand its nine pieces back.
+        GameObject.Find("RestartButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Engine.Frame();
+        Drag(ball, P(0));
+        Assert.Equal((PointState.Player, PlayerType.Ai), (S(0), b.currentPlayer));
     }
 
     [Fact]
