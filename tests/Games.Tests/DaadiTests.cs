@@ -282,6 +282,7 @@ public class DaadiTests : World
             if (b.isRemovingOpponentPiece) Click(b.AIPlacedGems.OrderBy(b.GetAllMillPoints().Contains).First());
         }
         Assert.True(Engine.StepUntil(() => b.currentPlayer == PlayerType.Player && b.currentPhase == GamePhase.Moving, 5));
+        Assert.False(b.isGameOver);
         var board = Board;
         int logged = Debug.Lines.Count;
         Drag(GameObject.Find("BallPoint5"), b.adjacentPoints[P(22)].First(q => b.GetPointState(q) == PointState.Empty));
