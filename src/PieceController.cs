@@ -292,9 +292,9 @@ public partial class PieceController : MonoBehaviour
             }
 
 
-            // Cleared on every outcome so Update stops following the cursor; a point left empty
-            // now shows no side.
+            // Cleared on every outcome so Update stops following the cursor.
             isDragging = false;
+            // A point the drop left empty shows no side.
             if (GameManager.instance.pointStates.TryGetValue(gameObject, out var left) && left == PointState.Empty) pieceType = PlayerType.EMPTY;
         }
     }
