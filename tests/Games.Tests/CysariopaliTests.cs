@@ -196,6 +196,11 @@ public class CysariopaliTests : World
         gone.delay = 0.5f;
         Engine.Step(0.6f);
         Assert.True(gone == null);
+        // Four tiles a row, two rows: frame 5 is the second tile of the lower row.
+        var sheet = new GameObject("sheet").AddComponent<MeshRenderer>();
+        sheet.gameObject.AddComponent<AnimatedTextureUV>();
+        Assert.True(Engine.StepUntil(() => (int)(Time.time * 10) % 8 == 5, 2));
+        Assert.Equal(new Vector2(0.25f, 0f), sheet.material.mainTextureOffset);
     }
 
     [Fact]
