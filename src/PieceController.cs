@@ -271,8 +271,7 @@ public partial class PieceController : MonoBehaviour
             else if (GameManager.phase == GameManager.Phase.PLUCK)
             {
 
-                // IsValidRemoval destroys the opponent piece as a side effect, even when it then
-                // returns false.
+                // IsValidRemoval takes the opponent piece only when the removal is valid.
                 if (targetPoint != null && IsValidRemoval(targetPoint) == true)
                 {
                     targetPoint.GetComponent<BoardPointController>().isEmpty = false;
@@ -405,7 +404,7 @@ public partial class PieceController : MonoBehaviour
         {
             nextPiece = GameManager.instance.Player1s.FirstOrDefault(s => s.transform.position == selectedPiece.transform.position);
 
-            if(nextPiece != null)
+            if(nextPiece != null && (!IsPieceInMill(nextPiece, pieceType) || AreAllOpponentPiecesInMills()))
             {
                 selectedPiece.GetComponent<BoardPointController>().PieceType = nextPiece.GetComponent<PieceController>().pieceType;
                 nextPiece.GetComponent<PieceController>().hasBeenRemoved = true;
@@ -419,7 +418,7 @@ public partial class PieceController : MonoBehaviour
         {
             nextPiece = GameManager.instance.Player2s.FirstOrDefault(s => s.transform.position == selectedPiece.transform.position);
 
-            if(nextPiece != null)
+            if(nextPiece != null && (!IsPieceInMill(nextPiece, pieceType) || AreAllOpponentPiecesInMills()))
             {
                 selectedPiece.GetComponent<BoardPointController>().PieceType = nextPiece.GetComponent<PieceController>().pieceType;
                 nextPiece.GetComponent<PieceController>().hasBeenRemoved = true;
