@@ -12,8 +12,8 @@ namespace FruitMandi
         public void StartSpawning()
         {
             gameService = new GameService();
-            a = 0;
-            f = 0;
+            groupThrowCount = 0;
+            extraThrowCount = 0;
             startAgain();
         }
 
@@ -65,13 +65,13 @@ namespace FruitMandi
                 yield return new WaitForSeconds(1f);
                 // Every fifth throw is a group; every eighth also throws the chocolate bomb and
                 // every twelfth the dragon fruit.
-                if (++a % 5 == 0)
+                if (++groupThrowCount % 5 == 0)
                     SpawnFruitGroups();
                 else
                     spawnF();
-                if (++f % 8 == 0)
+                if (++extraThrowCount % 8 == 0)
                     SpawnBombChocolate();
-                if (f % 12 == 0)
+                if (extraThrowCount % 12 == 0)
                     SpawnPoweUp();
             }
         }
@@ -169,9 +169,9 @@ namespace FruitMandi
         /// </summary>
         public GameObject[] SpownerPoints;
 
-        private int a;
+        private int groupThrowCount;
 
-        private int f;
+        private int extraThrowCount;
     }
 
 }
