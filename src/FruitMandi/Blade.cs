@@ -95,11 +95,11 @@ namespace FruitMandi
                 if (hasCollide)
                     return;
                 hasCollide = true;
-                col2d = target.gameObject;
+                hitBomb = target.gameObject;
                 Invoke("enableHascollide", 0.5f);
                 audioSource.PlayOneShot(bomb);
                 Instantiate(blast, colPos, Quaternion.identity);
-                Destroy(col2d);
+                Destroy(hitBomb);
                 BombCollission++;
                 FC_RemoveScore(FruitSpawner.scoreToRemoveForBomb);
                 GameManager.life--;
@@ -237,7 +237,7 @@ namespace FruitMandi
 
         private bool hasCollide;
 
-        private GameObject col2d;
+        private GameObject hitBomb;
 
         private Vector3 colPos;
 
