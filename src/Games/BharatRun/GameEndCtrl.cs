@@ -22,9 +22,8 @@ public class GameEndCtrl : BaseGameEndCtrl
 		{
 			PlayerPrefs.SetInt("degree", 20);
 		}
-		int num = PlayerPrefs.GetInt("degree");
-		int num2 = 30;
-		PlayerPrefs.SetInt("degree", num + num2);
+		int degree = PlayerPrefs.GetInt("degree");
+		PlayerPrefs.SetInt("degree", degree + 30);
 		levelsCtrl.sceneInfo.totalSceneDistance = currentScore;
 		levelsCtrl.StopSwitchLevels();
 		GameService gameService = new GameService();
