@@ -10,10 +10,10 @@ namespace Games.BharatRun
 		/// </summary>
 		public void OnEnable()
 		{
-			if (!go)
-				go = Instantiate(CollectablesCtrl.instance.magnet, transform);
-			go.transform.position = magnetPos[Random.Range(0, magnetPos.Count)].position;
-			go.SetActive(true);
+			if (!magnet)
+				magnet = Instantiate(CollectablesCtrl.instance.magnet, transform);
+			magnet.transform.position = magnetPos[Random.Range(0, magnetPos.Count)].position;
+			magnet.SetActive(true);
 		}
 
 		private void OnDrawGizmos()
@@ -23,6 +23,6 @@ namespace Games.BharatRun
 		[SerializeField]
 		private List<Transform> magnetPos;
 
-		private GameObject go;
+		private GameObject magnet;
 	}
 }
