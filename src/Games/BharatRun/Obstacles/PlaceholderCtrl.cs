@@ -52,13 +52,13 @@ namespace Games.BharatRun.Obstacles
         /// <summary>
         /// Puts the obstacle in the middle of the next free share of the slot, along the street.
         /// </summary>
-        private void PlaceObstacleInPlaceholder(int totalObstacles, ObstacleCtrl barrierController)
+        private void PlaceObstacleInPlaceholder(int totalObstacles, ObstacleCtrl obstacle)
         {
             float share = LENGTH_OF_PLACEHOLDER / totalObstacles;
-            barrierController.transform.SetParent(transform);
-            barrierController.transform.position = transform.position + Vector3.forward * (usedLength + share / 2f);
+            obstacle.transform.SetParent(transform);
+            obstacle.transform.position = transform.position + Vector3.forward * (usedLength + share / 2f);
             usedLength += share;
-            barrierController.gameObject.SetActive(true);
+            obstacle.gameObject.SetActive(true);
         }
 
         private const float LENGTH_OF_PLACEHOLDER = 60f;
