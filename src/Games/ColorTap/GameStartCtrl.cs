@@ -38,7 +38,7 @@ namespace Games.ColorTap
         {
             // The sound state goes to the CSV log, not the line log, as a game-state row; the
             // background music follows it.
-            GameService.Instance.LogsCtrl.WriteCSV(GameLogType.GameState, gameState: Strings.SoundStatus, soundStatus: status ? Strings.SoundStatusONON : Strings.SoundStatusOnOff);
+            GameService.Instance.LogsCtrl.WriteCSV(GameLogType.GameState, gameState: Strings.SoundStatus, soundStatus: status ? Strings.SoundStatusOn : Strings.SoundStatusOff);
             SoundManager.Instance.PlayBgSound(status);
         }
         public override void TutorialStartWriteLog(int totalSteps)

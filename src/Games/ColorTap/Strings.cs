@@ -27,8 +27,8 @@ namespace Games.ColorTap
 
         public const string GameOver = "GameOver";
         public const string SoundStatus = "SoundStatus";
-        public const string SoundStatusONON = "ON";
-        public const string SoundStatusOnOff = "OFF";
+        public const string SoundStatusOn = "ON";
+        public const string SoundStatusOff = "OFF";
         /// <summary>The key the end panel reads the score from.</summary>
         public const string CurrentScore = Globals.currentScorePlayerPrefKey;
 
