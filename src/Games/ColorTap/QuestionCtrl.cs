@@ -37,7 +37,7 @@ namespace Games.ColorTap
             /// Added Quesston Count End
             questionPreparationCtrl.GetQuestionData(out ColorName titleColor, out QuestionType questionType, out System.Collections.Generic.List<OptionData> options, out int answerIndex, colorsData: allColorsData);
             // Each question allows 5 seconds to answer.
-            questionDisplayCtrl.DisplayQuestion(titleColor, options, 5, onSelectionOfOption, onTimerCompletion, correctAnsIndex: answerIndex, gametype: questionType);
+            questionDisplayCtrl.DisplayQuestion(titleColor, options, 5, onSelectionOfOption, onTimerCompletion, correctAnsIndex: answerIndex, questionType: questionType);
         }
         /// <summary>
         /// Reads the display's timer, so it is only meaningful while a question is running.

@@ -37,17 +37,17 @@ namespace Games.ColorTap
         /// <summary>
         /// The timer starts after the options are wired, then buttons are enabled for this round.
         /// </summary>
-        public void DisplayQuestion(ColorName titleColor, List<OptionData> options, float timeToAnswerInSec, Action<bool, float> onOptionSelection, Action onTimeCompletion, int correctAnsIndex, QuestionType gametype)
+        public void DisplayQuestion(ColorName titleColor, List<OptionData> options, float timeToAnswerInSec, Action<bool, float> onOptionSelection, Action onTimeCompletion, int correctAnsIndex, QuestionType questionType)
         {
-            SetTitle(titleColor, gametype);
+            SetTitle(titleColor, questionType);
 
-            SetOptions(correctAnsIndex, options, onOptionSelection, titleColor, gametype);
+            SetOptions(correctAnsIndex, options, onOptionSelection, titleColor, questionType);
             StartTimer(timeToAnswerInSec, onTimeCompletion);
             SetInteraction(true);
         }
-        private void SetTitle(ColorName title, QuestionType gameType)
+        private void SetTitle(ColorName title, QuestionType questionType)
         {
-            switch (gameType)
+            switch (questionType)
             {
                 case QuestionType.PointToColorInWord: colorName.text = Strings.PointToTheColorInTheWord; break;
                 case QuestionType.PointToWordInColor: colorName.text = Strings.PointToTheWordInTheColor; break;
@@ -62,7 +62,7 @@ namespace Games.ColorTap
         /// Buttons beyond the option count are hidden, so option lists may be shorter than the UI
         /// list.
         /// </summary>
-        public void SetOptions(int correctAnsIndex, List<OptionData> options, Action<bool, float> onOptionSelection, ColorName titleColor, QuestionType gametype)
+        public void SetOptions(int correctAnsIndex, List<OptionData> options, Action<bool, float> onOptionSelection, ColorName titleColor, QuestionType questionType)
         {
             int optionsCount = options.Count;
 
@@ -71,14 +71,14 @@ namespace Games.ColorTap
             {
                 optionsUiElements[optionIndex].button.gameObject.SetActive(true);
                 optionsUiElements[optionIndex].button.enabled = true;
-                SetOption(correctAnsIndex, optionIndex, options[optionIndex], onOptionSelection, titleColor, gametype);
+                SetOption(correctAnsIndex, optionIndex, options[optionIndex], onOptionSelection, titleColor, questionType);
             }
             for (int optionIndex = optionsCount; optionIndex < optionsUiElements.Count; optionIndex++)
             {
                 optionsUiElements[optionIndex].button.gameObject.SetActive(false);
             }
         }
-        private void SetOption(int correctAnsIndex, int optionIndex, OptionData optionData, Action<bool, float> onOptionSelection, ColorName titleColor, QuestionType gametype)
+        private void SetOption(int correctAnsIndex, int optionIndex, OptionData optionData, Action<bool, float> onOptionSelection, ColorName titleColor, QuestionType questionType)
         {
             OptionsUiElement optionsUiElement = optionsUiElements[optionIndex];
             optionsUiElement.highlighter.SetActive(false);
