@@ -22,7 +22,7 @@ namespace Games.ColorTap
         {
             scoreCtrl.Init();
             questionCtrl.Init();
-            playerLivesCtrl.Init(3, OnLifeDeducted);
+            playerLivesCtrl.Init(Constants.MAX_LIVES, OnLifeDeducted);
         }
         /// <summary>
         /// A wrong answer keeps the same question on screen and only costs a life; a right one
