@@ -36,8 +36,7 @@ namespace Games.ColorTap
             // Score falls linearly with time, e.g. maxScore 200 and maxTime 20 give 10 per second,
             // so 7.5 s left scores 75; the int cast drops the fraction.
             float scorePerSec = maxScore / maxTime;
-            int remainingScore = (int)(scorePerSec * remainingTimeInSec);
-            return remainingScore;
+            return (int)(scorePerSec * remainingTimeInSec);
 
         }
 

@@ -9,14 +9,12 @@ namespace Games.ColorTap
         /// </summary>
         public static int GetTimeForTheQuestion(int questionCount)
         {
-            int time = 20;
-            return time;
+            return 20;
         }
 
         public static int GetMaxScoreForTheQuestion(int questionCount)
         {
-            int time = 200;
-            return time;
+            return 200;
         }
     }
 }
