@@ -25,10 +25,10 @@ namespace Games.FlappyBird
         {
             ObstacleSpeed = obstacleSpeed;
             SpawnIntervalInSec = spawnIntervalInSec;
-            playerGravityScaleInc = playerGravityScale;
-            bgImageSpeedInc = bgImageSpeed;
-            bgGroundImageSpeedinc = bgGroundImageSpeed;
-            groundImageSpeedInc = groundImageSpeed;
+            PlayerGravityScale = playerGravityScale;
+            BgImageSpeed = bgImageSpeed;
+            BgGroundImageSpeed = bgGroundImageSpeed;
+            GroundImageSpeed = groundImageSpeed;
         }
 
         public float ObstacleSpeed { get { return obstacleSpeed; } private set { obstacleSpeed = value; } }
@@ -36,15 +36,15 @@ namespace Games.FlappyBird
         public float SpawnIntervalInSec { get { return spawnIntervalInSec; } private set { spawnIntervalInSec = value; } }
 
         /// <summary>
-        /// Despite the Inc suffix, this and the next three properties return the stored value
+        /// This and the next three properties return the stored value
         /// directly, with no increment applied.
         /// </summary>
-        public float playerGravityScaleInc { get { return playerGravityScale; } private set { playerGravityScale = value; } }
+        public float PlayerGravityScale { get { return playerGravityScale; } private set { playerGravityScale = value; } }
 
-        public float bgImageSpeedInc { get { return bgImageSpeed; } private set { bgImageSpeed = value; } }
+        public float BgImageSpeed { get { return bgImageSpeed; } private set { bgImageSpeed = value; } }
 
-        public float bgGroundImageSpeedinc { get { return bgGroundImageSpeed; } private set { bgGroundImageSpeed = value; } }
+        public float BgGroundImageSpeed { get { return bgGroundImageSpeed; } private set { bgGroundImageSpeed = value; } }
 
-        public float groundImageSpeedInc { get { return groundImageSpeed; } private set { groundImageSpeed = value; } }
+        public float GroundImageSpeed { get { return groundImageSpeed; } private set { groundImageSpeed = value; } }
     }
 }

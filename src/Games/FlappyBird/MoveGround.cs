@@ -22,7 +22,7 @@ namespace Games.FlappyBird
         private void Update()
         {
             if (!GameManager.instance.gamePaused)
-                meshRenderer.material.mainTextureOffset += Vector2.right * (isleftofset ? -1f : 1f) * DifficultyCtrl.CurrentLevelInfo.groundImageSpeedInc * Time.deltaTime;
+                meshRenderer.material.mainTextureOffset += Vector2.right * (isleftofset ? -1f : 1f) * DifficultyCtrl.CurrentLevelInfo.GroundImageSpeed * Time.deltaTime;
         }
     }
 }

@@ -74,7 +74,7 @@ namespace Games.FlappyBird
         /// </summary>
         private void Jump()
         {
-            rb.gravityScale = gravityScale * DifficultyCtrl.CurrentLevelInfo.playerGravityScaleInc;
+            rb.gravityScale = gravityScale * DifficultyCtrl.CurrentLevelInfo.PlayerGravityScale;
             rb.velocity = Vector2.up * Force;
             if (SoundBtnStatus)
                 Constants.SoundFX.PlayClip(jumpClip);
