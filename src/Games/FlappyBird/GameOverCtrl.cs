@@ -239,14 +239,14 @@ namespace Games.FlappyBird
         /// </summary>
         private void AddCoinEffect()
         {
-            var tempStars = Cysariopali.StarPoolManager.instance.GetPooledStar();
-            if (tempStars != null)
+            var pooledStar = Cysariopali.StarPoolManager.instance.GetPooledStar();
+            if (pooledStar != null)
             {
-                tempStars.transform.position = sprStar.transform.position;
+                pooledStar.transform.position = sprStar.transform.position;
                 // The point value must be set before activation, because StarPrize reads it in
                 // Start.
                 Cysariopali.StarPrize.point = Mathf.RoundToInt(GameManager.FinalStarRating);
-                tempStars.SetActive(true);
+                pooledStar.SetActive(true);
             }
 
             // The balance is capped at 999; once it reaches 999 nothing more is added.
