@@ -29,7 +29,7 @@ namespace Games.FlappyBird
 
         [SerializeField] private AudioClip jumpClip;
 
-        private bool spacePressed;
+        private bool jumpPressed;
 
         public GameService gameService;
 
@@ -62,9 +62,9 @@ namespace Games.FlappyBird
         {
             if (GameManager.instance.gamePaused)
                 return;
-            spacePressed = Input.GetKeyDown(KeyCode.Space) || Input.GetMouseButtonDown(0)
+            jumpPressed = Input.GetKeyDown(KeyCode.Space) || Input.GetMouseButtonDown(0)
                 || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began);
-            if (spacePressed)
+            if (jumpPressed)
                 Jump();
             RotatePlayer(rb.velocity.y * 5f);
         }
