@@ -61,14 +61,14 @@ namespace Games.ColorTap
         /// </summary>
         public void WriteCSV(string logType, string gameState = "", string soundStatus = "", string tutorialCurrentScreen = "", string tutorialScreenTotalCount = "", string prevScore = "", string currScore = "", string APICall = "", string maxTimeForQuestion = "", string remainingTime = "", string maxScoreForQuestion = "", string titleQuestion = "", string selectedColor = "", string selectedText = "", string bestScore = "")
         {
-            var str = "";
+            var csvRow = "";
             string[] logData = new string[] { logType, gameState, soundStatus, tutorialCurrentScreen, tutorialScreenTotalCount, prevScore, currScore, APICall, maxTimeForQuestion, remainingTime, maxScoreForQuestion, titleQuestion, selectedColor, selectedText, bestScore };
             foreach (var data in logData)
             {
                 // Each field gets a leading comma; the date and time fill the first column.
-                str += "," + data;
+                csvRow += "," + data;
             }
-            WriteToFileCSV(Item: str);
+            WriteToFileCSV(Item: csvRow);
         }
         /// <summary>
         /// The level start and end rows, in this game's columns.
