@@ -242,16 +242,16 @@ namespace Daadi
                             {
                                 if (piece.isSelected)
                                 {
-                                    Vector2 pieceMousePosition =
+                                    Vector2 piecePosition =
                                         piece.GetComponent<ButtonVisualState>().position;
                                     if (pointStates[clickedObject] == PointState.Empty && clickedObject != null)
                                     {
-                                        piece.ChangePointAfterClick(pieceMousePosition,
+                                        piece.ChangePointAfterClick(piecePosition,
                                             clickedObject.GetComponent<ButtonVisualState>().position);
                                     }
                                     else if (pointStates[clickedObject] == PointState.Player)
                                     {
-                                        piece.ChangeWrongPointAfterClick(pieceMousePosition,
+                                        piece.ChangeWrongPointAfterClick(piecePosition,
                                             clickedObject.GetComponent<ButtonVisualState>().position);
                                     }
                                 }
@@ -264,9 +264,9 @@ namespace Daadi
                             {
                                 if (piece.isSelected)
                                 {
-                                    Vector2 pieceMousePosition =
+                                    Vector2 piecePosition =
                                         piece.GetComponent<ButtonVisualState>().position;
-                                    piece.ChangeWrongPointAfterClick(pieceMousePosition,
+                                    piece.ChangeWrongPointAfterClick(piecePosition,
                                         clickedObject.GetComponent<ButtonVisualState>().position);
                                 }
                             }
