@@ -38,8 +38,8 @@ namespace Daadi
     /// <summary>
     /// Pieces a side still has, on the board or in hand: 9, less one for each capture.
     /// </summary>
-    public int playerPieceCount = 9;
-    public int aiPieceCount = 9;
+    public int playerPieceCount = GameSettings.GetPieceCount();
+    public int aiPieceCount = GameSettings.GetPieceCount();
 
     public bool isGameOver = false;
     public GameObject gameOverPopup;
