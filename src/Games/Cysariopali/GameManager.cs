@@ -188,10 +188,10 @@ namespace Games.Cysariopali
             DiceRandomize.instance.AdjustDiceFace(true, dice, dice_2, playerDice, AIDice);
             gameService.LogsCtrl.WriteLog(GameLogType.PawnMove, functioncalled: FunctionCalled.DiceRolled, diceNum: playerDice + "", clicked: Click.Dice);
             
-            PlayerCoinCtrl _playerCoinPosition = player_1.GetComponent<PlayerCoinCtrl>();
+            PlayerCoinCtrl _playerCoin = player_1.GetComponent<PlayerCoinCtrl>();
             if (slideToMove && playersTurn)
             {
-                _playerCoinPosition.switchCoin(true);
+                _playerCoin.switchCoin(true);
             }
 
             // Any roll other than a six resets the streak; for example 6, 6, 3 leaves it at 0.
@@ -227,7 +227,7 @@ namespace Games.Cysariopali
                     screenText.text = "Player 1\r\nScore : " + player_1.name + " Rolled : " + playerDice + " again?";
                    
                     if (slideToMove)
-                        _playerCoinPosition.UpdatePlayerSelections(true);
+                        _playerCoin.UpdatePlayerSelections(true);
                     else
                     {
                         selectionCircle.GetComponent<RectTransform>().transform.localPosition = new Vector2(player_1.transform.localPosition.x, player_1.transform.localPosition.y - 20);
@@ -250,7 +250,7 @@ namespace Games.Cysariopali
                 if (slideToMove)
                 {
                     if(round >= 4)
-                        _playerCoinPosition.UpdatePlayerSelections(false);
+                        _playerCoin.UpdatePlayerSelections(false);
                 }
 
                 if (selectionCircle.activeInHierarchy)
@@ -290,7 +290,7 @@ namespace Games.Cysariopali
                     if (gameIsIdle == true)
                     {
                         if (slideToMove)
-                            _playerCoinPosition.UpdatePlayerSelections(true);                        
+                            _playerCoin.UpdatePlayerSelections(true);                        
                         yield return new WaitForSeconds(0.75f);
 
                     }
@@ -301,7 +301,7 @@ namespace Games.Cysariopali
                 
                 
                 if (slideToMove)
-                    _playerCoinPosition.UpdatePlayerSelections(false);                
+                    _playerCoin.UpdatePlayerSelections(false);                
             }
 
             // Hides the arrow; cell 0 is used only as a position to park it.
@@ -366,14 +366,14 @@ namespace Games.Cysariopali
         {
             gameIsIdle = false;
 
-            int _t = _start;
+            int _cell = _start;
 
             string _team = GamerTag.player1;
-            while (_t != _end)
+            while (_cell != _end)
             {
                 // One cell at a time toward _end: up a ladder or down a snake.
-                _t += _end > _start ? 1 : -1;
-                yield return StartCoroutine(player_1.GetComponent<PlayerCoinCtrl>().oneStepMove(_team, _t, true));
+                _cell += _end > _start ? 1 : -1;
+                yield return StartCoroutine(player_1.GetComponent<PlayerCoinCtrl>().oneStepMove(_team, _cell, true));
             }
             gameIsIdle = true;
         }
@@ -381,13 +381,13 @@ namespace Games.Cysariopali
         IEnumerator MovePlayersBeanStepByStepManual(int _start, int _end)
         {
             gameIsIdle = false;
-            int _t = _start;
+            int _cell = _start;
 
             string _team = GamerTag.player1;
-            while (_t != _end)
+            while (_cell != _end)
             {
-                _t += _end > _start ? 1 : -1;
-                yield return StartCoroutine(player_1.GetComponent<BeanCtrl>().oneStepMove(GamerTag.player1, _t));
+                _cell += _end > _start ? 1 : -1;
+                yield return StartCoroutine(player_1.GetComponent<BeanCtrl>().oneStepMove(GamerTag.player1, _cell));
             }
             manualMove = false;
             gameIsIdle = true;
@@ -409,12 +409,12 @@ namespace Games.Cysariopali
             screenText.text = "Player 2\r\nScore : " + AI.name + " Rolled : " + AIDice;
             DiceValue.text = "" + AIDice;
             DiceRandomize.instance.AdjustDiceFace(false, dice, dice_2, playerDice, AIDice);
-            PlayerCoinCtrl _playerCoinPosition = AI.GetComponent<PlayerCoinCtrl>();
+            PlayerCoinCtrl _aiCoin = AI.GetComponent<PlayerCoinCtrl>();
             // Selections are shown only from round 4 on, then cleared again once the move starts.
             if (slideToMove && enemysTurn)
-                _playerCoinPosition.switchCoin(true);
+                _aiCoin.switchCoin(true);
             if (slideToMove && round >= 4)
-                _playerCoinPosition.UpdatePlayerSelections(true);
+                _aiCoin.UpdatePlayerSelections(true);
 
             yield return new WaitForSeconds(0f);
             if ((AI.GetComponent<BeanCtrl>().startingPos.y * 4 + AI.GetComponent<BeanCtrl>().startingPos.x) + AIDice > 100)
@@ -425,7 +425,7 @@ namespace Games.Cysariopali
             {
                 int _targetCell = (AI.GetComponent<BeanCtrl>().startingPos.y * 4 + AI.GetComponent<BeanCtrl>().startingPos.x) + AIDice;
                 if (round >= 4)
-                    _playerCoinPosition.UpdatePlayerSelections(false);
+                    _aiCoin.UpdatePlayerSelections(false);
 
                 if (BoardCtrl.instance.ladderCells[_targetCell].x == _targetCell)
                 {
@@ -444,7 +444,7 @@ namespace Games.Cysariopali
                 }                
             }
             if (round >= 4)
-                _playerCoinPosition.UpdatePlayerSelections(false);
+                _aiCoin.UpdatePlayerSelections(false);
             HighlightTargetCell(0, false);
 
             yield return new WaitForSeconds(0.5f);
@@ -481,13 +481,13 @@ namespace Games.Cysariopali
         IEnumerator MoveAIBeanStepByStep(int _start, int _end)
         {
             gameIsIdle = false;
-            int _t = _start;
+            int _cell = _start;
             
             string _team = GamerTag.player2;
-            while (_t != _end)
+            while (_cell != _end)
             {
-                _t += _end > _start ? 1 : -1;
-                yield return StartCoroutine(AI.GetComponent<PlayerCoinCtrl>().oneStepMove(_team, _t, false));
+                _cell += _end > _start ? 1 : -1;
+                yield return StartCoroutine(AI.GetComponent<PlayerCoinCtrl>().oneStepMove(_team, _cell, false));
             }
             gameIsIdle = true;
         }
@@ -495,13 +495,13 @@ namespace Games.Cysariopali
         IEnumerator MoveAIBeanStepByStepManual(int _start, int _end)
         {
             gameIsIdle = false;
-            int _t = _start;
+            int _cell = _start;
             
             string _team = GamerTag.player2;
-            while (_t != _end)
+            while (_cell != _end)
             {
-                _t += _end > _start ? 1 : -1;
-                yield return StartCoroutine(AI.GetComponent<BeanCtrl>().oneStepMove(GamerTag.player2, _t));
+                _cell += _end > _start ? 1 : -1;
+                yield return StartCoroutine(AI.GetComponent<BeanCtrl>().oneStepMove(GamerTag.player2, _cell));
             }
             manualMove = false;
             gameIsIdle = true;
