@@ -705,13 +705,13 @@ namespace Games.Cysariopali
             HighlightTargetCell(0, false);
             if (singleMode == false)
             {
-                int _bTP = (int)_fromTo.y + 8;
+                int _targetCell = (int)_fromTo.y + 8;
 
                 yield return new WaitForSeconds(0.5f);
-                HighlightTargetCell(_bTP, true);
+                HighlightTargetCell(_targetCell, true);
                 yield return new WaitForSeconds(0.75f);
 
-                StartCoroutine(MoveBeanManual(_gamer, (int)_fromTo.y, _bTP));
+                StartCoroutine(MoveBeanManual(_gamer, (int)_fromTo.y, _targetCell));
 
                 yield return new WaitUntil(() => gameIsIdle == true);
             }
