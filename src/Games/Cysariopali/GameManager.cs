@@ -647,16 +647,15 @@ namespace Games.Cysariopali
 
                 yield return new WaitUntil(() => gameIsIdle == true);
 
-                int _startP = end;
-                HighlightTargetCell(_startP, true);
+                HighlightTargetCell(end, true);
                 yield return new WaitForSeconds(.5f);
-                if (BoardCtrl.instance.snakeCells[_startP].x == _startP)
+                if (BoardCtrl.instance.snakeCells[end].x == end)
                 {
-                    yield return StartCoroutine(BiteBySnake(_gamer, BoardCtrl.instance.snakeCells[_startP]));
+                    yield return StartCoroutine(BiteBySnake(_gamer, BoardCtrl.instance.snakeCells[end]));
                 }
-                else if (BoardCtrl.instance.ladderCells[_startP].x == _startP)
+                else if (BoardCtrl.instance.ladderCells[end].x == end)
                 {
-                    yield return StartCoroutine(RiseByLadder(_gamer, BoardCtrl.instance.ladderCells[_startP]));
+                    yield return StartCoroutine(RiseByLadder(_gamer, BoardCtrl.instance.ladderCells[end]));
                 }
                 else
                     HighlightTargetCell(0, false);
