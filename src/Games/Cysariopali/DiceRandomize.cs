@@ -45,8 +45,8 @@ namespace Games.Cysariopali
             for (int i = 0; i < 8; i++)
             {
                 // The integer Range excludes its upper bound, so this picks any of the faces.
-                int val = UnityEngine.Random.Range(0, diceSprites.Length);
-                _dice.GetComponent<SpriteRenderer>().sprite = diceSprites[val];
+                int randomFace = UnityEngine.Random.Range(0, diceSprites.Length);
+                _dice.GetComponent<SpriteRenderer>().sprite = diceSprites[randomFace];
 
                 delay = (float)(0.01 * i);
                 yield return new WaitForSeconds(delay);
