@@ -23,16 +23,16 @@ public partial class BlobFollowMouse2 : MonoBehaviour
 		if (this.isDragging)
 		{
 			this.circleCollider.enabled = true;
-			Vector3 vector = global::BlobFollowMouse2.inputPos + this.offset;
-			Vector3 vector2 = vector - base.transform.position;
-			base.transform.position = vector;
+			Vector3 targetPosition = global::BlobFollowMouse2.inputPos + this.offset;
+			Vector3 dragDelta = targetPosition - base.transform.position;
+			base.transform.position = targetPosition;
 			// The scale and clamp only orient the trail. For example, a 0.01 move becomes 10, and
 			// larger moves cap at 40.
-			vector2 *= 1000f;
-			vector2.x = Mathf.Clamp(vector2.x, -40f, 40f);
-			vector2.y = Mathf.Clamp(vector2.y, -40f, 40f);
-			this.blobTrailParticleSystem.transform.rotation = Quaternion.FromToRotation(Vector3.right, vector2);
-			GameObject.Find("MoveBg").GetComponent<SpriteScroller>().MoveForce = new Vector2(vector2.y * global::BlobFollowMouse2.forceMultY, -1f * vector2.x * global::BlobFollowMouse2.forceMultX);
+			dragDelta *= 1000f;
+			dragDelta.x = Mathf.Clamp(dragDelta.x, -40f, 40f);
+			dragDelta.y = Mathf.Clamp(dragDelta.y, -40f, 40f);
+			this.blobTrailParticleSystem.transform.rotation = Quaternion.FromToRotation(Vector3.right, dragDelta);
+			GameObject.Find("MoveBg").GetComponent<SpriteScroller>().MoveForce = new Vector2(dragDelta.y * global::BlobFollowMouse2.forceMultY, -1f * dragDelta.x * global::BlobFollowMouse2.forceMultX);
 		}
 	}
 
@@ -47,36 +47,36 @@ public partial class BlobFollowMouse2 : MonoBehaviour
 
 	private Vector3 GetInputPosition()
 	{
-		Vector3 vector = Input.mousePosition;
+		Vector3 screenPosition = Input.mousePosition;
 		// One touch gives the point; otherwise the mouse, which Unity moves with the touch.
 		if (Input.touchSupported && Input.touchCount == 1)
 		{
-			vector = Input.GetTouch(0).position;
+			screenPosition = Input.GetTouch(0).position;
 		}
-		Vector3 vector2 = vector;
+		Vector3 screenPoint = screenPosition;
 		// Negating the camera z measures depth to the z=0 plane. For example, a camera at -10
 		// gives 10.
-		vector2.z = Camera.main.transform.position.z * -1f;
-		Vector3 vector3 = Camera.main.ScreenToWorldPoint(vector2);
-		Vector3 vector4 = Camera.main.orthographicSize * Vector3.up;
+		screenPoint.z = Camera.main.transform.position.z * -1f;
+		Vector3 worldPosition = Camera.main.ScreenToWorldPoint(screenPoint);
+		Vector3 halfHeight = Camera.main.orthographicSize * Vector3.up;
 		// Y is kept one unit inside the view. For example, size 5 with the camera at y 0 gives -4
 		// to 4.
-		Vector3 vector5 = Camera.main.transform.position - vector4 + Vector3.up;
-		Vector3 vector6 = Camera.main.transform.position + vector4 + Vector3.down;
-		Vector3 vector7 = vector3;
-		vector7.y = Mathf.Clamp(vector7.y, vector5.y, vector6.y);
-		return vector7;
+		Vector3 lowestPosition = Camera.main.transform.position - halfHeight + Vector3.up;
+		Vector3 highestPosition = Camera.main.transform.position + halfHeight + Vector3.down;
+		Vector3 clampedPosition = worldPosition;
+		clampedPosition.y = Mathf.Clamp(clampedPosition.y, lowestPosition.y, highestPosition.y);
+		return clampedPosition;
 	}
 
 	private void SnapToClickPoint()
 	{
-		Vector3 vector = global::BlobFollowMouse2.clickPosition;
-		vector -= base.transform.position;
+		Vector3 toClickPoint = global::BlobFollowMouse2.clickPosition;
+		toClickPoint -= base.transform.position;
 		// Same trail orientation as dragging, with larger scale and clamp.
-		vector *= 10000f;
-		vector.x = Mathf.Clamp(vector.x, -2000f, 2000f);
-		vector.y = Mathf.Clamp(vector.y, -2000f, 2000f);
-		this.blobTrailParticleSystem.transform.rotation = Quaternion.FromToRotation(Vector3.right, vector);
+		toClickPoint *= 10000f;
+		toClickPoint.x = Mathf.Clamp(toClickPoint.x, -2000f, 2000f);
+		toClickPoint.y = Mathf.Clamp(toClickPoint.y, -2000f, 2000f);
+		this.blobTrailParticleSystem.transform.rotation = Quaternion.FromToRotation(Vector3.right, toClickPoint);
 		this.circleCollider.enabled = false;
 		this.DisableAfterWaiting(0.1f);
 		GameObject.Find("MoveBg").GetComponent<SpriteScroller>().MoveForce = new Vector2(0f, 0f);
