@@ -31,7 +31,6 @@ public partial class AIController : MonoBehaviour
     /// </summary>
     public GameObject DetermineMove()
     {
-        float currentFrame = Time.frameCount;
         GameObject movedPiece = null;
 
         if (gameManager.isPlacementPhase)
@@ -158,7 +157,7 @@ public partial class AIController : MonoBehaviour
         }
 
         GameObject bestDestination = null;
-        GameObject unplacedPiece = null;
+        GameObject pieceToMove = null;
         float bestScore = float.MinValue;
         
         foreach (var tileData in placeableTilesData)
@@ -174,7 +173,7 @@ public partial class AIController : MonoBehaviour
             }
             else if (gameManager.TotalMillsFormed == 0 ||
                      ShouldPlaceRandomly(tilePoint) ||
-                     (gameManager.TotalMillsFormed == 1 && NewGameNPointWillFormMill(tileData.piece, tilePoint)))
+                     (gameManager.TotalMillsFormed == 1 && MovedGemWillFormMill(tileData.piece, tilePoint)))
             {
                 // The moving variant counts the AI gems on the point's mill lines.
                 score = EvaluatePointForMillPotentialOnMoving(tilePoint);
@@ -193,7 +192,7 @@ public partial class AIController : MonoBehaviour
             {
                 bestScore = score;
                 bestDestination = tilePoint;
-                unplacedPiece = tileData.piece;
+                pieceToMove = tileData.piece;
             }
         }
 
@@ -201,7 +200,7 @@ public partial class AIController : MonoBehaviour
         {
             Debug.Log($"[AI Placement] Best placement: {bestDestination.name} (Score: {bestScore})");
 
-            UpdateGameStateAfterMove(unplacedPiece, bestDestination);
+            UpdateGameStateAfterMove(pieceToMove, bestDestination);
             DelayedSwitchTurn(null, PlayerType.AI);
             return bestDestination;
         }
@@ -320,7 +319,7 @@ public partial class AIController : MonoBehaviour
     /// Same test as WillFormMill, except the gem being placed is left out so it cannot count as one
     /// of its own two neighbours.
     /// </summary>
-    private bool NewGameNPointWillFormMill(
+    private bool MovedGemWillFormMill(
         GameObject gem, GameObject emptyPoint)
     {
         int dummyLayerIndex = 
@@ -598,12 +597,12 @@ public partial class AIController : MonoBehaviour
         //If this gem is near AIcpieces, increase score
         HashSet<GameObject> uniqueAINeighbors = new HashSet<GameObject>();
 
-        foreach (GameObject line in gameManager.AIPlacedGems)
+        foreach (GameObject aiGem in gameManager.AIPlacedGems)
         {
                 //Check if they align on a mill line
-                if (gameManager.OnLine(gem, line))
+                if (gameManager.OnLine(gem, aiGem))
                 {
-                    uniqueAINeighbors.Add(line);
+                    uniqueAINeighbors.Add(aiGem);
                 }
             
         }
@@ -649,7 +648,7 @@ public partial class AIController : MonoBehaviour
         if (gameManager.TotalMillsFormed == 0 ||
             DoesMoveFormMill(move) ||
             (gameManager.TotalMillsFormed == 1 && 
-             NewGameNPointWillFormMill(
+             MovedGemWillFormMill(
                  move.piece, move.destination)))
         {
             score += 30; //Forms a new mill
@@ -719,7 +718,7 @@ public partial class AIController : MonoBehaviour
     private bool DoesMoveFormMill(Move move)
     {
         return gameManager.TotalMillsFormed == 0 || 
-               NewGameNPointWillFormMill(move.piece, move.destination);
+               MovedGemWillFormMill(move.piece, move.destination);
     }
     
     //Determine if a move blocks an opponent's potential mill
