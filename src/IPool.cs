@@ -5,10 +5,10 @@ using UnityEngine;
 public interface IPool
 {
 	// Token: 0x06000173 RID: 371
-	void InitializePool(List<GameObject> go, int val);
+	void InitializePool(List<GameObject> objects, int type);
 
 	// Token: 0x06000174 RID: 372
-	GameObject GetObject(int val);
+	GameObject GetObject(int type);
 
 	// Token: 0x06000175 RID: 373
 	void ReturnToPool(GameObject go);
