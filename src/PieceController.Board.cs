@@ -37,7 +37,7 @@ public partial class PieceController
     }
 
     /// <summary>After the second side's mill, the selection is given to it for its pluck.</summary>
-    private IEnumerator MoveGemAfterDelay(float delay, PlayerType selection, PlayerType type)
+    private IEnumerator SetSelectionAfterDelay(float delay, PlayerType selection, PlayerType type)
     {
         yield return new WaitForSeconds(delay);
         MorrisGameManager.playerSelection = selection;

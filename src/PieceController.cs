@@ -94,7 +94,7 @@ public partial class PieceController : MonoBehaviour
 
             if (pieceType == PlayerType.PLAYER_2)
             {
-                StartCoroutine(MoveGemAfterDelay(0.1f,PlayerType.PLAYER_2,pieceType));
+                StartCoroutine(SetSelectionAfterDelay(0.1f,PlayerType.PLAYER_2,pieceType));
                 GameManager.playerSelection = pieceType;
             }
         }
@@ -396,40 +396,40 @@ public partial class PieceController : MonoBehaviour
     /// Clears previousPoint's type first, then finds the opponent piece at exactly the selected
     /// point, writes its type to the point, marks it removed and destroys it.
     /// </summary>
-    private bool IsValidRemoval(GameObject selectedPiece)
+    private bool IsValidRemoval(GameObject selectedPoint)
     {
         previousPoint.GetComponent<BoardPointController>().PieceType = PlayerType.EMPTY;
-        GameObject nextPiece = null;
+        GameObject opponentPiece = null;
         if (pieceType == PlayerType.PLAYER_2)
         {
-            nextPiece = GameManager.instance.Player1s.FirstOrDefault(s => s.transform.position == selectedPiece.transform.position);
+            opponentPiece = GameManager.instance.Player1s.FirstOrDefault(s => s.transform.position == selectedPoint.transform.position);
 
-            if(nextPiece != null && (!IsPieceInMill(nextPiece, pieceType) || AreAllOpponentPiecesInMills()))
+            if(opponentPiece != null && (!IsPieceInMill(opponentPiece, pieceType) || AreAllOpponentPiecesInMills()))
             {
-                selectedPiece.GetComponent<BoardPointController>().PieceType = nextPiece.GetComponent<PieceController>().pieceType;
-                nextPiece.GetComponent<PieceController>().hasBeenRemoved = true;
-                // Destroy takes effect at the end of the frame, so nextPiece can still be read in
+                selectedPoint.GetComponent<BoardPointController>().PieceType = opponentPiece.GetComponent<PieceController>().pieceType;
+                opponentPiece.GetComponent<PieceController>().hasBeenRemoved = true;
+                // Destroy takes effect at the end of the frame, so opponentPiece can still be read in
                 // the return expression.
-                Destroy(nextPiece);
-                Debug.Log("Piece is plucked from " + selectedPiece);
+                Destroy(opponentPiece);
+                Debug.Log("Piece is plucked from " + selectedPoint);
             }
         }
         else
         {
-            nextPiece = GameManager.instance.Player2s.FirstOrDefault(s => s.transform.position == selectedPiece.transform.position);
+            opponentPiece = GameManager.instance.Player2s.FirstOrDefault(s => s.transform.position == selectedPoint.transform.position);
 
-            if(nextPiece != null && (!IsPieceInMill(nextPiece, pieceType) || AreAllOpponentPiecesInMills()))
+            if(opponentPiece != null && (!IsPieceInMill(opponentPiece, pieceType) || AreAllOpponentPiecesInMills()))
             {
-                selectedPiece.GetComponent<BoardPointController>().PieceType = nextPiece.GetComponent<PieceController>().pieceType;
-                nextPiece.GetComponent<PieceController>().hasBeenRemoved = true;
-                Destroy(nextPiece);
-                Debug.Log("Piece is plucked from " + selectedPiece);
+                selectedPoint.GetComponent<BoardPointController>().PieceType = opponentPiece.GetComponent<PieceController>().pieceType;
+                opponentPiece.GetComponent<PieceController>().hasBeenRemoved = true;
+                Destroy(opponentPiece);
+                Debug.Log("Piece is plucked from " + selectedPoint);
             }
          }
 
         // Removal is allowed for a piece outside a mill, or for any piece when every opponent
         // piece is in a mill.
-        return nextPiece != null && (!IsPieceInMill(nextPiece, pieceType) || AreAllOpponentPiecesInMills());
+        return opponentPiece != null && (!IsPieceInMill(opponentPiece, pieceType) || AreAllOpponentPiecesInMills());
     }
 
     private bool AreAllOpponentPiecesInMills()
