@@ -163,7 +163,7 @@ public class NetworkRpcfile : MonoBehaviour
 	/// <summary>
 	/// Coroutine that counts the earned score up on the given text field.
 	/// </summary>
-	private IEnumerator countdownTimer(int EarnedScore, TextMeshProUGUI textTMP)
+	private IEnumerator CountUpScore(int EarnedScore, TextMeshProUGUI textTMP)
 	{
 		incrementalValue = Mathf.Max(1, EarnedScore / 30);
 		int shown = 0;
@@ -192,7 +192,7 @@ public class NetworkRpcfile : MonoBehaviour
 		WinLossAudioSource.PlayOneShot(won ? PlayerWinSoundClip : PlayerLossSoundClip);
 		int score = InGameTimer.ins.FinalScore;
 		foreach (TextMeshProUGUI text in GameOverScore)
-			StartCoroutine(countdownTimer(score, text));
+			StartCoroutine(CountUpScore(score, text));
 		GameplayScreen.SetActive(false);
 		if (SceneManager.GetActiveScene().name == SceneNames.FruitMandi)
 			gameEndCtrlFruitMandi.GameOver(score);
@@ -218,11 +218,11 @@ public class NetworkRpcfile : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unity passes true when the app gains focus, despite the parameter name "pause".
+	/// Unity passes true when the app gains focus.
 	/// </summary>
-	private void OnApplicationFocus(bool pause)
+	private void OnApplicationFocus(bool hasFocus)
 	{
-		if (!pause)
+		if (!hasFocus)
 		{
 			OffFocus = DateTime.Now;
 			return;
