@@ -32,8 +32,8 @@ public class SwipeDetector : MonoBehaviour
     private float swipe_Final_Y = 0;
     public int toucheCount = 0;
     //cache veriables
-    private float present_Input_X = 0;
-    private float present_Input_Y = 0;
+    private float swipe_Delta_X = 0;
+    private float swipe_Delta_Y = 0;
     private float angle = 0;
     private float swipe_Distance = 0;
     //Local_Booleans
@@ -234,12 +234,12 @@ public class SwipeDetector : MonoBehaviour
 
     private void SwipeDirection()
     {
-        present_Input_X = swipe_Final_X - swipe_Initial_X;
-        present_Input_Y = swipe_Final_Y - swipe_Initial_Y;
-        swipe_Distance = UT.CountDistance(new Vector3(0f, 0f), new Vector3(present_Input_X, present_Input_Y));
+        swipe_Delta_X = swipe_Final_X - swipe_Initial_X;
+        swipe_Delta_Y = swipe_Final_Y - swipe_Initial_Y;
+        swipe_Distance = UT.CountDistance(new Vector3(0f, 0f), new Vector3(swipe_Delta_X, swipe_Delta_Y));
         // Signed angle from +X, counterclockwise positive, in -180 to 180; a down-left swipe is
         // near -135, down-right near -45.
-        angle = Vector2.SignedAngle(new Vector2(1, 0), new Vector2(present_Input_X, present_Input_Y));
+        angle = Vector2.SignedAngle(new Vector2(1, 0), new Vector2(swipe_Delta_X, swipe_Delta_Y));
         // With these guns and CanShoot, a swipe aims and fires instead of steering, and the stored
         // swipe points are not reset.
         if ((GameManager_Ex.instance.SelectedGun == UT.GUN.Revolver || GameManager_Ex.instance.SelectedGun == UT.GUN.Rocket || GameManager_Ex.instance.SelectedGun == UT.GUN.Sniper) && (GameManager_Ex.instance.CanShoot))
@@ -248,8 +248,8 @@ public class SwipeDetector : MonoBehaviour
             {
                 // X is subtracted and Y added, each scaled by 30: a 10 px rightward swipe moves
                 // direction.x by -300.
-                drag_gun.instance.drag_direction.direction.x -= present_Input_X * 30;// drag for bullet direction
-                drag_gun.instance.drag_direction.direction.y += present_Input_Y * 30;// drag for bullet direction
+                drag_gun.instance.drag_direction.direction.x -= swipe_Delta_X * 30;// drag for bullet direction
+                drag_gun.instance.drag_direction.direction.y += swipe_Delta_Y * 30;// drag for bullet direction
 
                 if (SoundManager_Ex.inst.InGameSource != null)
                 {
@@ -264,18 +264,18 @@ public class SwipeDetector : MonoBehaviour
         }
         else
         {
-            // The reset runs after the deltas were already copied into present_Input_X and
-            // present_Input_Y, so they stay valid.
+            // The reset runs after the deltas were already copied into swipe_Delta_X and
+            // swipe_Delta_Y, so they stay valid.
             ResetSwipeControl();
 
             // A down-left swipe turns left, a down-right swipe turns right.
-            if (present_Input_Y < 0 && present_Input_X < 0 && angle < 0)
+            if (swipe_Delta_Y < 0 && swipe_Delta_X < 0 && angle < 0)
             {
                 swipeLeft = true;
                 Debug.Log("LEFT..");
                 isLeft = true;
             }
-            else if (present_Input_Y < 0 && present_Input_X > 0 && angle < 0)
+            else if (swipe_Delta_Y < 0 && swipe_Delta_X > 0 && angle < 0)
             {
                 swipeRight = true;
                 Debug.Log("Right..");
