@@ -7,7 +7,7 @@ public class TestOnly : MonoBehaviour
 	public float revolSpeed;
 	public float zeroSpeedThreshold;
 	public float zeroSpeedTime;
-	private float daltime;
+	private float timeSinceRevol;
 	private float revolTime;
 	// Use this for initialization
 	void Start ()
@@ -23,9 +23,9 @@ public class TestOnly : MonoBehaviour
 
 	void speedcalculation()
 	{
-		daltime = Time.time - lastRevolTime;
+		timeSinceRevol = Time.time - lastRevolTime;
 		// Speed is the threshold divided by time since lastRevolTime, e.g. 2 over 0.5 s gives 4.
-		revolSpeed = zeroSpeedThreshold / daltime;
+		revolSpeed = zeroSpeedThreshold / timeSinceRevol;
 
 		// Once zeroSpeedTime has passed, speed reads zero regardless.
 		if (Time.time - lastRevolTime >= zeroSpeedTime)

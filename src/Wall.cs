@@ -10,11 +10,11 @@ public class Wall : MonoBehaviour
 		PSManager.GetPS("BrickdestroyParticle", null).PlayAsync(base.transform.position, null, true, false);
 		// The distance to the blob's right slot sets each stage's duration. For example, a
 		// distance of 2 gives 2 seconds per stage and a 1-second fade.
-		float num = Vector3.Distance(base.transform.localPosition, SlotGenerator.blob.rightSlot.transform.localPosition);
+		float stageDuration = Vector3.Distance(base.transform.localPosition, SlotGenerator.blob.rightSlot.transform.localPosition);
 		SpriteRenderer spriteRenderer = base.gameObject.GetComponent<SpriteRenderer>();
 		// Draw above neighbouring sprites while animating.
 		spriteRenderer.sortingOrder++;
-		DOTween.Sequence().Append(base.transform.DOScaleY(SlotGenerator.blob.rightSlot.slideC.spaceX / 9f, num).SetEase(Ease.OutCubic)).Append(base.transform.DOMoveX(base.transform.position.x - 0.5f, num).SetEase(Ease.OutCubic)).Join(spriteRenderer.DOFade(0f, num / 2f)).SetDelay(0.5f).OnComplete(delegate
+		DOTween.Sequence().Append(base.transform.DOScaleY(SlotGenerator.blob.rightSlot.slideC.spaceX / 9f, stageDuration).SetEase(Ease.OutCubic)).Append(base.transform.DOMoveX(base.transform.position.x - 0.5f, stageDuration).SetEase(Ease.OutCubic)).Join(spriteRenderer.DOFade(0f, stageDuration / 2f)).SetDelay(0.5f).OnComplete(delegate
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		});
