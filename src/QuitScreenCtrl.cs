@@ -68,8 +68,8 @@ public class QuitScreenCtrl : MonoBehaviour
     {
         // Both flags are captured before the reset call, so the time-scale choice below uses the
         // state the screen was opened with.
-        bool isExitPopUPPAgeActive = UnityInteropLayer.CommunicationCtrl.instance.livesPurchaseHandler.isExitPopUpMessagePageActive;
-        bool islivesDropPagective = UnityInteropLayer.CommunicationCtrl.instance.livesPurchaseHandler.isLivesDropPageActive;
+        bool wasExitPopUpActive = UnityInteropLayer.CommunicationCtrl.instance.livesPurchaseHandler.isExitPopUpMessagePageActive;
+        bool wasLivesDropPageActive = UnityInteropLayer.CommunicationCtrl.instance.livesPurchaseHandler.isLivesDropPageActive;
         UnityInteropLayer.CommunicationCtrl.instance.livesPurchaseHandler.ResetLivesRelatedFeatureComponents();
         UnityInteropLayer.CommunicationCtrl.instance.livesPurchaseHandler.unloackedLevelCount = 0;
 
@@ -79,7 +79,7 @@ public class QuitScreenCtrl : MonoBehaviour
         // pressed.
         if (PersistentData.gameInfo.level == "0")
         {
-            if (!isExitPopUPPAgeActive && !islivesDropPagective)
+            if (!wasExitPopUpActive && !wasLivesDropPageActive)
                 Time.timeScale = 1;
 
         }
