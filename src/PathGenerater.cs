@@ -71,7 +71,7 @@ public partial class PathGenerater : MonoBehaviour
     /// <summary>
     /// Steps 5 units back along world Z, ignoring rotation: a cell at (2, 0, 20) gives (2, 0, 15).
     /// </summary>
-    private Vector3 GetPreviousCellModel(PathIdentifier previousCell)
+    private Vector3 GetPositionBehindOnZ(PathIdentifier previousCell)
     {
         return (new Vector3(0f, 0.0f, -5f) + previousCell.gameObject.transform.position);
     }
@@ -207,7 +207,7 @@ public partial class PathGenerater : MonoBehaviour
             // cases 4 to 6 also add 90 degrees about Z.
             case 0:
                 selectedModel = GameObject.Instantiate(GetSelectedModelTypeGameObject(Enums.ModelType.I));
-                selectedModel.transform.position = GetPreviousCellModel(previousCell);
+                selectedModel.transform.position = GetPositionBehindOnZ(previousCell);
                 selectedModel.transform.eulerAngles = previousCell.gameObject.transform.eulerAngles;
 
                 break;
@@ -243,7 +243,7 @@ public partial class PathGenerater : MonoBehaviour
                 break;
             case 6:
                 selectedModel = GameObject.Instantiate(GetSelectedModelTypeGameObject(Enums.ModelType.I));
-                selectedModel.transform.position = GetPreviousCellModel(previousCell);
+                selectedModel.transform.position = GetPositionBehindOnZ(previousCell);
                 selectedModel.transform.eulerAngles = previousCell.gameObject.transform.eulerAngles + new Vector3(0f, 0f, 90f);
                 break;
             default:
@@ -252,14 +252,14 @@ public partial class PathGenerater : MonoBehaviour
 
         // The prefab must carry a PathIdentifier. Its stored values are taken from the placed
         // transform, so the next direction check compares against this piece.
-        var script = selectedModel.GetComponent<PathIdentifier>();
-        script.CellDirection = nextCellFinalDirection;
-        script.CellRotation = selectedModel.transform.rotation;
-        script.MiddlePos = selectedModel.transform.position;
+        var spawnedCell = selectedModel.GetComponent<PathIdentifier>();
+        spawnedCell.CellDirection = nextCellFinalDirection;
+        spawnedCell.CellRotation = selectedModel.transform.rotation;
+        spawnedCell.MiddlePos = selectedModel.transform.position;
 
-        currentPlayerCell = script;
+        currentPlayerCell = spawnedCell;
 
-        listOfSpawnCells.Add(script);
+        listOfSpawnCells.Add(spawnedCell);
     }
 
     private void Awake()
@@ -274,10 +274,10 @@ public partial class PathGenerater : MonoBehaviour
         var ListOfPathPrefab = new List<GameObject> { I_PathPrefabs[0], LR_PathPrefabs[0], LL_PathPrefabs[0] };
         foreach (GameObject item in ListOfPathPrefab)
         {
-            var script = item.GetComponent<PathIdentifier>();
-            script.CellDirection = Enums.Direction.DownDir;
-            script.CellRotation = item.transform.rotation;
-            script.MiddlePos = item.transform.position;
+            var prefabCell = item.GetComponent<PathIdentifier>();
+            prefabCell.CellDirection = Enums.Direction.DownDir;
+            prefabCell.CellRotation = item.transform.rotation;
+            prefabCell.MiddlePos = item.transform.position;
         }
 
         BeginningStraightPart();
