@@ -16,8 +16,7 @@ public class NoPacksAvailableHandler : MonoBehaviour
         GameObject panel = this.gameObject;
 
         
-        var isPanelActive = panel.activeSelf;
-        if (!isPanelActive)
+        if (!panel.activeSelf)
             panel.SetActive(true);
 
         noLivesAvailableText.text = noLivesMsg;

@@ -265,8 +265,7 @@ public partial class PathGenerater : MonoBehaviour
     private void Awake()
     {
         Instance = this;
-        int[] newArray = { 10, 5, 3 };
-        totalAmountOfModel = newArray;
+        totalAmountOfModel = new int[] { 10, 5, 3 };
         listOfSpawnCells = new List<PathIdentifier>();
 
         // Only the first prefab of the I, L_R and L_L lists is touched, so each of those lists
