@@ -7,11 +7,11 @@ public class SlotForChip : MonoBehaviour
 
 	public Slot slot;
 
-	public Slot this[Side index]
+	public Slot this[Side side]
 	{
 		get
 		{
-			return this.slot[index];
+			return this.slot[side];
 		}
 	}
 
