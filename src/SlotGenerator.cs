@@ -37,7 +37,7 @@ public partial class SlotGenerator : MonoBehaviour
 					DOTween.To(() => global::SlotGenerator.blob.SwitchEx(solution.switches[index]), delegate(float x)
 					{
 						global::SlotGenerator.blob.t = x;
-					}, 1f, 0.5f).SetDelay(solution.delay + (float)i * global::Owner.settingdic["Check.switch.delay"]);
+					}, 1f, 0.5f).SetDelay(solution.delay + i * global::Owner.settingdic["Check.switch.delay"]);
 				}
 				foreach (global::Wall wall in solution.minusWall)
 				{
