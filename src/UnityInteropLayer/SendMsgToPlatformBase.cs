@@ -27,11 +27,11 @@ namespace UnityInteropLayer
 
 #if UNITY_ANDROID
      
-            using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
-            using (AndroidJavaObject jOBJ = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 string data =JsonUtility.ToJson(dataToPlatform);
-                jOBJ.Call("onMsgFromUnity", data); 
+                currentActivity.Call("onMsgFromUnity", data); 
             }
 #endif
         }
