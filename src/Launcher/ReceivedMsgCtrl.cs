@@ -10,21 +10,19 @@ namespace Launcher
     {
         public void HandleReceviedMsg(int dataType, string data)
         {
-            string jsonPrefText = data;
-
             // The int is parsed from its string form. Enum.Parse accepts a numeric string even
             // when it names no member; then neither case matches and the message is ignored.
             switch ((PlatformToUnityEventType)Enum.Parse(typeof(PlatformToUnityEventType), dataType.ToString()))
             {
                 case PlatformToUnityEventType.appLaunchData:
-                    AppLaunchInfo launchInfo = JsonUtility.FromJson<AppLaunchInfo>(jsonPrefText);
+                    AppLaunchInfo launchInfo = JsonUtility.FromJson<AppLaunchInfo>(data);
                     HandleLaunchData(launchInfo);
                     break;
                 case PlatformToUnityEventType.gameStartData:
                     UnityEngine.Debug.LogError("in game ctrl");
-                    GameStartData gameStartData = JsonUtility.FromJson<GameStartData>(jsonPrefText);
+                    GameStartData gameStartData = JsonUtility.FromJson<GameStartData>(data);
                     HandleGameStartData(gameStartData);
-                    UnityEngine.Debug.LogError("game start data " + jsonPrefText);
+                    UnityEngine.Debug.LogError("game start data " + data);
                     break;
             }
 

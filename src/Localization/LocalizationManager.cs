@@ -351,9 +351,7 @@ namespace Localization
         {
             // Gives the enum name such as "English" or "French", not an ISO code. Languages Unity
             // does not recognise come back as "Unknown".
-            string lang = Application.systemLanguage.ToString();
-
-            return lang;
+            return Application.systemLanguage.ToString();
         }
 
 
@@ -362,9 +360,7 @@ namespace Localization
         {
             // This is the two-letter ISO 3166 region code of the current region, for example "FR"
             // for France, not a language code.
-            string lang = RegionInfo.CurrentRegion.TwoLetterISORegionName;
-
-            return lang;
+            return RegionInfo.CurrentRegion.TwoLetterISORegionName;
         }
 
 

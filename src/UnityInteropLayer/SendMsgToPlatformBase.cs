@@ -12,10 +12,9 @@ namespace UnityInteropLayer
 
             ContentInfo<CustomEventData> contentInfo = new ContentInfo<CustomEventData>();
             DataToPlatform<CustomEventData> dataToPlatform = new DataToPlatform<CustomEventData>();
-            string board = PersistentData.boardInfo;
 
             contentInfo.action = eventType.ToString();
-            contentInfo.board = board;
+            contentInfo.board = PersistentData.boardInfo;
             contentInfo.gameInfo = PersistentData.gameInfo;
 
             contentInfo.eventData = eventData;
