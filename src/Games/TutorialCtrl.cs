@@ -10,7 +10,7 @@ namespace Games
     {
         public Image screenImage;
         public Sprite[] tutorialScreens;
-        private Action<int,int> onStepCompletion;
+        private Action<int,int> onStepDisplayed;
         private Action onTutorialEnd;
         private Vector2 firstPressPos;
         private Vector2 secondPressPos;
@@ -24,15 +24,15 @@ namespace Games
         public void StartTutorial(Action<int,int> onStepDisplayed, Action onTutorialEnd)
         {
             this.onTutorialEnd = onTutorialEnd;
-            this.onStepCompletion = onStepDisplayed;
+            this.onStepDisplayed = onStepDisplayed;
             DisplayStep(0);
         }
 
         private void DisplayStep(int stepNum)
         {
             screenImage.sprite = tutorialScreens[stepNum];
-            if (onStepCompletion != null)
-                onStepCompletion(stepNum, tutorialScreens.Length);
+            if (onStepDisplayed != null)
+                onStepDisplayed(stepNum, tutorialScreens.Length);
         }
 
         private void OnNextSelection(bool isBtnClick)
