@@ -17,27 +17,27 @@ namespace Custom.Utils
         public static bool Verbose = false;
         public static int MaxDepth = 2;
 
-        public static string Dump(object d)
+        public static string Dump(object value)
         {
             // The short overloads take the static Verbose setting unless verbose is passed in.
-            return Dump(d, 0, Verbose, MaxDepth);
+            return Dump(value, 0, Verbose, MaxDepth);
         }
 
-        public static string Dump(object d, int indent)
+        public static string Dump(object value, int indent)
         {
-            return Dump(d, indent, Verbose, MaxDepth);
+            return Dump(value, indent, Verbose, MaxDepth);
         }
 
-        public static string Dump(object d, bool verbose)
+        public static string Dump(object value, bool verbose)
         {
-            return Dump(d, 0, verbose, MaxDepth);
+            return Dump(value, 0, verbose, MaxDepth);
         }
 
-        public static string Dump(object d, int indent, bool verbose, int maxDepth)
+        public static string Dump(object value, int indent, bool verbose, int maxDepth)
         {
             var sb = new StringBuilder();
             // Null returns "(null)" before the leading newline is added, even at the top level.
-            if (d == null)
+            if (value == null)
             {
                 return "(null)";
             }
@@ -49,49 +49,49 @@ namespace Custom.Utils
                 sb.Append("\n");
             }
 
-            var t = d.GetType();
+            var type = value.GetType();
 
             // Primitives, strings and enums are printed with ToString and not expanded further.
-            if (t.IsPrimitive || t == typeof(string))
+            if (type.IsPrimitive || type == typeof(string))
             {
-                sb.Append(d);
+                sb.Append(value);
             }
-            else if (maxDepth < 0 && !t.IsEnum)
+            else if (maxDepth < 0 && !type.IsEnum)
             {
                 sb.Append("...");
             }
-            else if (t.IsEnum)
+            else if (type.IsEnum)
             {
-                sb.Append(d);
+                sb.Append(value);
             }
-            else if (t.IsArray)
+            else if (type.IsArray)
             {
-                var array = d as Array;
+                var array = value as Array;
                 for (int i = 0; i < array.Length; i++)
                 {
                     sb.Append($"{new string(' ', indent)}{i}: {Dump(array.GetValue(i), indent + Indent, verbose, maxDepth - 1)}\n");
                 }
             }
-            else if (d is IDictionary)
+            else if (value is IDictionary)
             {
-                var dict = d as IDictionary;
+                var dict = value as IDictionary;
                 var keys = dict.Keys;
-                foreach (var k in keys)
+                foreach (var key in keys)
                 {
-                    sb.Append($"{new string(' ', indent)}{k}: {Dump(dict[k], indent + Indent, verbose, maxDepth - 1)}\n");
+                    sb.Append($"{new string(' ', indent)}{key}: {Dump(dict[key], indent + Indent, verbose, maxDepth - 1)}\n");
                 }
             }
-            else if (d is IList)
+            else if (value is IList)
             {
-                var list = d as IList;
+                var list = value as IList;
                 for (int i = 0; i < list.Count; i++)
                 {
                     sb.Append($"{new string(' ', indent)}{i}: {Dump(list[i], indent + Indent, verbose, maxDepth - 1)}\n");
                 }
             }
-            else if (d is IPEndPoint)
+            else if (value is IPEndPoint)
             {
-                var endPoint = d as IPEndPoint;
+                var endPoint = value as IPEndPoint;
                 sb.Append(endPoint.ToString());
             }
             else
@@ -100,10 +100,10 @@ namespace Custom.Utils
 
                 // Only public fields are dumped, never properties. Verbose adds static public
                 // fields.
-                var fields = t.GetFields(verbose ? (BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public) : (BindingFlags.Instance | BindingFlags.Public));
+                var fields = type.GetFields(verbose ? (BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public) : (BindingFlags.Instance | BindingFlags.Public));
                 foreach (var field in fields)
                 {
-                    sb.Append($"{new string(' ', indent + Indent)}{field.Name}: {Dump(field.GetValue(d), indent + Indent, verbose, maxDepth - 1)}\n");
+                    sb.Append($"{new string(' ', indent + Indent)}{field.Name}: {Dump(field.GetValue(value), indent + Indent, verbose, maxDepth - 1)}\n");
                 }
 
                 // Fields sit at indent + Indent, and the closing brace goes back to the object's
