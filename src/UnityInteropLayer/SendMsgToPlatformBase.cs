@@ -12,10 +12,9 @@ namespace UnityInteropLayer
 
             ContentInfo<CustomEventData> contentInfo = new ContentInfo<CustomEventData>();
             DataToPlatform<CustomEventData> dataToPlatform = new DataToPlatform<CustomEventData>();
-            string board = PersistentData.boardInfo;
 
             contentInfo.action = eventType.ToString();
-            contentInfo.board = board;
+            contentInfo.board = PersistentData.boardInfo;
             contentInfo.gameInfo = PersistentData.gameInfo;
 
             contentInfo.eventData = eventData;
@@ -27,11 +26,11 @@ namespace UnityInteropLayer
 
 #if UNITY_ANDROID
      
-            using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
-            using (AndroidJavaObject jOBJ = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 string data =JsonUtility.ToJson(dataToPlatform);
-                jOBJ.Call("onMsgFromUnity", data); 
+                currentActivity.Call("onMsgFromUnity", data); 
             }
 #endif
         }
