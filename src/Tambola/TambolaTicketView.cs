@@ -167,7 +167,7 @@ namespace Tambola
 
 		public bool isClicked;
 		private bool IsLobbyActive;
-		private bool fisrtTime = false;
+		private bool warningStarted = false;
 
 		public bool tournamentOver;
 
@@ -210,7 +210,7 @@ namespace Tambola
 		/// </summary>
 		void GameAboutToEnd()
 		{
-			fisrtTime = true;
+			warningStarted = true;
 			Warning_Time_Txt.text = Warning_Time.ToString();
 			Warning_Time_Txt.gameObject.SetActive(true);
 			InvokeRepeating(nameof(WarningCountdown), 1f, 1f);
@@ -342,7 +342,7 @@ namespace Tambola
 				StartCoroutine(RepeatingRoutine());
 				return;
 			}
-			if (gameover || fisrtTime || Tournament_Remaining_Time <= 0)
+			if (gameover || warningStarted || Tournament_Remaining_Time <= 0)
 				return;
 			currentTime -= Time.deltaTime;
 			if (currentTime <= Warning_Time)
@@ -503,21 +503,20 @@ namespace Tambola
 				InvalidClaimStatus(playmode);
 		}
 		/// <summary>
-		/// True when every number of the pattern is dabbed and called; ds is the play mode.
+		/// True when every number of the pattern is dabbed and called; playmode is the play mode.
 		/// </summary>
-		public bool CheckingLines(List<int> Lines, string ds)
+		public bool CheckingLines(List<int> numbers, string playmode)
 		{
 			dabbedNums();
-			bool a = Lines.Count > 0 && Lines.All(n => dabbedNumbers.Contains(n) && ListofCalled_numbers.Contains(n));
-			return a;
+			return numbers.Count > 0 && numbers.All(n => dabbedNumbers.Contains(n) && ListofCalled_numbers.Contains(n));
 		}
 
 		/// <summary>
 		/// Strikes through the pattern claimed.
 		/// </summary>
-		public void CheckLines(List<int> Lines, string s)
+		public void CheckLines(List<int> numbers, string playmode)
 		{
-			int mode = Array.IndexOf(PlayModes, s);
+			int mode = Array.IndexOf(PlayModes, playmode);
 			if (mode < this.Lines.Length)
 				this.Lines[mode].SetActive(true);
 			foreach (GameObject strike in new[] { new GameObject[0], _topline, _middleline, _Bottomline, _Fullhouse, _Fullhouse2 }[mode])
