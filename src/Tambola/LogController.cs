@@ -30,9 +30,7 @@ namespace Tambola
             // entries carry that prefix.
             logType = logType.Replace(GameLogType.GeneralLog, _prefix);
 
-            string logDate = "";
-
-            logDate = DateTime.Now.ToString();
+            string logDate = DateTime.Now.ToString();
 
             // In batching mode the row is appended to the buffer, separated by LOGOUTER. A send
             // starts only when none is in progress. Otherwise each entry goes straight to the CSV
@@ -41,12 +39,12 @@ namespace Tambola
             {
                 // The empty fields hold column positions. Adding or removing a comma shifts every
                 // later column.
-                string sendPara = PlatformModel.Ins.IsUserInGame + "," + PlatformModel.Ins.isOnline + ",,,,,,,,,,," + (int)Application.internetReachability + ",," + PlatformModel.Ins.transaction.txnId + "," + PlatformModel.Ins.transaction.refId;
+                string platformColumns = PlatformModel.Ins.IsUserInGame + "," + PlatformModel.Ins.isOnline + ",,,,,,,,,,," + (int)Application.internetReachability + ",," + PlatformModel.Ins.transaction.txnId + "," + PlatformModel.Ins.transaction.refId;
 
-                string tmp = gameId + ",," + logType + "," + logDate + ",," + sendPara + "," + logString + "," + stackTrace + "," + GameSettingCtrl.maxOrMuzz + "," + GameSettingCtrl.diamondOrAuto + "," + gameState + "," + soundStatus + ",,," + tutorialCurrentScreen + "," + tutorialScreenLength + "," + functioncalled + "," + PlatformModel.Ins.gameEntryPoint.ToString()
+                string row = gameId + ",," + logType + "," + logDate + ",," + platformColumns + "," + logString + "," + stackTrace + "," + GameSettingCtrl.maxOrMuzz + "," + GameSettingCtrl.diamondOrAuto + "," + gameState + "," + soundStatus + ",,," + tutorialCurrentScreen + "," + tutorialScreenLength + "," + functioncalled + "," + PlatformModel.Ins.gameEntryPoint.ToString()
                     + "," + gameEnd;
 
-                gameLogString.Append(tmp + LOGOUTER);
+                gameLogString.Append(row + LOGOUTER);
                 if (!isLogSent)
                     SendLogs();
             }
