@@ -18,7 +18,7 @@ namespace Tambola
         public GameObject ArrowPanel;
         private bool isObjectOpen = false;
         public GameObject spawnerObject;
-        private float TimeScale = 1f;
+        private float scaleProgressLeft = 1f;
 
         private Vector3 initialScale = new Vector3(1f, 1f, 1f);
         private Vector3 finalScale = new Vector3(0.1f, 0.05f, 1f);
@@ -205,29 +205,29 @@ namespace Tambola
 
         /// <summary>
         /// Finishes in a single frame. Each pass subtracts InverseLerp(1, 0.1, 0.1) = 1 from
-        /// TimeScale, so each call goes from 1 to 0 in one step and applies the target.
+        /// scaleProgressLeft, so each call goes from 1 to 0 in one step and applies the target.
         /// </summary>
         private IEnumerator ScaleGameObject(Vector3 targetScale, Vector3 TargetPosition)
         {
-            TimeScale = 1f;
+            scaleProgressLeft = 1f;
             // Get the initial scale and position of the object
             Vector3 startScale = spawnerObject.transform.localScale;
             Vector3 startPosition = spawnerObject.transform.localPosition;
-            while (TimeScale > 0f)
+            while (scaleProgressLeft > 0f)
             {
-                TimeScale -= Mathf.InverseLerp(1f, 0.1f, targetScale.x);
-                firstScale();
-                if (TimeScale < 0)
+                scaleProgressLeft -= Mathf.InverseLerp(1f, 0.1f, targetScale.x);
+                applyScale();
+                if (scaleProgressLeft < 0)
                 {
                     spawnerObject.transform.localScale = targetScale;
                     spawnerObject.transform.localPosition = TargetPosition;
                 }
             }
             // Gradually scale the object to the target scale
-            void firstScale()
+            void applyScale()
             {
-                spawnerObject.transform.localScale = Vector3.Lerp(startScale, targetScale, 1f - TimeScale);
-                spawnerObject.transform.localPosition = Vector3.Lerp(startPosition, TargetPosition, 1f - TimeScale);
+                spawnerObject.transform.localScale = Vector3.Lerp(startScale, targetScale, 1f - scaleProgressLeft);
+                spawnerObject.transform.localPosition = Vector3.Lerp(startPosition, TargetPosition, 1f - scaleProgressLeft);
             }
             yield return null;
         }

@@ -52,7 +52,7 @@ namespace Tambola
             _button = GetButton();
             if (_button != null)
             {
-                _button.GetComponent<Button>().onClick.AddListener(Buttonfun);
+                _button.GetComponent<Button>().onClick.AddListener(OnClick);
             }
         }
 
@@ -70,7 +70,7 @@ namespace Tambola
         /// (choice 5) or toggles colours, and then the ticket re-reads its dabs. Any exception, such as int.Parse on non-numeric text, is
         /// logged and swallowed.
         /// </summary>
-        private void Buttonfun()
+        private void OnClick()
         {
             try
             {

@@ -12,7 +12,7 @@ namespace Tambola
     {
         public Button btn_stepsNext, btn_perviousGi;
         public Image palyerImage;
-        private ColorBlock gridButtonitiveColors;
+        private ColorBlock gridButtonColors;
         private Color GetbuttonsNormalColor, gridButtonDisabledColor, GetbuttonsDisabledColor;
         private Sprite[] howtoplaySprite => HowToPlayImgs;
 

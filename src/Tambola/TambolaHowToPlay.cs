@@ -39,7 +39,7 @@ namespace Tambola
         private void Start()
         {
 
-            gridButtonitiveColors = btn_stepsNext.colors;
+            gridButtonColors = btn_stepsNext.colors;
             GetbuttonsNormalColor = btn_stepsNext.colors.normalColor;
             gridButtonDisabledColor = btn_stepsNext.colors.disabledColor;
             GetbuttonsDisabledColor = btn_perviousGi.colors.disabledColor;
@@ -53,7 +53,7 @@ namespace Tambola
             {
                 StartCoroutine(StartHTP());
                 btn_perviousGi.interactable = false;
-                btn_perviousGi.colors = gridButtonitiveColors;
+                btn_perviousGi.colors = gridButtonColors;
             }
             else
             {
