@@ -10,12 +10,12 @@ namespace Spaceninja
     {
         public int colorIndex;
 
-        public void SetTaxiVerticalSpeed(float red, float green, float blue)
+        public void SetAlienVerticalSpeed(float red, float green, float blue)
         {
             GetComponent<AlienMovement>().verticalSpeed = new Vector3(red, green, blue)[colorIndex];
         }
 
-        public void SetTaxiHorizontalSpeed(float red, float green, float blue)
+        public void SetAlienHorizontalSpeed(float red, float green, float blue)
         {
             GetComponent<AlienMovement>().horizontalSpeed = new Vector3(red, green, blue)[colorIndex];
         }
@@ -23,7 +23,7 @@ namespace Spaceninja
         /// <summary>
         /// Sizes are percentages: 100 is the prefab's size.
         /// </summary>
-        public void SetTaxiSize(float red, float green, float blue)
+        public void SetAlienSize(float red, float green, float blue)
         {
             transform.localScale = Vector3.one * (new Vector3(red, green, blue)[colorIndex] / 100f);
         }

@@ -111,15 +111,15 @@ namespace Spaceninja
             VSpeedOfGreen = Parse(InputVSpeedOfGreen, VSpeedOfGreen);
             VSpeedOfRed = Parse(InputVSpeedOfRed, VSpeedOfRed);
 
-            // Loop through all taxis
-            AlienCraftController[] allTaxis = FindObjectsOfType<AlienCraftController>();
-            // Apply the vertical and horizontal speed and scale to each taxi
-            foreach (AlienCraftController taxi in allTaxis)
+            // Loop through all aliens
+            AlienCraftController[] allAliens = FindObjectsOfType<AlienCraftController>();
+            // Apply the vertical and horizontal speed and scale to each alien
+            foreach (AlienCraftController alien in allAliens)
             {
                 // Each alien gets all three colour values; the controller chooses which applies.
-                taxi.SetTaxiVerticalSpeed(VSpeedOfRed, VSpeedOfGreen, VSpeedOfBlue);
-                taxi.SetTaxiHorizontalSpeed(HSpeedOfRed, HSpeedOfGreen, HSpeedOfBlue);
-                taxi.SetTaxiSize(ScaleOfRed, ScaleOfGreen, ScaleOfBlue);
+                alien.SetAlienVerticalSpeed(VSpeedOfRed, VSpeedOfGreen, VSpeedOfBlue);
+                alien.SetAlienHorizontalSpeed(HSpeedOfRed, HSpeedOfGreen, HSpeedOfBlue);
+                alien.SetAlienSize(ScaleOfRed, ScaleOfGreen, ScaleOfBlue);
             }
 
             // Update the horizontal and vertical speed on the human crafts
