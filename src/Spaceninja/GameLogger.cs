@@ -97,8 +97,8 @@ namespace Spaceninja
             _csvBuilder.Append(",");
             _csvBuilder.Append(Month.ToString());
             _csvBuilder.Append(",");
-            // The time zone column comes from CountryUtility.GetWH using the same Local value.
-            _csvBuilder.Append(CountryUtility.GetWH(Local));//time zone
+            // The time zone column comes from CountryUtility.GetTimeZone using the same Local value.
+            _csvBuilder.Append(CountryUtility.GetTimeZone(Local));//time zone
             _csvBuilder.Append(",");
 
             //Game Developer Input
