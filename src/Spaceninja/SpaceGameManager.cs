@@ -40,12 +40,12 @@ namespace Spaceninja
         private static SpaceGameManager instance;
         private SpaceShipManager spaceshipMgr;
 
-        // For problem #4 to set higher spawn rate
+        // Speed added to each alien at every speed-up
         private int incrementalValue = 1;
         /// <summary>
         /// Next score at which spawning speeds up; grows by 200 each time, e.g. 200, 400, 600.
         /// </summary>
-        private int scoreGrowthRate = 200;
+        private int nextSpeedUpScore = 200;
 
         public static SpaceGameManager Instance // Singleton
         {
@@ -90,7 +90,7 @@ namespace Spaceninja
         void Update()
         {
             // INCREASE SPAWN RATE AFTER SCORE REACHES EVERY 200 POINTS
-            if (ScoreManager.Instance.score >= scoreGrowthRate)
+            if (ScoreManager.Instance.score >= nextSpeedUpScore)
             {
                 // Assumes a HumanSpawner exists in the scene; FindObjectOfType finds only active
                 // ones, so if none is found this throws.
@@ -111,7 +111,7 @@ namespace Spaceninja
 
                 // Checked once per frame, so a large score jump applies one step per frame until
                 // the threshold passes it.
-                scoreGrowthRate += 200;
+                nextSpeedUpScore += 200;
             }
         }
 
@@ -151,7 +151,7 @@ namespace Spaceninja
         /// </summary>
         /// <param name="timerEnd"></param>
         /// <returns></returns>
-        private IEnumerator CountdownTimer(int timerEnd, Text textTMP)
+        private IEnumerator CountdownTimer(int timerEnd, Text countdownText)
         {
             // spaceshipMgr is the scene's, found by SetUpSpaceShips in Start.
             spaceshipMgr.gameService.Ninja_AttackOfTheLazyDead_Countdown(timerEnd);
@@ -160,7 +160,7 @@ namespace Spaceninja
             while (timerEnd > 0)
             {
                 // Post-decrement shows 5 down to 1, one second each, then exits at 0.
-                textTMP.text = $"You respawn in: {timerEnd--}s";
+                countdownText.text = $"You respawn in: {timerEnd--}s";
                 yield return new WaitForSeconds(1f);
             }
 
