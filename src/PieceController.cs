@@ -394,7 +394,8 @@ public partial class PieceController : MonoBehaviour
 
     /// <summary>
     /// Clears previousPoint's type first, then finds the opponent piece at exactly the selected
-    /// point, writes its type to the point, marks it removed and destroys it.
+    /// point and, when its removal is allowed, writes its type to the point, marks it removed and
+    /// destroys it.
     /// </summary>
     private bool IsValidRemoval(GameObject selectedPoint)
     {
